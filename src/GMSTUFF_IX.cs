@@ -1,0 +1,16 @@
+/// <summary>
+/// Same layout as GMSTORY_IX: a cursor, then 8 parts.
+/// </summary>
+internal enum GMSTUFF_IX
+{
+	GMSTUFF_IX_CURSOR,
+	GMSTUFF_IX_PART1,
+	GMSTUFF_IX_PART2,
+	GMSTUFF_IX_PART3,
+	GMSTUFF_IX_PART4,
+	GMSTUFF_IX_PART5,
+	GMSTUFF_IX_PART6,
+	GMSTUFF_IX_PART7,
+	GMSTUFF_IX_PART8,
+	GMSTUFF_IX_CNT
+}

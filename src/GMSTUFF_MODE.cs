@@ -1,0 +1,14 @@
+/// <summary>
+/// Mirrors the first seven GMSTORY_MODE members.
+/// </summary>
+internal enum GMSTUFF_MODE
+{
+	GMSTUFF_MODE_DEMO,
+	GMSTUFF_MODE_OP1,
+	GMSTUFF_MODE_OP2,
+	GMSTUFF_MODE_ED1,
+	GMSTUFF_MODE_ED2,
+	GMSTUFF_MODE_ED1P,
+	GMSTUFF_MODE_ED2P,
+	GMSTUFF_MODE_CNT
+}

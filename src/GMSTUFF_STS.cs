@@ -1,0 +1,13 @@
+/// <summary>
+/// Same order as GMS_STS; keep the two enums in step.
+/// </summary>
+internal enum GMSTUFF_STS
+{
+	GMSTUFF_STS_BGLOAD,
+	GMSTUFF_STS_BGWAIT,
+	GMSTUFF_STS_FADEIN,
+	GMSTUFF_STS_TEXTINIT,
+	GMSTUFF_STS_TEXTMAIN,
+	GMSTUFF_STS_KEYWAIT,
+	GMSTUFF_STS_FADEOUT
+}

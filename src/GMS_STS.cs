@@ -1,0 +1,13 @@
+/// <summary>
+/// Same order as GMSTUFF_STS.
+/// </summary>
+internal enum GMS_STS
+{
+	GMS_STS_BGLOAD,
+	GMS_STS_BGWAIT,
+	GMS_STS_FADEIN,
+	GMS_STS_TEXTINIT,
+	GMS_STS_TEXTMAIN,
+	GMS_STS_KEYWAIT,
+	GMS_STS_FADEOUT
+}

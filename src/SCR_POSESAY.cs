@@ -1,0 +1,31 @@
+/// <summary>
+/// Twenty-four poses from 00 to 23, so SCR_POSESAY_CNT is twenty-four; new poses must go before the
+/// count member.
+/// </summary>
+internal enum SCR_POSESAY {
+		SCR_POSESAY_00,	
+		SCR_POSESAY_01,	
+		SCR_POSESAY_02,	
+		SCR_POSESAY_03,	
+		SCR_POSESAY_04,	
+		SCR_POSESAY_05,	
+		SCR_POSESAY_06,	
+		SCR_POSESAY_07,	
+		SCR_POSESAY_08,	
+		SCR_POSESAY_09,	
+		SCR_POSESAY_10,	
+		SCR_POSESAY_11,	
+		SCR_POSESAY_12,	
+		SCR_POSESAY_13,	
+		SCR_POSESAY_14,	
+		SCR_POSESAY_15,	
+		SCR_POSESAY_16,	
+		SCR_POSESAY_17,	
+		SCR_POSESAY_18,	
+		SCR_POSESAY_19,	
+		SCR_POSESAY_20,	
+		SCR_POSESAY_21,	
+		SCR_POSESAY_22,	
+		SCR_POSESAY_23,	
+		SCR_POSESAY_CNT,	
+} ;

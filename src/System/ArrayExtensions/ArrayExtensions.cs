@@ -1,0 +1,45 @@
+using System;
+
+namespace System.ArrayExtensions 
+{
+	public static class ArrayExtensions 
+	{
+		/// <summary>
+		/// Visits every index with the first dimension changing fastest. An empty array makes no
+		/// call. The same Position array is reused.
+		/// </summary>
+		public static void ForEach(this Array array, Action<Array, int[]> action) 
+		{
+			if (array.LongLength == 0) return;
+			ArrayTraverse walker = new ArrayTraverse(array);
+			do action(array, walker.Position);
+			while (walker.Step());
+		}
+	}
+	internal class ArrayTraverse {
+		public int[] Position;
+		private int[] maxLengths;
+		
+		public ArrayTraverse(Array array) {
+			maxLengths = new int[array.Rank];
+			for (int i = 0; i < array.Rank; ++i) {
+				maxLengths[i] = array.GetLength(i) - 1;
+			}
+			Position = new int[array.Rank];
+		}
+		
+		public bool Step() {
+			for (int i = 0; i < Position.Length; ++i) {
+				// Advances the first dimension not yet at its end and resets the lower ones.
+				if (Position[i] < maxLengths[i]) {
+					Position[i]++;
+					for (int j = 0; j < i; j++) {
+						Position[j] = 0;
+					}
+					return true;
+				}
+			}
+			return false;
+		}
+	}
+}
