@@ -1,0 +1,5 @@
+// Stand-in for the engine's UnityEngine.Events delegates.
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction<T0>(T0 arg0);
+}
