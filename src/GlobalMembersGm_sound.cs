@@ -120,6 +120,7 @@ public static class GlobalMembersGm_sound
 	//! 全てのＳＥの停止
 	public static void SndAllClear()
 	{
+		util.SePlay(sndman.SE._NONE);
 	}
 
 	//! 再生中のＢＧＭ番号の取得：２００２／０９／２８日追加
