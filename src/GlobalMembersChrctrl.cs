@@ -455,7 +455,7 @@ public static int InitChrCtrl(ref CHR_CTB_SETPARA param , ref CHR_CTB chrctb)
 	chrctb.end_m[2] = 0;
 	chrctb.shdow_sc = chratrpt.shadow.s_zoom;
 	
-	chrctb.dir = (ChrDirect)chratrpt.dir;
+	chrctb.dir = (short)(ChrDirect)chratrpt.dir;
 	
 	chrctb.layer = (char)(param.layer);
 	if( chratrpt.sky_flag == 0 )
@@ -468,7 +468,7 @@ public static int InitChrCtrl(ref CHR_CTB_SETPARA param , ref CHR_CTB chrctb)
 	}
 	chrctb.hpnow = param.hpnow;
 	chrctb.hpmax = param.hpmax;
-	chrctb.score = (int)chratrpt.score;
+	chrctb.score = (short)chratrpt.score;
 	
 	chrctb.anmctb = new ANM_CTB[ 16 * 3 ];
 	for(int ii=0;ii<chrctb.anmctb.Length;ii++ )
@@ -552,7 +552,7 @@ public static int InitChrCtrl(ref CHR_CTB_SETPARA param , ref CHR_CTB chrctb)
 		chrctb.sprno[ii] = (int)chratrpt.ReserveI[0];
 		chrctb.atridx_tbl[ii].idx = gd.atridx_tab[atrofspt.idx+ii].idx;
 		chrctb.atridx_tbl[ii].parent = gd.atridx_tab[atrofspt.idx+ii].parent;
-		chrctb.atridx_tbl[ii].priority = (GRP_PRIORITY)gd.atridx_tab[atrofspt.idx+ii].priority;
+		chrctb.atridx_tbl[ii].priority = (byte)(GRP_PRIORITY)gd.atridx_tab[atrofspt.idx+ii].priority;
 		chrctb.sctb[ii].sts = tmpsts;
 		// The four hit and four damage flags are each shifted into their own bit field and masked,
 		// so a table value wider than its field cannot spill into the next one.
@@ -753,7 +753,7 @@ public static int ChgChrAtr( ref CHR_CTB cctb , int atrno )
 	cctb.end_m[2] = 0;
 	cctb.shdow_sc = chratrpt.shadow.s_zoom;
 	
-	cctb.dir = (ChrDirect)chratrpt.dir;
+	cctb.dir = (short)(ChrDirect)chratrpt.dir;
 	
 	for( int ii=0; ii < atrofspt.cnt; ii++ )
 	{
@@ -797,7 +797,7 @@ public static int ChgChrAtr( ref CHR_CTB cctb , int atrno )
 		cctb.sprno[ii] = (int)chratrpt.ReserveI[0];
 		cctb.atridx_tbl[ii].idx = gd.atridx_tab[atrofspt.idx+ii].idx;
 		cctb.atridx_tbl[ii].parent = gd.atridx_tab[atrofspt.idx+ii].parent;
-		cctb.atridx_tbl[ii].priority = (GRP_PRIORITY)gd.atridx_tab[atrofspt.idx+ii].priority;
+		cctb.atridx_tbl[ii].priority = (byte)(GRP_PRIORITY)gd.atridx_tab[atrofspt.idx+ii].priority;
 		
 		cctb.hitflg[ii] = (uint)((chratrpt.hit_wall<<(int)FlgPart.FLGPRT_S0)&(int)FlgMask.FLGMSK_S0);
 		cctb.hitflg[ii] |= (uint)((chratrpt.hit_sayo<<(int)FlgPart.FLGPRT_S1)&(int)FlgMask.FLGMSK_S1);

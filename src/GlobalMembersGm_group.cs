@@ -1,5 +1,4 @@
 using UnityEngine;
-using wvUnity;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 

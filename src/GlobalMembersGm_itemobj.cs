@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using UnityEngine;
-using wvUnity;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 
@@ -27,7 +26,7 @@ public static class GlobalMembersGm_itemobj
         GlobalMembersChrctrl.DelChrCtrl(ref objctrl.ctb);
         // Only the REGIST bit is cleared, so a READY item stays pending and ChkItemObjApr can
         // register it again.
-        objctrl.status &= ~(ushort)ITEMOBJ_CTRLSTS.ITEMOBJ_CTRLSTS_REGIST;
+        objctrl.status &= (ushort)~ITEMOBJ_CTRLSTS.ITEMOBJ_CTRLSTS_REGIST;
     }
 
     //===========================================================================

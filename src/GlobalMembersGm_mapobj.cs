@@ -737,7 +737,7 @@ public static class GlobalMembersGm_mapobj
 				continue;
 			}
 			SPR_CTB sctb = G_MapObjCtb[G_MapObjCtrl[i].ctbix].sctb[0]; // 表示キャラクタ行を参照
-			int hflg = G_MapObjCtb[G_MapObjCtrl[i].ctbix].hitflg[0];
+			int hflg = (int)G_MapObjCtb[G_MapObjCtrl[i].ctbix].hitflg[0];
 			for (int j = 0; j < 4; j++)
 			{
 				wrect.x = G_MapObjCtb[G_MapObjCtrl[i].ctbix].hitarea[0,j].x + sctb.hit_pos.x;

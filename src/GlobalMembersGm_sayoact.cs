@@ -2,35 +2,21 @@ using System.Diagnostics;
 using UnityEngine;
 
 using static GlobalMembersFadedisp;
-using static GlobalMembersFile;
-using static GlobalMembersFsys;
-using static GlobalMembersFsys_file;
-using static GlobalMembersFsys_timer;
 using static GlobalMembersGamemain;
 using static GlobalMembersGm_cannon;
-using static GlobalMembersGm_cmn;
 using static GlobalMembersGm_combo;
-using static GlobalMembersGm_effect_disp;
 using static GlobalMembersGm_efcobj;
-using static GlobalMembersGm_enemy;
-using static GlobalMembersGm_etcobj;
 using static GlobalMembersGm_kon;
 using static GlobalMembersGm_obj;
 using static GlobalMembersGm_param;
 using static GlobalMembersGm_sayo;
-using static GlobalMembersGm_score;
 using static GlobalMembersGm_sound;
 using static GlobalMembersGm_Stgdef;
 using static GlobalMembersGm_stgplay;
 using static GlobalMembersGm_sysobj;
-using static GlobalMembersGm_timeline;
 using static GlobalMembersGm_timeplay;
 using static GlobalMembersGm_tmene;
-using static GlobalMembersGm_yukiobj;
 using static GlobalMembersPadctrl;
-using static GlobalMembersSprpara;
-using static GlobalMembersSsFlushctrl;
-using static GlobalMembersFight_effectobj;
 using static GlobalMembersChrctrl;
 
 public static class GlobalMembersGm_sayoact

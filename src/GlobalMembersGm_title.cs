@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Uniject.Impl;
 
 /// <summary>
 /// Title-screen state machine and its helpers. All state lives in G_TtlCtrl, and game_title

@@ -1023,8 +1023,8 @@ public class chrdata : MonoBehaviour {
 					break;
 				case ANM.ANM_SPR_START:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.ListNo = (int)BitConverter.ToInt16 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.AtrNo = (int)BitConverter.ToInt16 (rawdata, dt_offs + 2);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.ListNo = (short)BitConverter.ToInt16 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.AtrNo = (short)BitConverter.ToInt16 (rawdata, dt_offs + 2);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.x = BitConverter.ToInt16 (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.y = BitConverter.ToInt16 (rawdata, dt_offs + 6);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.layer_no = BitConverter.ToInt16 (rawdata, dt_offs + 8);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;  // これはListを利用するのに必要です
-using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public class testmen : MonoBehaviour {
