@@ -3,6 +3,7 @@
 /// </summary>
 internal enum GMRESS
 {
+	GMRESS_INIT = -1,
 	GMRESS_BALL,
 	GMRESS_TIME,
 	GMRESS_DEAD,

@@ -299,7 +299,7 @@ public static void game_adv_main()
 			GlobalMembersFadedisp.allfadein_start();
 
 			/* シナリオBGMを再生 */
-			GlobalMembersGm_sound.SndBgmPlay((int)SOUND_ID.SO_BGM_ADVANCE);
+			GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_MAPINFO);
 			
 			G_AdvCtrl.cond = 3;
 			break;
@@ -415,10 +415,10 @@ public static void game_adv_main()
 			// count a loop.
 			if ( GlobalMembersGamemain.game_get_stage() >= 8 ) {
 				if ( G_AdvCtrl.mode == 0 ) {				
-					GlobalMembersGm_story.game_story_init((int)MODE.MD_WIN);
+					GlobalMembersGm_story.game_story_init((int)GMSTORY_MODE.GMSTORY_MODE_ED1);
 				}
 				else {
-					GlobalMembersGm_story.game_story_init((int)MODE.MD_LOSE);
+					GlobalMembersGm_story.game_story_init((int)GMSTORY_MODE.GMSTORY_MODE_ED2);
 				}
 				GlobalMembersGamemain.game_set_stage(0);
 				GlobalMembersGamemain.game_cnt_loop();

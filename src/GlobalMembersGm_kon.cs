@@ -6,9 +6,9 @@ public static class GlobalMembersGm_kon
 {
 	private const int G_KON_COND_DOWN = 1;
 	private const int G_KON_COND_DEAD = 2;
-	private const int G_KON_COND_AUTOMOVE = 3;
+	public const int G_KON_COND_AUTOMOVE = 3;
 	private const int G_KON_COND_RETURN = 4;
-	private const int G_KON_COND_FIREDASH = 5;
+	public const int G_KON_COND_FIREDASH = 5;
 
 	private const int G_KON_STAT_ACTIVE = 1;
 	private const int G_KON_STAT_HITV = 4;

@@ -657,7 +657,7 @@ public static class GlobalMembersGm_results
 
 	public static void game_results_init()
 	{
-		GlobalMembersGamemain.G_GameMode = (uint)GAMEMODE.GTLOAD_BALLRESULT;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_RESULTS;
 		G_Result.cond = (int)GMRES.GMRES_INIT;
 	}
 
@@ -685,11 +685,11 @@ public static class GlobalMembersGm_results
 			GlobalMembersFadedisp.allfade_end();
 			GlobalMembersGamemain.SetSysNowloadON();
 			GlobalMembersGm_sound.SndAllClear();
-			GlobalMembersBgctrl.bg_load(0, 0, (int)BGID.BGID_RESULT);
+			GlobalMembersBgctrl.bg_load(0, 0, (int)SYSBG.SYSBG_RESULT0);
 			G_Result.cond = (int)GMRES.GMRES_LOADBG;
 			break;
 		case GMRES.GMRES_LOADBG:
-			if (GlobalMembersBgctrl.bg_getstatus(0) != (int)BGCTRL_STATUS.BGST_STOP)
+			if (GlobalMembersBgctrl.bg_getstatus(0) != (int)BGSTS.BGSTS_READEND)
 			{
 				break;
 			}
@@ -728,7 +728,7 @@ public static class GlobalMembersGm_results
 			GlobalMembersFadedisp.allfade_set(0);
 			GlobalMembersFadedisp.allfadein_black();
 			GlobalMembersFadedisp.allfadein_start();
-			GlobalMembersGm_sound.SndBgmPlay((int)GlobalMembersGm_sound.GM_BGM_DEF.GMBGM_RESULT);
+			GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_RESULT);
 			G_Result.cond = (int)GMRES.GMRES_FADEIN;
 			break;
 		case GMRES.GMRES_FADEIN:
@@ -808,7 +808,7 @@ public static class GlobalMembersGm_results
 			G_Result.cond = (int)GMRES.GMRES_END;
 			break;
 		case GMRES.GMRES_END:
-			if (GlobalMembersFadedisp.allfade_check() != ((int)ALLFADE_STAT.ALLFADE_WHITEOUT))
+			if (GlobalMembersFadedisp.allfade_check() != ((int)FADEMODE.FADEMODE_BLACK))
 			{
 				break;
 			}

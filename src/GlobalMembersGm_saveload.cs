@@ -36,7 +36,7 @@ public static class GlobalMembersGm_saveload
 
 	public static void autoload_init()
 	{
-		GlobalMembersGamemain.G_GameMode = (uint)GAMEMODE.GTSAVE_AUTOLOAD;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_MCHK;
 		gm_saveload_mode = (int)ALDMODE.ALDMODE_INIT;
 	}
 
@@ -105,7 +105,7 @@ public static class GlobalMembersGm_saveload
 	{
 		gm_saveload_mode = (int)CLRSVMODE.CLRSVMODE_INIT;
 
-		GlobalMembersGamemain.G_GameMode = (uint)GAMEMODE.GTSAVE_CLEAR;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_SAVE;
 	}
 
 	/// <summary>

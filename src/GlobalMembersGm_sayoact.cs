@@ -339,7 +339,7 @@ public static class GlobalMembersGm_sayoact
                 // Fever return is only handled in single play, matching the fever start in
                 // SayoAct_ToTo.
                 if (game_get_play() == 0 &&
-                G_Kon.cond == (byte)KON_COND.KON_COND_FEVER)
+                G_Kon.cond == G_KON_COND_FIREDASH)
                 {
                     //コンアクト復帰
                     KonActChg_Return();
@@ -916,7 +916,7 @@ public static class GlobalMembersGm_sayoact
 
             //回数解除
             if (game_get_play() == 0 &&
-            G_Kon.cond == (byte)KON_COND.KON_COND_SAYOACT)
+            G_Kon.cond == G_KON_COND_AUTOMOVE)
             {
                 //フィーバー開始
 
@@ -1368,7 +1368,7 @@ public static class GlobalMembersGm_sayoact
         if (G_GameInfo.yuki_cnt[play] >= 25 && (G_Sayo[play].status & SAYO_STS_TOTO_EXE) == 0 &&
         PadChkKey(play, globals.pad_toto, PAD_CHK_ON) != 0 && game_get_play() == 0)
         {
-            if (G_Kon.cond == (byte)KON_COND.KON_COND_SAYOACT)
+            if (G_Kon.cond == G_KON_COND_AUTOMOVE)
             {
                 return 1;
             }

@@ -14,6 +14,14 @@ using FLAG = System.UInt32;
 /// </summary>
 public static class GlobalMembersGm_sound
 {
+	// SE numbers of the result screen; no value in the code: the count tick, the confirm and the item sound.
+	public enum GM_SFX_DEF_GIGA
+	{
+		GMSE_CLR_NUM = (int)SE_NO.SE_NO_CURSOR,
+		GMSE_RESULTNUMFIX = (int)SE_NO.SE_NO_SYSOK,
+		GMSE_SFX_BLKBELVIS_ON = (int)SE_NO.SE_NO_ITEMGET2,
+	}
+
 	// event
 	static sndman.OnComplete oncp;
 

@@ -66,16 +66,16 @@ public static class GlobalMembersGm_timeplay
 		// ポーズ開始
 		if (GlobalMembersGamemain.game_status_eventchk() == (int)GAME_STATUS_EVENT.GAME_EVENT_NONE)
 		{
-			if (GlobalMembersGamemain.game_get_play() == (int)PLAY_MODE.PLAY_MODE_1P)
+			if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 			{
-				if (GlobalMembersPadctrl.PadChkKey(0, (int)PAD_ID.PD0_PAUSE, (int)PAD_SW.PDSW_DOWN) != 0)
+				if (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.START, (int)PAD_SW.PDSW_DOWN) != 0)
 				{
 					GlobalMembersGm_sysobj.SetSysPause();
 				}
 			}
 			else
 			{
-				if (GlobalMembersPadctrl.PadChkKey(0, (int)PAD_ID.PD0_PAUSE, (int)PAD_SW.PDSW_DOWN) != 0 || GlobalMembersPadctrl.PadChkKey(1, (int)PAD_ID.PD0_PAUSE, (int)PAD_SW.PDSW_DOWN) != 0)
+				if (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.START, (int)PAD_SW.PDSW_DOWN) != 0 || GlobalMembersPadctrl.PadChkKey(1, (int)BTN.START, (int)PAD_SW.PDSW_DOWN) != 0)
 				{
 					GlobalMembersGm_sysobj.SetSysPause();
 				}
@@ -97,7 +97,7 @@ public static class GlobalMembersGm_timeplay
 			return;
 		}
 		GlobalMembersGm_shadow.FlashShadowObj();
-		if (GlobalMembersGamemain.game_get_play() == (int)PLAY_MODE.PLAY_MODE_1P)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			GlobalMembersGm_sayo.ChkSayoKey(0);
 			GlobalMembersGm_kon.ChkKonKey();
@@ -107,7 +107,7 @@ public static class GlobalMembersGm_timeplay
 			GlobalMembersGm_sayo.ChkSayoKey(0);
 			GlobalMembersGm_sayo.ChkSayoKey(1);
 		}
-		if (GlobalMembersGamemain.game_get_play() == (int)PLAY_MODE.PLAY_MODE_1P)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			GlobalMembersGm_sayo.UpdateSayoAnm12(0);
 			GlobalMembersGm_kon.UpdateKonAnm12();
@@ -126,7 +126,7 @@ public static class GlobalMembersGm_timeplay
 		// tested on this frame's positions.
 		GlobalMembersGm_efcobj.UpdateEfcObjAnm12();
 		_ChkBgMapScrollTM();
-		if (GlobalMembersGamemain.game_get_play() == (int)PLAY_MODE.PLAY_MODE_1P)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			GlobalMembersGm_sayo.UpdateSayoHitChk(0);
 			GlobalMembersGm_kon.UpdateKonHitChk();
@@ -150,7 +150,7 @@ public static class GlobalMembersGm_timeplay
 		// tested against.
 		GlobalMembersGm_itemobj.UpdateItemObjDelChk(false);
 		GlobalMembersGm_efcobj.UpdateEfcObjDelChk();
-		if (GlobalMembersGamemain.game_get_play() == (int)PLAY_MODE.PLAY_MODE_1P)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			GlobalMembersGm_sayo.UpdateSayoAnm3(0);
 			GlobalMembersGm_kon.UpdateKonAnm3();
@@ -166,7 +166,7 @@ public static class GlobalMembersGm_timeplay
 		GlobalMembersGm_shotobj.UpdateShotObjAnm3();
 		GlobalMembersGm_itemobj.UpdateItemObjAnm3();
 		GlobalMembersGm_efcobj.UpdateEfcObjAnm3();
-		if (GlobalMembersGamemain.game_get_play() == (int)PLAY_MODE.PLAY_MODE_1P)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			GlobalMembersGm_sayo.UpdateSayoDisp(0);
 			GlobalMembersGm_kon.UpdateKonDisp();
@@ -411,7 +411,7 @@ public static class GlobalMembersGm_timeplay
 		GlobalMembersMapctrl.map_ctrl_stage_on();
 		Debug.Log("_TaStgRestart() 2");
 		
-		if (GlobalMembersGamemain.game_get_play() == (int)PLAY_MODE.PLAY_MODE_1P)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			GlobalMembersGm_sayo.SetSayoInit((int)PLID_TAG.ID_SAYORI);
 			GlobalMembersGm_kon.SetKonInit();

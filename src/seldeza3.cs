@@ -803,6 +803,8 @@ public enum OPTION_LANG : int
 	/// NUM is 2, the number of languages listed before it.
 	/// </summary>
 	NUM,
+	OPTION_LANG_JPN = JAPANESE,
+	OPTION_LANG_ENG = ENGLISH,
 }
 
 internal enum PAD : int

@@ -1,0 +1,1 @@
+global using VECTOR_2D = _VECTOR_2D;

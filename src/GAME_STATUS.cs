@@ -1,0 +1,4 @@
+internal enum GAME_STATUS
+{
+	GAME_STATUS_INIT = 0,
+}

@@ -1,0 +1,12 @@
+// Indices of chrdata.grp_filename_tab.
+public enum GRP_ID
+{
+	GRP_ID_SYSTITLE = 51,
+	GRP_ID_SYSRESULT1 = 53,
+	GRP_ID_SYSRESULT2 = 54,
+	GRP_ID_SYSNAME = 57,
+	GRP_ID_YSYSTA = 126,
+	GRP_ID_UFO = 129,
+	GRP_ID_SYSSTAFF = 130,
+	GRP_ID_SYSSHOW = 131,
+}

@@ -1,0 +1,7 @@
+// ITEMOBJ_CTRL.status: NONE is a free slot, READY and REGIST are bits.
+internal enum ITEMOBJ_CTRLSTS : ushort
+{
+	ITEMOBJ_CTRLSTS_NONE = 0,
+	ITEMOBJ_CTRLSTS_READY = 0x01,
+	ITEMOBJ_CTRLSTS_REGIST = 0x02,
+}

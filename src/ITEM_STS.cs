@@ -1,0 +1,22 @@
+// Item numbers, the index of G_ItemInfoTbl.
+internal enum ITEM_STS
+{
+	ITEM_STS_01 = 1,
+	ITEM_STS_02 = 2,
+	ITEM_STS_03 = 3,
+	ITEM_STS_04 = 4,
+	ITEM_STS_06 = 6,
+	ITEM_STS_10 = 10,
+	ITEM_STS_11 = 11,
+	ITEM_STS_12 = 12,
+	ITEM_STS_13 = 13,
+	ITEM_STS_14 = 14,
+	ITEM_STS_15 = 15,
+	ITEM_STS_16 = 16,
+	ITEM_STS_17 = 17,
+	ITEM_STS_18 = 18,
+	ITEM_STS_19 = 19,
+	ITEM_STS_20 = 20,
+	ITEM_STS_23 = 23,
+	ITEM_STS_24 = 24,
+}

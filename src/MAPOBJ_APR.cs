@@ -1,0 +1,4 @@
+internal enum MAPOBJ_APR
+{
+	MAP_OFF = 0,
+}

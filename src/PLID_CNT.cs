@@ -1,0 +1,4 @@
+internal enum PLID_CNT
+{
+	ID_PLCNT = 2,
+}

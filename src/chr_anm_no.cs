@@ -1,0 +1,4 @@
+internal enum chr_anm_no
+{
+	ANMNO_NON = -1,
+}
