@@ -216,7 +216,7 @@ public class field : MonoBehaviour
                     {
                         // Example: scrx 1000 gives -(1000 % 32) = -8, so column 3 lands at wx 88.
                         Int32 wx = (-(scrx % 32)) + i * 32;
-                        Int32 wy = (-(scry % 32)) + ii * 32;
+                        Int32 wy = (-(scry % 32)) + ii * 32 + GlobalMembersGm_sysobj.G_SysWallOfs;
 
                         util.PutGoSprite(obj, (float)wx, (float)wy, 16, 16, 900.0f);
                         // Example: tex 2 and uv 3 select pattern 11.

@@ -60,6 +60,7 @@ public static class GlobalMembersGm_sysobj
 	}
 	public static void _InitSysWall()
 	{
+		G_SysWallOfs = 0;
 	}
 	/// <summary>
 	/// Builds all HUD slots for the current player count and mode; time-attack mode (mode 1) uses
@@ -921,8 +922,13 @@ public static class GlobalMembersGm_sysobj
 			GlobalMembersChrctrl.ChrAnimeResetPos(ref G_SysObjCtb[ii]);
 		}
 	}
+	/// <summary>
+	/// Takes the quake offset into the stage picture: map chips and world sprites are drawn
+	/// earth_gulmap pixels lower (0 once the quake ends).
+	/// </summary>
 	public static void SetSysWallPos()
 	{
+		G_SysWallOfs = GlobalMembersGamemain.G_GameInfo.earth_gulmap;
 	}
 	public static void InitYukiBoad()
 	{
@@ -1286,4 +1292,5 @@ public static class GlobalMembersGm_sysobj
 	public static SYSOBJ_CTRL G_SysObjSts = new SYSOBJ_CTRL();
 	public static int[] G_SysLast1UPSync = new int[2];
 	public static int[] G_SysLastBoadType = new int[2];
+	public static int G_SysWallOfs;
 }
