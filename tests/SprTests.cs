@@ -1,9 +1,16 @@
 using UnityEngine;
 using Xunit;
 
+[Collection("engine")]
 public class SprTests
 {
 	const short GRP = 2;
+
+	public SprTests()
+	{
+		Engine.Reset();
+		PoolObj<ChrObj>.Clear();
+	}
 
 	// One attribute of two sprites: sprite 0 drawn at (-4,-8) with hit box (-8,-8,16,16), sprite 1
 	// a child of sprite 0 drawn at (10,2).
