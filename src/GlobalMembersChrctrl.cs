@@ -74,9 +74,7 @@ public static int _chr_anmcmd_exe(ANM_DATA set_data)
 			GlobalMembersChrctrl_sub.chr_anmcmd_xyset(set_data.anm_cmd_data.AnmSetXY);
 			break;
 		case ANM.ANM_1PXY:  // 16  １Ｐプレイヤー方向にＸＹ座標セット
-			// The trailing 2 is passed on as given; the 2P and nearest-player variants take the
-			// same Anm1pXY payload.
-			GlobalMembersChrctrl_sub.chr_anmcmd_1p_horming(set_data.anm_cmd_data.Anm1pXY, 2);
+			GlobalMembersChrctrl_sub.chr_anmcmd_1p_horming(set_data.anm_cmd_data.Anm1pXY, 0);
 			break;
 		case ANM.ANM_2PXY:  // 17  ２Ｐプレイヤー方向にＸＹ座標セット
 			GlobalMembersChrctrl_sub.chr_anmcmd_2p_horming(set_data.anm_cmd_data.Anm1pXY);

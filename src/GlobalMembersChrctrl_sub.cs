@@ -371,7 +371,7 @@ public static class GlobalMembersChrctrl_sub
 	// プレイヤ追跡
 	public static void chr_anmcmd_player_horming(ANMC_1PXY set_data)
 	{
-		chr_anmcmd_1p_horming(set_data, 0);
+		chr_anmcmd_1p_horming(set_data, 2);
 	}
 	// cash_x使用移動
 	public static void chr_anmcmd_cashx()

@@ -386,7 +386,7 @@ public static int ChkSayoHitBoss(int defflg, CHR_HIT_RECT sayohit, int play) {
 			bossarea.y = G_BossObjCtrl.ctb.hitarea[g_s,g_h].y + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y;
 			bossarea.w = G_BossObjCtrl.ctb.hitarea[g_s,g_h].w;
 			bossarea.h = G_BossObjCtrl.ctb.hitarea[g_s,g_h].h;
-			if (defflg == 1 && (hitnow & (0x10 << g_h))!=0 && (GlobalMembersKikimath.IsHitRect(bossarea, sayohit)) != 0) {
+			if (defflg != 0 && (hitnow & (0x10 << g_h))!=0 && (GlobalMembersKikimath.IsHitRect(bossarea, sayohit)) != 0) {
 				GlobalMembersGm_sysobj.AddSysPlayDmage(play);
 				if (GlobalMembersGm_sysobj.ChkSysPlayHP(play) <= 0) {
 					GlobalMembersGm_sayo.SayoDeadPatChk(G_BossObjCtrl.ctb.grpno, G_BossObjCtrl.ctb.atrno, play);

@@ -155,6 +155,7 @@ public static class GlobalMembersGamemain
         G_GameInfo.yuki_cnt = new int[2];
         G_GameInfo.sys_grpix = 0;
         G_GameInfo.kon_grpix = 80;
+        G_GameInfo.sayo_grpix = new int[] { 78, 79 };
         G_GameInfo.ShotType = new int[2];
         G_GameInfo.ShotPower = new int[2, 5];
         G_GameInfo.earth_tm = new int[2];
