@@ -2,35 +2,21 @@ using System.Diagnostics;
 using UnityEngine;
 
 using static GlobalMembersFadedisp;
-using static GlobalMembersFile;
-using static GlobalMembersFsys;
-using static GlobalMembersFsys_file;
-using static GlobalMembersFsys_timer;
 using static GlobalMembersGamemain;
 using static GlobalMembersGm_cannon;
-using static GlobalMembersGm_cmn;
 using static GlobalMembersGm_combo;
-using static GlobalMembersGm_effect_disp;
 using static GlobalMembersGm_efcobj;
-using static GlobalMembersGm_enemy;
-using static GlobalMembersGm_etcobj;
 using static GlobalMembersGm_kon;
 using static GlobalMembersGm_obj;
 using static GlobalMembersGm_param;
 using static GlobalMembersGm_sayo;
-using static GlobalMembersGm_score;
 using static GlobalMembersGm_sound;
 using static GlobalMembersGm_Stgdef;
 using static GlobalMembersGm_stgplay;
 using static GlobalMembersGm_sysobj;
-using static GlobalMembersGm_timeline;
 using static GlobalMembersGm_timeplay;
 using static GlobalMembersGm_tmene;
-using static GlobalMembersGm_yukiobj;
 using static GlobalMembersPadctrl;
-using static GlobalMembersSprpara;
-using static GlobalMembersSsFlushctrl;
-using static GlobalMembersFight_effectobj;
 using static GlobalMembersChrctrl;
 
 public static class GlobalMembersGm_sayoact
@@ -353,7 +339,7 @@ public static class GlobalMembersGm_sayoact
                 // Fever return is only handled in single play, matching the fever start in
                 // SayoAct_ToTo.
                 if (game_get_play() == 0 &&
-                G_Kon.cond == (byte)KON_COND.KON_COND_FEVER)
+                G_Kon.cond == G_KON_COND_FIREDASH)
                 {
                     //コンアクト復帰
                     KonActChg_Return();
@@ -930,7 +916,7 @@ public static class GlobalMembersGm_sayoact
 
             //回数解除
             if (game_get_play() == 0 &&
-            G_Kon.cond == (byte)KON_COND.KON_COND_SAYOACT)
+            G_Kon.cond == G_KON_COND_AUTOMOVE)
             {
                 //フィーバー開始
 
@@ -1382,7 +1368,7 @@ public static class GlobalMembersGm_sayoact
         if (G_GameInfo.yuki_cnt[play] >= 25 && (G_Sayo[play].status & SAYO_STS_TOTO_EXE) == 0 &&
         PadChkKey(play, globals.pad_toto, PAD_CHK_ON) != 0 && game_get_play() == 0)
         {
-            if (G_Kon.cond == (byte)KON_COND.KON_COND_SAYOACT)
+            if (G_Kon.cond == G_KON_COND_AUTOMOVE)
             {
                 return 1;
             }
