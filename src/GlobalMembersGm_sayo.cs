@@ -35,7 +35,9 @@ public static class GlobalMembersGm_sayo
 	public const int SAYO_ST_TOTO = (int)SAYO_INFO.SAYO_INFO_TOTO;
 	public const int SAYO_ST_LOST = (int)SAYO_INFO.SAYO_INFO_LOST;
 
-	private const int SAYO_BTN_BLZZ = (int)BTN.FIRE3;
+	// dash on the staff roll's dash button, the blizzard on the one left over
+	private const int SAYO_BTN_DASH = (int)BTN.FIRE3;
+	private const int SAYO_BTN_BLZZ = (int)BTN.FIRE2;
 	// grp 0 marks over a player under web, goo or heart (no caller names them)
 	private const int SAYO_ERR_ATR = 164;
 	private const int G_SHOTINFO_MAX = 100;
@@ -180,7 +182,7 @@ public static class GlobalMembersGm_sayo
 		}
 		G_shot_vect[play] = (G_move_vect[play] == -1) ? -1 : G_move_vect[play] << 1;
 		vect = (G_move_vect[play] == -1) ? sp.dir_move : G_move_vect[play];
-		G_dash_vect[play] = (GlobalMembersPadctrl.PadChkKey(play, (int)pads.PAD_BIT_DASH, GlobalMembersPadctrl.PAD_CHK_TRG) != 0) ? vect : -1;
+		G_dash_vect[play] = (GlobalMembersPadctrl.PadChkKey(play, SAYO_BTN_DASH, GlobalMembersPadctrl.PAD_CHK_TRG) != 0) ? vect : -1;
 		G_blzz_vect[play] = (GlobalMembersPadctrl.PadChkKey(play, SAYO_BTN_BLZZ, GlobalMembersPadctrl.PAD_CHK_TRG) != 0) ? vect : -1;
 
 		SayoAct_Timer(play);
