@@ -290,6 +290,11 @@ public static class GlobalMembersGm_sayo
 
 	public static void UpdateSayoDisp(int play)
 	{
+		// A lost player leaves the screen.
+		if ((G_Sayo[play].status & SAYO_STS_LOCK_SAYOBEAM) != 0)
+		{
+			DelChrCtrl(ref G_Sayo[play].sayoctb);
+		}
 		if (ChkPlayerActive(play) == 0)
 		{
 			return;
