@@ -9,20 +9,24 @@ def put(path, data=b''):
     with open(path, 'wb') as f: f.write(data if isinstance(data, bytes) else data.encode())
 
 # ---------------------------------------------------------------- animation records (40 bytes)
-END, DEL, ADDX, ADDY, JMP, LOOP, IFHP = 4, 5, 10, 11, 55, 57, 74
+END, DEL, ADDX, CASHXY, JMP, LOOP, IFHP, IFDEAD = 4, 5, 10, 22, 55, 57, 74, 80
 
 def rec(cmd, wait=0, fmt='', *a):
     b = struct.pack('<hh' + fmt, cmd, wait, *a)
     return b + bytes(40 - len(b))
 
-ONCE = lambda n: [rec(END, n)]                       # shown n frames, then ended
-DIE = [rec(IFHP, 0, 'iii', 2, 0, 1), rec(JMP, 1, 'i', 0), rec(DEL), rec(END)]  # wait; DEL at hp 0
-WALK = [rec(IFHP, 0, 'iii', 7, 0, 1), rec(ADDX, 1, 'f', -0.5), rec(LOOP, 0, 'ii', 0, 63),
-        rec(IFHP, 0, 'iii', 7, 0, 1), rec(ADDX, 1, 'f', 0.5), rec(LOOP, 0, 'ii', 3, 63),
-        rec(JMP, 0, 'i', 0), rec(DEL), rec(END)]     # paces 32 px left and back; DEL at hp 0
+def ifhp(to): return rec(IFHP, 0, 'iii', to, 0, 1)   # jump to record `to` once hp <= 0%
+
+ONCE = lambda n: [rec(END, n)]                          # shown n frames, then ended
+MOVE = [rec(CASHXY), rec(JMP, 1, 'i', 0)]               # shots: step by the code's cash_x/y each frame
+DIE = [ifhp(2), rec(JMP, 1, 'i', 0), rec(DEL), rec(END)]  # wait; DEL at hp 0
+WALK = [ifhp(7), rec(ADDX, 1, 'f', -0.5), rec(LOOP, 0, 'ii', 0, 63),
+        ifhp(7), rec(ADDX, 1, 'f', 0.5), rec(LOOP, 0, 'ii', 3, 63),
+        rec(JMP, 0, 'i', 0), rec(DEL), rec(END)]        # paces 32 px left and back; DEL at hp 0
+BREAK = [rec(IFDEAD, 0, 'iii', 3, 2, 1), ifhp(3), rec(JMP, 1, 'i', 0), rec(DEL), rec(END)]  # shot hit (hitchk bit 2) or hp 0
 
 # ---------------------------------------------------------------- attribute record (96 bytes)
-HIT_SHOT, HIT_PLAYER, WEAK = 0x100, 0x10, 0x01000000   # hit word bits for box 0
+HIT_WALL, HIT_PLAYER, HIT_SHOT, WEAK = 0x1, 0x10, 0x100, 0x01000000   # hit word bits for box 0
 ENEMY = HIT_SHOT | HIT_PLAYER | WEAK
 
 def atr(anm=None, flags=0, hp=1, score=0, hit=(-8, -8, 16, 16)):
@@ -35,7 +39,7 @@ def grp(n, kinds):
     """n attributes; kinds maps atr -> (flags, hp, score, anim records); others are plain."""
     recs, anims, amap, seen = [], [], [], {}
     for k in range(n):
-        key = kinds.get(k, (0, 1, 0, None))
+        key = kinds.get(k, PLAIN)
         if key not in seen:
             flags, hp, score, an = key
             if an is not None: anims.append(an)
@@ -50,23 +54,77 @@ def grp(n, kinds):
             + b''.join(struct.pack('<i', s) for s in starts)
             + b''.join(b''.join(a) for a in anims) + bytes(40))   # last record needs a tail
 
-def mark(atrs, kind):
-    return {a: kind for a in atrs}
+def kind(flags=0, hp=1, score=0, anim=None): return (flags, hp, score, None if anim is None else tuple(anim))
+def mark(atrs, k): return {a: k for a in atrs}
 
-PLAIN = (0, 1, 0, None)
-HOLD = (0, 1, 0, tuple(ONCE(60)))
+PLAIN, HOLD = kind(), kind(anim=ONCE(60))
+SHOT, ITEM, PLAYER = kind(anim=MOVE), kind(HIT_PLAYER), kind(HIT_PLAYER | HIT_WALL)
+WALKER, STANDER = kind(ENEMY, 2, 100, WALK), kind(ENEMY, 2, 100, DIE)
+GSHOT = kind(HIT_SHOT | HIT_PLAYER, 1, 10, DIE)
+BOSS_HP = 6
+BREAKABLE, BREAK_ATR = kind(HIT_SHOT | WEAK, 2, 50, BREAK), 3
+BOSS_NAME = [12, 3, 7, 12, 42, 13, 8, 21]               # GlobalMembersGm_bossobj.G_BossNameATR
 
 # Groups: name -> (attribute count, {atr: kind}). Counts = highest atr the code passes + 1.
 GROUPS = {
-    'GMSYS3': (182, {}),               # SYS_OBJATR_CNT; HUD, items, shots, effects (GlobalMembersGm_sysobj/param)
+    # SYS_OBJATR_CNT; HUD, effects; player shots 73..88, 129, 181 (kon, shotobj); items (param G_ItemInfoTbl)
+    'GMSYS3': (182, {**mark(list(range(73, 89)) + [129, 181], SHOT), **mark(list(range(89, 104)) + list(range(175, 180)), ITEM)}),
     'UFO': (2, {1: HOLD}),             # logo, atr 1 waited on (GlobalMembersGm_logo)
     'YSYStitle': (41, {29: HOLD}),     # title 0..40, logo 29 waited on (GlobalMembersGm_title)
     'ysysname': (136, {}),             # panel 0..41/94, +42, digits 84..93, letters 94..135 (GlobalMembersGm_name)
     'SYSSHOW': (2, {}),                # fireworks atr 1 (GlobalMembersGm_name)
+    'GMYUKI01': (80, mark(range(80), PLAYER)),  # player: 0..79 = action base + dir (GlobalMembersGm_sayoact)
+    'GMYUKI02': (80, mark(range(80), PLAYER)),
+    'GMTOTO': (40, {}),                # companion 6..39 (GlobalMembersGm_kon)
+    # group attack shots 34..72, idle shots 64..71 (GlobalMembersGm_group, _tmene); also an enemy
+    'YGMES11': (73, {0: WALKER, 1: STANDER, **mark(range(34, 73), GSHOT)}),
+    'sysresult': (78, {}),             # results 0..33, 76; stage map 26..77 (GlobalMembersGm_results, _adv)
+    'SYSEVENT': (16, {}), 'SYSEVENT2': (16, {}),   # story pictures, atrno 1..7 (GlobalMembersGm_story2*)
+    'SYSSTAFF': (9, {}),               # staff roll 1..8 (GlobalMembersGm_stuff2*)
+    'SYSENDING': (8, {}), 'SYSSCORE': (8, {}),     # not referenced by the code
 }
+# enemies (GlobalMembersGm_eneobj EneGrp0x): _eobj atr 0 walks, atr 1 stands
+for g in ('GMES04 GMES06 GMES07 GMES08 GMES09 GMES10 GMES11 GMES12 GMES13 GMES14 GMES15 GMES20 GMES23 '
+          'GMES24 GMES26 GMES27 GMES28 GMES32 YGMES01 YGMES02 YGMES04 YGMES05 YGMES06 YGMES07 YGMES08 '
+          'ygmes09 YGMES10').split():
+    GROUPS[g] = (8, {0: WALKER, 1: STANDER})
+# map objects (GlobalMembersGm_mapobj G_MapObjGrpNo; feather/ice atrs up to 38): _bobj uses BREAK_ATR
+for g in 'YGMMP01 YGMMP02 YGMMP03 YGMMP04 YGMMP05 GMMAP06 YGMMP07 YGMMP08 YTAOBJ'.split():
+    GROUPS[g] = (40, {BREAK_ATR: BREAKABLE})
+# bosses (GlobalMembersGm_bossobj): 0 spawned (def_hp = HP), 1 fighting, 2/23 sparks, name panel
+for b in range(8):
+    GROUPS['YGMEL0%d' % (b + 1)] = (max(24, BOSS_NAME[b] + 1),
+                                    {0: kind(0, BOSS_HP, 1000), 1: kind(ENEMY, BOSS_HP, 1000, WALK)})
 
-def fix(kinds):  # anim lists -> tuples so kinds can be dict keys
-    return {a: (f, h, s, None if an is None else tuple(an)) for a, (f, h, s, an) in kinds.items()}
+# ---------------------------------------------------------------- map data (mapdata.cs)
+START, BOSS, BOSSBT, OUTER, ITEMSW1 = 0, 1, 2, 4, 19     # seldeza3.cs MAP_EVE
+
+def ev(typ, aflg, area=(0, 0, 0, 0), usecnt=0, *f):       # 36-byte event (GetEventInfo)
+    b = struct.pack('<9h%dh' % len(f), typ, aflg, *area, 0, usecnt, 0, *f)
+    return b + bytes(36 - len(b))
+
+def obj(grp, atrno, x, y, life, item, dead, find=1, layer=2):   # 16-byte _bobj/_eobj record
+    return struct.pack('<4H4BI', grp, atrno, x, y, find, life, item, 0, layer << 22 | dead << 29)
+
+# One layout for every stage (world px; the view is 640x448 from its top-left scx,scy).
+# Player starts at (960,672); exit strip on the left, checkpoint then boss strips on the right.
+Y = 672
+def stage_map(boss):
+    events = [ev(START, 0, (0, 0, 0, 0), 0, 640, 448, 960, Y, 928, Y, 992, Y, 0),  # start point 0
+              ev(ITEMSW1, 1, (936, 600, 984, 680), 0, 10),                         # drops an item above
+              ev(START, 1, (1216, 448, 1248, 896), 1, 1024, 448, 1344, Y, 1312, Y, 1376, Y, 1),  # checkpoint
+              ev(BOSS, 1, (1536, 448, 1568, 896), 0, 1856, Y, boss, 0),            # boss appears at once
+              ev(BOSSBT, 1, (1536, 448, 1568, 896)),                               # fight until DEL
+              ev(OUTER, 1, (640, 448, 704, 896))]                                  # stage exit
+    # enemies: stage table index, atr, x, y, life, item (dead 2: gone for good once killed)
+    enemies = [obj(0, 0, 1120, 560, 2, 1, 2), obj(1, 1, 1120, 784, 4, 0, 2), obj(2, 0, 800, 560, 2, 0, 2)]
+    bobjs = [obj(0, BREAK_ATR, 800, 784, 2, 4, 0, 0)]
+    stg = struct.pack('<8hI8h', 640, 448, 960, Y, 928, Y, 992, Y, 0, 0, 0, len(bobjs), 0, 3,
+                      len(enemies), len(events), 0)
+    row = b'\0' + b'\7' * 718 + b'\0'                    # open, scrollable; closed ring at the edge
+    attr = bytes(720) + row * 478 + bytes(720)
+    return {'_stg_': stg, '_map_': bytes(320 * 224 * 4), '_attr': attr, '_bobj': b''.join(bobjs),
+            '_eobj': b''.join(enemies), '_aobj': b''.join(events)}
 
 # ---------------------------------------------------------------- prefabs, sheets, sound
 PREFABS = {
@@ -97,7 +155,9 @@ def main():
         for i in range(int(a), int(b) + 1): put('Resources/sound/SE/SEBD_SE_%04d.wav' % i)
     put('Resources/sound/SE/boss_dead1.wav')
     for name, (n, kinds) in GROUPS.items():
-        put('Resources/chrdata/%s_grp.bytes' % name, grp(n, fix(kinds)))
+        put('Resources/chrdata/%s_grp.bytes' % name, grp(n, kinds))
+    for st in range(8):
+        for part, data in stage_map(st).items(): put('Resources/mapdata/YSTG0%d00%s.bytes' % (st + 1, part), data)
     bundles = list(ALLGRP) + ['GMSYS3j', 'YSYStitlej', 'sysresultj', 'YSYSTAj', 'bgsys']
     bundles += ['parts_ystg0%d00_' % s for s in range(1, 9)] + ['parts_yta0%d000' % s for s in range(1, 9)]
     for name in bundles: put('StreamingAssets/sprites.' + name.lower())
