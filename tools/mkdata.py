@@ -82,6 +82,8 @@ GROUPS = {
     'SYSEVENT': (16, {}), 'SYSEVENT2': (16, {}),   # story pictures, atrno 1..7 (GlobalMembersGm_story2*)
     'SYSSTAFF': (9, {}),               # staff roll 1..8 (GlobalMembersGm_stuff2*)
     'SYSENDING': (8, {}), 'SYSSCORE': (8, {}),     # not referenced by the code
+    'sysres2': (14, {}),               # 2P result 0..13 (GlobalMembersGm_result2)
+    'YSYSTA': (61, {}),                # time attack select: G_TaOBjTbl 0..60, digits 16..45, ranks 9..11 (GlobalMembersGm_select)
 }
 # enemies (GlobalMembersGm_eneobj EneGrp0x): _eobj atr 0 walks, atr 1 stands
 for g in ('GMES04 GMES06 GMES07 GMES08 GMES09 GMES10 GMES11 GMES12 GMES13 GMES14 GMES15 GMES20 GMES23 '
@@ -109,22 +111,24 @@ def obj(grp, atrno, x, y, life, item, dead, find=1, layer=2):   # 16-byte _bobj/
 # One layout for every stage (world px; the view is 640x448 from its top-left scx,scy).
 # Player starts at (960,672); exit strip on the left, checkpoint then boss strips on the right.
 Y = 672
-def stage_map(boss):
+def stage_map(boss, ta):
+    # time attack (gm_timeplay) runs no enemies and no checkpoint saves
     events = [ev(START, 0, (0, 0, 0, 0), 0, 640, 448, 960, Y, 928, Y, 992, Y, 0),  # start point 0
-              ev(ITEMSW1, 1, (936, 600, 984, 680), 0, 10),                         # drops an item above
-              ev(START, 1, (1216, 448, 1248, 896), 1, 1024, 448, 1344, Y, 1312, Y, 1376, Y, 1),  # checkpoint
-              ev(BOSS, 1, (1536, 448, 1568, 896), 0, 1856, Y, boss, 0),            # boss appears at once
-              ev(BOSSBT, 1, (1536, 448, 1568, 896)),                               # fight until DEL
-              ev(OUTER, 1, (640, 448, 704, 896))]                                  # stage exit
+              ev(ITEMSW1, 1, (936, 600, 984, 680), 0, 10)]                         # drops an item above
+    if not ta: events += [ev(START, 1, (1216, 448, 1248, 896), 1, 1024, 448, 1344, Y, 1312, Y, 1376, Y, 1)]  # checkpoint
+    events += [ev(BOSS, 1, (1536, 448, 1568, 896), 0, 1856, Y, boss, 0),            # boss appears at once
+               ev(BOSSBT, 1, (1536, 448, 1568, 896)),                               # fight until DEL
+               ev(OUTER, 1, (640, 448, 704, 896))]                                  # stage exit
     # enemies: stage table index, atr, x, y, life, item (dead 2: gone for good once killed)
-    enemies = [obj(0, 0, 1120, 560, 2, 1, 2), obj(1, 1, 1120, 784, 4, 0, 2), obj(2, 0, 800, 560, 2, 0, 2)]
+    enemies = [] if ta else [obj(0, 0, 1120, 560, 2, 1, 2), obj(1, 1, 1120, 784, 4, 0, 2),
+                             obj(2, 0, 800, 560, 2, 0, 2)]
     bobjs = [obj(0, BREAK_ATR, 800, 784, 2, 4, 0, 0)]
-    stg = struct.pack('<8hI8h', 640, 448, 960, Y, 928, Y, 992, Y, 0, 0, 0, len(bobjs), 0, 3,
+    stg = struct.pack('<8hI8h', 640, 448, 960, Y, 928, Y, 992, Y, 0, 0, 0, len(bobjs), 0, 0 if ta else 3,
                       len(enemies), len(events), 0)
     row = b'\0' + b'\7' * 718 + b'\0'                    # open, scrollable; closed ring at the edge
     attr = bytes(720) + row * 478 + bytes(720)
     return {'_stg_': stg, '_map_': bytes(320 * 224 * 4), '_attr': attr, '_bobj': b''.join(bobjs),
-            '_eobj': b''.join(enemies), '_aobj': b''.join(events)}
+            '_eobj': b''.join(enemies) or bytes(16), '_aobj': b''.join(events)}
 
 # ---------------------------------------------------------------- prefabs, sheets, sound
 PREFABS = {
@@ -156,8 +160,10 @@ def main():
     put('Resources/sound/SE/boss_dead1.wav')
     for name, (n, kinds) in GROUPS.items():
         put('Resources/chrdata/%s_grp.bytes' % name, grp(n, kinds))
-    for st in range(8):
-        for part, data in stage_map(st).items(): put('Resources/mapdata/YSTG0%d00%s.bytes' % (st + 1, part), data)
+    for st in range(8):   # mapdata.map_fname_tab: story mode, time attack
+        for name, ta in (('YSTG0%d00', 0), ('YTA0%d000', 1)):
+            for part, data in stage_map(st, ta).items():
+                put('Resources/mapdata/%s%s.bytes' % (name % (st + 1), part), data)
     bundles = list(ALLGRP) + ['GMSYS3j', 'YSYStitlej', 'sysresultj', 'YSYSTAj', 'bgsys']
     bundles += ['parts_ystg0%d00_' % s for s in range(1, 9)] + ['parts_yta0%d000' % s for s in range(1, 9)]
     for name in bundles: put('StreamingAssets/sprites.' + name.lower())
