@@ -51,7 +51,7 @@ public static class GlobalMembersPadctrl
 		_PadSetVib(play);
 	}
 
-	// The stronger motor's power picks the level: 1..85 the lowest, 171..255 the highest.
+	// The stronger motor's power picks the level, a row of globals.vib_ratio: 1..85 row 1, 171..255 row 3.
 	static void _PadSetVib(int play)
 	{
 		int pow = System.Math.Max(vib_pow[play, 1], vib_pow[play, 2]);

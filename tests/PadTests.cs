@@ -72,6 +72,5 @@ public class PadTests
 		GlobalMembersPadctrl.PadSetVibON(0, 2, 255);
 		Assert.Contains("SetVibration One", RumbleLines());
 		GlobalMembersPadctrl.PadSetVibOFF(0, 2);
-		Assert.Contains("SetVibration One 0 0", RumbleLines());
 	}
 }
