@@ -164,17 +164,10 @@ def main():
         for name, ta in (('YSTG0%d00', 0), ('YTA0%d000', 1)):
             for part, data in stage_map(st, ta).items():
                 put('Resources/mapdata/%s%s.bytes' % (name % (st + 1), part), data)
-    bundles = list(ALLGRP) + ['GMSYS3j', 'YSYStitlej', 'sysresultj', 'YSYSTAj', 'bgsys']
+    # chrdata: one bundle per group (+ "j" for groups 0, 51, 53, 126), bgsys; field: map chips
+    bundles = list(GROUPS) + ['GMSYS3j', 'YSYStitlej', 'sysresultj', 'YSYSTAj', 'bgsys']
     bundles += ['parts_ystg0%d00_' % s for s in range(1, 9)] + ['parts_yta0%d000' % s for s in range(1, 9)]
     for name in bundles: put('StreamingAssets/sprites.' + name.lower())
-
-# chrdata.grp_filename_tab, every name (one bundle each)
-ALLGRP = ('GMSYS3 GMES04 GMES06 GMES07 GMES08 GMES09 GMES10 GMES12 GMES13 GMES14 GMES15 GMES20 GMES23 '
-          'GMES24 GMES26 GMES27 GMES28 GMES32 GMMAP06 YSYStitle sysresult sysres2 SYSENDING SYSSCORE '
-          'ysysname GMES11 GMYUKI01 GMYUKI02 GMTOTO YGMMP01 YGMMP02 YGMMP03 YGMMP04 YGMMP05 YGMMP07 '
-          'YGMMP08 YGMEL01 YGMEL02 YGMEL03 YGMEL04 YGMEL05 YGMEL06 YGMEL07 YGMEL08 YGMES01 YGMES02 '
-          'YGMES04 YGMES05 YGMES06 YGMES07 YGMES08 ygmes09 YGMES10 YGMES11 SYSEVENT YSYSTA YTAOBJ '
-          'SYSEVENT2 UFO SYSSTAFF SYSSHOW').split()
 
 if __name__ == '__main__':
     main()
