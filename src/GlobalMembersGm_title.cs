@@ -134,7 +134,7 @@ public static class GlobalMembersGm_title
 		G_TtlCtrl.cur_vib = 0;
 		G_TtlCtrl.cur_left = 0;
 		G_TtlCtrl.cur_line = 0;
-		G_TtlCtrl.cur_stage = 0;
+		G_TtlCtrl.cur_stage = testmen.stage;
 		G_TtlCtrl.keywait = 0;
 		G_TtlCtrl.waittime = 0;
 		G_TtlCtrl.loopix = 0;
@@ -345,13 +345,13 @@ public static class GlobalMembersGm_title
 				if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, 12, 1) != 0)
 				{
 					// Items 0 and 1 go to stage choice only when stage select or hell mode is
-					// open. Otherwise they go straight to stage 0.
+					// open. Otherwise they go straight to the test menu's stage (0 on a normal start).
 					if (G_TtlCtrl.cur_main == 0 || G_TtlCtrl.cur_main == 1)
 					{
 						GlobalMembersGm_sound.SndSePlay(71);
 						if (GlobalMembersGamemain.game_get_stgselect() == 0 && GlobalMembersGamemain.game_get_hellmode() == 0)
 						{
-							G_TtlCtrl.cur_stage = 0;
+							G_TtlCtrl.cur_stage = testmen.stage;
 							G_TtlCtrl.cond = 0x13;
 							break;
 						}
