@@ -130,9 +130,9 @@ public class gamestr : SingletonMonoBehaviour<gamestr>
     // 例えば、consoleUnder(int mode ), consoleAbove(int mode )とかで使われる。
     public static void DrawG(string str, Int32 idx, float gx, float gy, Color col, Int32 lht = 2)
     {
-        // Every language except Japanese takes the two-byte path. Japanese uses the single-byte
+        // Every language except English takes the two-byte path. English uses the single-byte
         // path below.
-        if (globals.lang != LANG.JAPANESE)
+        if (globals.lang != LANG.ENGLISH)
         {
             DrawGSjis(str, idx, gx, gy, col, lht);
             return;
