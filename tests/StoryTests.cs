@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // The field scene as the host builds it, run to the title; then a story, OK (Fire1) pressed every
@@ -9,41 +7,13 @@ using Xunit;
 [Collection("engine")]
 public class StoryTests : IDisposable
 {
-	readonly string oldRoot = Resources.RootPath, prefs = Path.GetTempFileName();
+	readonly GameRun game = new GameRun();
 
-	public StoryTests()
-	{
-		string dir = AppDomain.CurrentDomain.BaseDirectory;
-		while (!Directory.Exists(Path.Combine(dir, "Resources"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
-		Engine.Reset();
-		PoolObj<ChrObj>.Clear();
-		Resources.RootPath = Path.Combine(dir, "Resources");
-		Application.streamingAssetsPath = Path.Combine(dir, "StreamingAssets");
-		PlayerPrefs.FilePath = prefs;
-		Scenes.Register();
-		SceneManager.LoadScene("field");
-		Run(0, 2000, () => GlobalMembersGamemain.G_GameMode == 5);
-	}
+	public StoryTests() { Run(0, 2000, () => GlobalMembersGamemain.G_GameMode == 5); }
 
-	public void Dispose()
-	{
-		Input.ClearAll();
-		globals.lang = LANG.ENGLISH;
-		Resources.RootPath = oldRoot;
-		File.Delete(prefs);
-	}
+	public void Dispose() { game.Dispose(); }
 
-	// Frames while the game mode stays mode (0: any), up to max or until until(); returns their count.
-	static int Run(uint mode, int max, Func<bool> until = null)
-	{
-		int f = 0;
-		for (; f < max && (mode == 0 || GlobalMembersGamemain.G_GameMode == mode) && (until == null || !until()); f++)
-		{
-			Input.SetButton("Fire1", mode != 0 && (f & 1) == 0);
-			Engine.Frame();
-		}
-		return f;
-	}
+	static int Run(uint mode, int max, Func<bool> until = null) { return GameRun.Run(mode, max, until, mode != 0); }
 
 	[Fact]
 	public void OpeningReachesStagePlayAfterItsPages()

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>The game as the host starts it, in this process: the repo's folders, a fresh
+/// PlayerPrefs file, the scenes the host registers, the start scene loaded. Frames run with the
+/// input set by the caller.</summary>
+public sealed class GameRun : IDisposable
+{
+    public readonly string Prefs;
+    readonly string oldRoot = Resources.RootPath;
+
+    public GameRun(string scene = "field", string prefs = null)
+    {
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(dir, "Resources"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
+        Engine.Reset();
+        PoolObj<ChrObj>.Clear();
+        Resources.RootPath = Path.Combine(dir, "Resources");
+        Application.streamingAssetsPath = Path.Combine(dir, "StreamingAssets");
+        Prefs = prefs ?? Path.GetTempFileName();
+        PlayerPrefs.FilePath = Prefs;
+        Scenes.Register();
+        SceneManager.LoadScene(scene);
+    }
+
+    public void Dispose()
+    {
+        Input.ClearAll();
+        globals.lang = LANG.ENGLISH;
+        Resources.RootPath = oldRoot;
+        File.Delete(Prefs);
+    }
+
+    /// <summary>Runs frames while the game mode stays mode (0: any), up to max or until until();
+    /// with ok set, Fire1 is pressed every other frame. Returns the number of frames run.</summary>
+    public static int Run(uint mode, int max, Func<bool> until = null, bool ok = false)
+    {
+        int f = 0;
+        for (; f < max && (mode == 0 || GlobalMembersGamemain.G_GameMode == mode) && (until == null || !until()); f++)
+        {
+            if (ok) Input.SetButton("Fire1", (f & 1) == 0);
+            Engine.Frame();
+        }
+        return f;
+    }
+
+    /// <summary>Holds the named buttons (and axes, as "Horizontal=-1") for frames frames.</summary>
+    public static void Hold(int frames, params string[] inputs)
+    {
+        Input.ClearAll();
+        foreach (string s in inputs)
+        {
+            int eq = s.IndexOf('=');
+            if (eq > 0) Input.SetAxis(s.Substring(0, eq), float.Parse(s.Substring(eq + 1), System.Globalization.CultureInfo.InvariantCulture));
+            else Input.SetButton(s, true);
+        }
+        for (int i = 0; i < frames; i++) Engine.Frame();
+        Input.ClearAll();
+    }
+
+    /// <summary>Runs until the title menu takes keys (game mode 5, cursor shown).</summary>
+    public static void ToTitleMenu()
+    {
+        Run(0, 3000, () => GlobalMembersGamemain.G_GameMode == 5 && GlobalMembersGm_title.G_TtlCtrl.cond == 9);
+    }
+}
