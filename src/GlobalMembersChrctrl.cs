@@ -198,6 +198,9 @@ public static int _chr_anmcmd_exe(ANM_DATA set_data)
 		case ANM.ANM_EARTHC_ON:  //  59  画面揺らしＯＮ
 			GlobalMembersChrctrl_sub.chr_anmcmd_eartch_on(set_data.anm_cmd_data.AnmEartchOn);
 			break;
+		case ANM.ANM_SHADOW_OFF:  // 63  影ＯＦＦ
+			GlobalMembersChrctrl_sub.chr_anmcmd_shadow_off();
+			break;
 		case ANM.ANM_SHADOW_CHG:  // 64  影変更
 			GlobalMembersChrctrl_sub.chr_anmcmd_shadow_chg(set_data.anm_cmd_data.AnmShadowChg);
 			break;

@@ -420,6 +420,7 @@ public static class GlobalMembersGm_mapobj
 					}
 
 					G_MapObjCtrl[l].deadatr = ch.dead_atr;
+					ChkMapObjItemFind(ref G_MapObjCtrl[l]);
 					GlobalMembersChrctrl.DelChrCtrl(ref ch);
 					G_MapObjCtrl[l].ctbix = -1;
 					if (G_MapObjCtrl[l].objinfo.dead == 1)

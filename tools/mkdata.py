@@ -9,7 +9,7 @@ def put(path, data=b''):
     with open(path, 'wb') as f: f.write(data if isinstance(data, bytes) else data.encode())
 
 # ---------------------------------------------------------------- animation records (40 bytes)
-END, DEL, ADDX, CASHXY, JMP, LOOP, IFHP, IFDEAD = 4, 5, 10, 22, 55, 57, 74, 80
+END, DEL, ADDX, P1XY, CASHXY, JMP, LOOP, SHADOWOFF, IFHP, IFNEAR, IFDEAD = 4, 5, 10, 16, 22, 55, 57, 63, 74, 77, 80
 
 def rec(cmd, wait=0, fmt='', *a):
     b = struct.pack('<hh' + fmt, cmd, wait, *a)
@@ -23,16 +23,21 @@ DIE = [ifhp(2), rec(JMP, 1, 'i', 0), rec(DEL), rec(END)]  # wait; DEL at hp 0
 WALK = [ifhp(7), rec(ADDX, 1, 'f', -0.5), rec(LOOP, 0, 'ii', 0, 63),
         ifhp(7), rec(ADDX, 1, 'f', 0.5), rec(LOOP, 0, 'ii', 3, 63),
         rec(JMP, 0, 'i', 0), rec(DEL), rec(END)]        # paces 32 px left and back; DEL at hp 0
-BREAK = [rec(IFDEAD, 0, 'iii', 3, 2, 1), ifhp(3), rec(JMP, 1, 'i', 0), rec(DEL), rec(END)]  # shot hit (hitchk bit 2) or hp 0
+FOLLOW = [rec(IFNEAR, 0, 'iffffi', 3, -48, -48, 96, 96, 1), rec(P1XY, 0, 'iii', 3, 32, 0),
+          rec(JMP, 1, 'i', 0), rec(JMP, 1, 'i', 0)]   # Toto: 4 px a frame toward the player until near
+# map object: DEL (broken) once the blizzard marks it (hitchk, grp 87 atr 36-41 only) or the player touches it
+BREAK = [rec(IFDEAD, 0, 'iii', 3, 2, 1), rec(IFNEAR, 0, 'iffffi', 3, -16, -16, 32, 32, 1), rec(JMP, 1, 'i', 0), rec(DEL), rec(END)]
 
 # ---------------------------------------------------------------- attribute record (96 bytes)
-HIT_WALL, HIT_PLAYER, HIT_SHOT, WEAK = 0x1, 0x10, 0x100, 0x01000000   # hit word bits for box 0
+HIT_WALL, HIT_PLAYER, HIT_SHOT, WEAK, FREEZE = 0x1, 0x10, 0x100, 0x01000000, 0x10000000   # hit word bits for box 0
+SHADOW = 1 << 32                                        # flag word bit 31 (Shadow), kept above the hit word
+DIR = lambda d: d << 33                                 # facing 0..63 (ChgChrAtr sets CHR_CTB.dir from it)
 ENEMY = HIT_SHOT | HIT_PLAYER | WEAK
 
 def atr(anm=None, flags=0, hp=1, score=0, hit=(-8, -8, 16, 16)):
     return (struct.pack('<4h24x16x2hf', *hit, 0, 0, 1.0) +
-            struct.pack('<II3iIIhh4B4x', 0, flags, -1 if anm is None else anm, -1, -1, 0, 0,
-                        hp, score, 32, 32, 0, 0))
+            struct.pack('<II3iIIhh4B4x', (flags >> 32 & 1) << 31, flags & 0xffffffff, -1 if anm is None else anm, -1, -1, 0, 0,
+                        hp, score, 32, 32, flags >> 33, 0))
 
 # ---------------------------------------------------------------- grp file
 def grp(n, kinds):
@@ -58,24 +63,29 @@ def kind(flags=0, hp=1, score=0, anim=None): return (flags, hp, score, None if a
 def mark(atrs, k): return {a: k for a in atrs}
 
 PLAIN, HOLD = kind(), kind(anim=ONCE(60))
-SHOT, ITEM, PLAYER = kind(anim=MOVE), kind(HIT_PLAYER), kind(HIT_PLAYER | HIT_WALL)
-WALKER, STANDER = kind(ENEMY, 2, 100, WALK), kind(ENEMY, 2, 100, DIE)
+SHOT, ITEM, PLAYER = kind(anim=MOVE), kind(HIT_PLAYER), kind(HIT_PLAYER | HIT_WALL | SHADOW)
+WALKER, STANDER = kind(ENEMY | FREEZE, 2, 100, WALK), kind(ENEMY | FREEZE, 2, 100, DIE)
 GSHOT = kind(HIT_SHOT | HIT_PLAYER, 1, 10, DIE)
 BOSS_HP = 6
-BREAKABLE, BREAK_ATR = kind(HIT_SHOT | WEAK, 2, 50, BREAK), 3
+# player actions that end with their animation: shot, blizzard/Toto, damage, death, super jump, dash
+SAYO = {**mark(range(80), PLAYER), **mark(range(16, 24), kind(PLAYER[0], anim=ONCE(8))), 24: kind(PLAYER[0], anim=ONCE(40)),
+        **mark(range(25, 33), kind(PLAYER[0], anim=ONCE(20))), **mark(range(33, 40), kind(PLAYER[0], anim=[rec(SHADOWOFF)] + ONCE(60))),
+        **mark(range(40, 44), kind(PLAYER[0], anim=ONCE(30))), **mark(range(52, 60), kind(PLAYER[0], anim=ONCE(12)))}
+BREAKABLE, BREAK_ATR = kind(HIT_SHOT | WEAK, 2, 50, BREAK), 36
 BOSS_NAME = [12, 3, 7, 12, 42, 13, 8, 21]               # GlobalMembersGm_bossobj.G_BossNameATR
 
 # Groups: name -> (attribute count, {atr: kind}). Counts = highest atr the code passes + 1.
 GROUPS = {
     # SYS_OBJATR_CNT; HUD, effects; player shots 73..88, 129, 181 (kon, shotobj); items (param G_ItemInfoTbl)
-    'GMSYS3': (182, {**mark(list(range(73, 89)) + [129, 181], SHOT), **mark(list(range(89, 104)) + list(range(175, 180)), ITEM)}),
+    'GMSYS3': (182, {**mark(list(range(73, 89)) + [129, 181], SHOT), **mark(list(range(89, 104)) + list(range(175, 180)), ITEM),
+               **mark(range(133, 141), HOLD)}),   # stage-name banners
     'UFO': (2, {1: HOLD}),             # logo, atr 1 waited on (GlobalMembersGm_logo)
     'YSYStitle': (41, {29: HOLD}),     # title 0..40, logo 29 waited on (GlobalMembersGm_title)
     'ysysname': (136, {}),             # panel 0..41/94, +42, digits 84..93, letters 94..135 (GlobalMembersGm_name)
     'SYSSHOW': (2, {}),                # fireworks atr 1 (GlobalMembersGm_name)
-    'GMYUKI01': (80, mark(range(80), PLAYER)),  # player: 0..79 = action base + dir (GlobalMembersGm_sayoact)
-    'GMYUKI02': (80, mark(range(80), PLAYER)),
-    'GMTOTO': (40, {}),                # companion 6..39 (GlobalMembersGm_kon)
+    'GMYUKI01': (80, SAYO), 'GMYUKI02': (80, SAYO),  # player: 0..79 = action base + dir (GlobalMembersGm_sayoact)
+    # companion: 6..13 follow, 22 down, 23 return, 24..31 home, 32..39 search; 8 ways facing 8k (GlobalMembersGm_kon)
+    'GMTOTO': (40, {22: HOLD, 23: HOLD, **{b + k: kind(DIR(8 * k), anim=FOLLOW if b == 6 else None) for b in (6, 24, 32) for k in range(8)}}),
     # group attack shots 34..72, idle shots 64..71 (GlobalMembersGm_group, _tmene); also an enemy
     'YGMES11': (73, {0: WALKER, 1: STANDER, **mark(range(34, 73), GSHOT)}),
     'sysresult': (78, {}),             # results 0..33, 76; stage map 26..77 (GlobalMembersGm_results, _adv)
@@ -99,7 +109,8 @@ for b in range(8):
                                     {0: kind(0, BOSS_HP, 1000), 1: kind(ENEMY, BOSS_HP, 1000, WALK)})
 
 # ---------------------------------------------------------------- map data (mapdata.cs)
-START, BOSS, BOSSBT, OUTER, ITEMSW1 = 0, 1, 2, 4, 19     # seldeza3.cs MAP_EVE
+START, BOSS, BOSSBT, OUTER, WARP, GROUP, DARK, LIGHT, SOUND, EVESW1, ITEMSW1, GAMESW1, FORCESC = (
+    0, 1, 2, 4, 5, 6, 7, 8, 10, 15, 19, 21, 27)                         # seldeza3.cs MAP_EVE
 
 def ev(typ, aflg, area=(0, 0, 0, 0), usecnt=0, *f):       # 36-byte event (GetEventInfo)
     b = struct.pack('<9h%dh' % len(f), typ, aflg, *area, 0, usecnt, 0, *f)
@@ -119,14 +130,25 @@ def stage_map(boss, ta):
     events += [ev(BOSS, 1, (1536, 448, 1568, 896), 0, 1856, Y, boss, 0),            # boss appears at once
                ev(BOSSBT, 1, (1536, 448, 1568, 896)),                               # fight until DEL
                ev(OUTER, 1, (640, 448, 704, 896))]                                  # stage exit
+    if boss == 0 and not ta:  # stage 1: one strip of each other event, walking down from the start
+        strip = lambda y: (896, y, 1024, y + 16)
+        events += [ev(SOUND, 1, strip(928), 0, 3, 1),            # play BGM 3
+                   ev(DARK, 1, strip(992)), ev(LIGHT, 1, strip(1056)),
+                   ev(EVESW1, 1, strip(1120), 0, 10, 1),         # switches on event 10,
+                   ev(ITEMSW1, 0, strip(1184), 0, 10),           # which drops an item here
+                   ev(GAMESW1, 1, strip(1248), 0, 2, 1),         # event flag 1 on
+                   ev(GROUP, 1, strip(1312), 0, 1300, 1380, 0),  # group attack off to the right
+                   ev(FORCESC, 1, strip(1440), 0, 640, 1600, 960, 1800, 928, 1800),
+                   ev(WARP, 1, strip(1904), 0, 640, 448, 960, Y, 928, Y, 992, Y)]  # back to the start
     # enemies: stage table index, atr, x, y, life, item (dead 2: gone for good once killed)
     enemies = [] if ta else [obj(0, 0, 1120, 560, 2, 1, 2), obj(1, 1, 1120, 784, 4, 0, 2),
                              obj(2, 0, 800, 560, 2, 0, 2)]
     bobjs = [obj(0, BREAK_ATR, 800, 784, 2, 4, 0, 0)]
     stg = struct.pack('<8hI8h', 640, 448, 960, Y, 928, Y, 992, Y, 0, 0, 0, len(bobjs), 0, 0 if ta else 3,
                       len(enemies), len(events), 0)
-    row = b'\0' + b'\7' * 718 + b'\0'                    # open, scrollable; closed ring at the edge
-    attr = bytes(720) + row * 478 + bytes(720)
+    row = b'\0' + b'\x2f' * 718 + b'\0'                 # open snow floor, scrollable; closed ring at the edge
+    ledge = b'\0' + b'\x2f' * 55 + b'\x2d' * 8 + b'\x2f' * 655 + b'\0'  # high ground x 896..1023: super jump
+    attr = bytes(720) + row * 31 + ledge * 2 + row * 445 + bytes(720)
     return {'_stg_': stg, '_map_': bytes(320 * 224 * 4), '_attr': attr, '_bobj': b''.join(bobjs),
             '_eobj': b''.join(enemies) or bytes(16), '_aobj': b''.join(events)}
 
