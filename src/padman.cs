@@ -163,6 +163,8 @@ public class padman : SingletonMonoBehaviour<padman> {
 				// With no XInput pad bound the request is dropped, and vib_stat does not change,
 				// so it will be recomputed next frame.
 				if(playerIndexSet[i]) {
+					// A stop asked after this frame's Update is sent now, not lost.
+					if(vib_req[i] == VIB.NONE) { motorPower[i] = 0f; }
 					GamePad.SetVibration(playerIndex[i], motorPower[i], motorPower[i]);
 					vib_stat[i] = vib_req[i];
 				}
