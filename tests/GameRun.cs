@@ -16,6 +16,7 @@ public sealed class GameRun : IDisposable
         string dir = AppDomain.CurrentDomain.BaseDirectory;
         while (!Directory.Exists(Path.Combine(dir, "Resources"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
         Engine.Reset();
+        GlobalMembersGamemain.G_GameMode = 0;	// the new field starts the game from its first mode
         PoolObj<ChrObj>.Clear();
         Resources.RootPath = Path.Combine(dir, "Resources");
         Application.streamingAssetsPath = Path.Combine(dir, "StreamingAssets");
