@@ -68,7 +68,8 @@ BOSS_NAME = [12, 3, 7, 12, 42, 13, 8, 21]               # GlobalMembersGm_bossob
 # Groups: name -> (attribute count, {atr: kind}). Counts = highest atr the code passes + 1.
 GROUPS = {
     # SYS_OBJATR_CNT; HUD, effects; player shots 73..88, 129, 181 (kon, shotobj); items (param G_ItemInfoTbl)
-    'GMSYS3': (182, {**mark(list(range(73, 89)) + [129, 181], SHOT), **mark(list(range(89, 104)) + list(range(175, 180)), ITEM)}),
+    'GMSYS3': (182, {**mark(list(range(73, 89)) + [129, 181], SHOT), **mark(list(range(89, 104)) + list(range(175, 180)), ITEM),
+               **mark(range(161, 164), HOLD)}),   # boss aura (GlobalMembersGm_youki)
     'UFO': (2, {1: HOLD}),             # logo, atr 1 waited on (GlobalMembersGm_logo)
     'YSYStitle': (41, {29: HOLD}),     # title 0..40, logo 29 waited on (GlobalMembersGm_title)
     'ysysname': (136, {}),             # panel 0..41/94, +42, digits 84..93, letters 94..135 (GlobalMembersGm_name)
@@ -116,7 +117,7 @@ def stage_map(boss, ta):
     events = [ev(START, 0, (0, 0, 0, 0), 0, 640, 448, 960, Y, 928, Y, 992, Y, 0),  # start point 0
               ev(ITEMSW1, 1, (936, 600, 984, 680), 0, 10)]                         # drops an item above
     if not ta: events += [ev(START, 1, (1216, 448, 1248, 896), 1, 1024, 448, 1344, Y, 1312, Y, 1376, Y, 1)]  # checkpoint
-    events += [ev(BOSS, 1, (1536, 448, 1568, 896), 0, 1856, Y, boss, 0),            # boss appears at once
+    events += [ev(BOSS, 1, (1536, 448, 1568, 896), 0, 1856, Y, boss, 1 - ta),       # story: entry effect first
                ev(BOSSBT, 1, (1536, 448, 1568, 896)),                               # fight until DEL
                ev(OUTER, 1, (640, 448, 704, 896))]                                  # stage exit
     # enemies: stage table index, atr, x, y, life, item (dead 2: gone for good once killed)
