@@ -81,6 +81,7 @@ public class StageTests : IDisposable
 		int bonus = 12 * 300 + 300000 - time / 60 * 300 - 2000 + 50 * 600;
 		Assert.Equal(bonus, GlobalMembersGm_results.G_Result.bonus);
 		Assert.Equal(score + bonus, GlobalMembersGm_sysobj.GetSysScore(0));
+		Assert.Equal(10, GlobalMembersGm_results.G_Result.yukin);	// all butterflies: medal, time attack stage open
 		Assert.Equal(1, GlobalMembersGamemain.game_get_taopen() & 1);
 		GameRun.Run(0, 3000, () => GlobalMembersGamemain.G_GameMode == 6 && GlobalMembersGm_stgplay.G_stg_mode == 5);
 		Assert.Equal(1, GlobalMembersGamemain.G_GameInfo.stage);
