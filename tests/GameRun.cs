@@ -18,6 +18,7 @@ public sealed class GameRun : IDisposable
         Engine.Reset();
         GlobalMembersGamemain.G_GameMode = 0;	// the new field starts the game from its first mode
         PoolObj<ChrObj>.Clear();
+        Array.Clear(chrdata.grp_buffer, 0, chrdata.grp_buffer.Length);	// the groups are read again from Resources
         Resources.RootPath = Path.Combine(dir, "Resources");
         Application.streamingAssetsPath = Path.Combine(dir, "StreamingAssets");
         Prefs = prefs ?? Path.GetTempFileName();

@@ -10,10 +10,7 @@ using Xunit;
 [Collection("engine")]
 public class StageTests : IDisposable
 {
-	readonly GameRun game;
-
-	// the groups come from Resources (a test may have left its own in the buffer)
-	public StageTests() { Array.Clear(chrdata.grp_buffer, 0, chrdata.grp_buffer.Length); game = new GameRun(); }
+	readonly GameRun game = new GameRun();
 
 	public void Dispose() { GamePad.States[0] = new GamePadState(); game.Dispose(); }
 
