@@ -66,6 +66,7 @@ PLAIN, HOLD = kind(), kind(anim=ONCE(60))
 SHOT, ITEM, PLAYER = kind(anim=MOVE), kind(HIT_PLAYER), kind(HIT_PLAYER | HIT_WALL | SHADOW)
 WALKER, STANDER = kind(ENEMY | FREEZE, 2, 100, WALK), kind(ENEMY | FREEZE, 2, 100, DIE)
 GSHOT = kind(HIT_SHOT | HIT_PLAYER, 1, 10, DIE)
+BUTTERFLY, BUTTERFLY_ATR = kind(FREEZE, 1, 0, DIE), 2     # group 35: only the blizzard reaches it (GlobalMembersGm_eneobj)
 BOSS_HP = 6
 # player actions that end with their animation: shot, blizzard/Toto, damage, death, super jump, dash
 SAYO = {**mark(range(80), PLAYER), **mark(range(16, 24), kind(PLAYER[0], anim=ONCE(8))), 24: kind(PLAYER[0], anim=ONCE(40)),
@@ -100,7 +101,7 @@ GROUPS = {
 for g in ('GMES04 GMES06 GMES07 GMES08 GMES09 GMES10 GMES11 GMES12 GMES13 GMES14 GMES15 GMES20 GMES23 '
           'GMES24 GMES26 GMES27 GMES28 GMES32 YGMES01 YGMES02 YGMES04 YGMES05 YGMES06 YGMES07 YGMES08 '
           'ygmes09 YGMES10').split():
-    GROUPS[g] = (8, {0: WALKER, 1: STANDER})
+    GROUPS[g] = (8, {0: WALKER, 1: STANDER, BUTTERFLY_ATR: BUTTERFLY})
 # map objects (GlobalMembersGm_mapobj G_MapObjGrpNo; feather/ice atrs up to 38): _bobj uses BREAK_ATR
 for g in 'YGMMP01 YGMMP02 YGMMP03 YGMMP04 YGMMP05 GMMAP06 YGMMP07 YGMMP08 YTAOBJ'.split():
     GROUPS[g] = (40, {BREAK_ATR: BREAKABLE})
@@ -112,6 +113,8 @@ for b in range(8):
 # ---------------------------------------------------------------- map data (mapdata.cs)
 START, BOSS, BOSSBT, OUTER, WARP, GROUP, DARK, LIGHT, SOUND, EVESW1, ITEMSW1, GAMESW1, FORCESC = (
     0, 1, 2, 4, 5, 6, 7, 8, 10, 15, 19, 21, 27)                         # seldeza3.cs MAP_EVE
+SNOWBALL = 15                                                           # ITEM_STS 15: one snowball
+BUTTERFLY_IX = [7, 13, 7, 1, 12, 12, 8, 11]                             # group 35 in each stage's EneGrp0x
 
 def ev(typ, aflg, area=(0, 0, 0, 0), usecnt=0, *f):       # 36-byte event (GetEventInfo)
     b = struct.pack('<9h%dh' % len(f), typ, aflg, *area, 0, usecnt, 0, *f)
@@ -141,9 +144,13 @@ def stage_map(boss, ta):
                    ev(GROUP, 1, strip(1312), 0, 1300, 1380, 0),  # group attack off to the right
                    ev(FORCESC, 1, strip(1440), 0, 640, 1600, 960, 1800, 928, 1800),
                    ev(WARP, 1, strip(1904), 0, 640, 448, 960, Y, 928, Y, 992, Y)]  # back to the start
+    if not ta:  # five snowballs in a row up and left of the start (the 2P contest, the blizzard)
+        events += [ev(ITEMSW1, 1, (736 + 32 * k, 600, 752 + 32 * k, 616), 0, SNOWBALL) for k in range(5)]
     # enemies: stage table index, atr, x, y, life, item (dead 2: gone for good once killed)
     enemies = [] if ta else [obj(0, 0, 1120, 560, 2, 1, 2), obj(1, 1, 1120, 784, 4, 0, 2),
                              obj(2, 0, 800, 560, 2, 0, 2)]
+    # ten butterflies in a row down and left, just below the start screen, for a sideways blizzard there
+    enemies += [] if ta else [obj(BUTTERFLY_IX[boss], BUTTERFLY_ATR, 704 + 16 * k, 912, 1, 0, 2) for k in range(10)]
     bobjs = [obj(0, BREAK_ATR, 800, 784, 2, 4, 0, 0)]
     stg = struct.pack('<8hI8h', 640, 448, 960, Y, 928, Y, 992, Y, 0, 0, 0, len(bobjs), 0, 0 if ta else 3,
                       len(enemies), len(events), 0)
