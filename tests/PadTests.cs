@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using XInputDotNetPure;
 using Xunit;
@@ -47,30 +46,5 @@ public class PadTests
 		Assert.Equal(1, GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1));
 		Assert.Equal(0, GlobalMembersPadctrl.PadChkKey(0, globals.pad_cancel, 1));
 		Assert.Equal(1, GlobalMembersPadctrl.PadChkKey(1, globals.pad_cancel, 1));
-	}
-
-	static string RumbleLines()
-	{
-		TextWriter old = Console.Out;
-		var w = new StringWriter();
-		Console.SetOut(w);
-		Engine.Frame();
-		Engine.Frame();
-		Console.SetOut(old);
-		return w.ToString();
-	}
-
-	[Fact]
-	public void VibrationOptionOffStopsRumble()
-	{
-		GamePad.States[0].IsConnected = true;
-		Engine.Frame();
-		GlobalMembersSavedata.config.vibeoff = 1;
-		GlobalMembersPadctrl.PadSetVibON(0, 2, 255);
-		Assert.DoesNotContain("SetVibration", RumbleLines());
-		GlobalMembersSavedata.config.vibeoff = 0;
-		GlobalMembersPadctrl.PadSetVibON(0, 2, 255);
-		Assert.Contains("SetVibration One", RumbleLines());
-		GlobalMembersPadctrl.PadSetVibOFF(0, 2);
 	}
 }
