@@ -113,7 +113,7 @@ for b in range(8):
 # ---------------------------------------------------------------- map data (mapdata.cs)
 START, BOSS, BOSSBT, OUTER, WARP, GROUP, DARK, LIGHT, SOUND, EVESW1, ITEMSW1, GAMESW1, FORCESC = (
     0, 1, 2, 4, 5, 6, 7, 8, 10, 15, 19, 21, 27)                         # seldeza3.cs MAP_EVE
-SNOWBALL = 15                                                           # ITEM_STS 15: one snowball
+SNOWBALL = 31                                                           # find 31 (G_ItemFindTbl): item 18, one snowball
 BUTTERFLY_IX = [7, 13, 7, 1, 12, 12, 8, 11]                             # group 35 in each stage's EneGrp0x
 
 def ev(typ, aflg, area=(0, 0, 0, 0), usecnt=0, *f):       # 36-byte event (GetEventInfo)
