@@ -449,8 +449,14 @@ public static class GlobalMembersGm_timeplay
 
 	public static void _ChkBgMapScrollTM()
 	{
-		// Floor events, then the screen scroll and the appear/delete rectangles, as in stage play.
-		GlobalMembersGm_stgplay._ChkBgMapScroll();
+		//コントロールマップの縦スクロールの背景切り替え
+		for (int pl = (int)PLID_TAG.ID_SAYORI; pl <= GlobalMembersGamemain.game_get_play(); pl++)
+		{
+			if (GlobalMembersGm_sayo.GetSayoUseChk(pl) != 0)
+			{
+				GlobalMembersGm_stgplay.ChkEventFloor(pl);
+			}
+		}
 	}
 
 	public static void TaClearResource()

@@ -6,8 +6,8 @@ using static GlobalMembersGamemain;
 using S = GlobalMembersGm_select;
 using TA = GlobalMembersGm_timeplay;
 
-// Time attack from the title on the data of tools/mkdata.py: the time-attack maps have no enemies,
-// the boss strip lies right of the start (boss at x 1856), the exit left; story stages have five
+// Time attack from the title on the data of tools/mkdata.py: the time-attack maps have no enemies
+// and fit one screen, the boss strip right of the start (boss at x 1216), the exit left; story stages have five
 // snowballs up and left of the start and ten butterflies below it. Game modes: 5 title, 6 stage
 // play, 7 time attack, 10 stage board; time-attack cond 5 is the run.
 [Collection("engine")]

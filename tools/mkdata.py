@@ -131,8 +131,9 @@ def stage_map(boss, ta):
     events = [ev(START, 0, (0, 0, 0, 0), 0, 640, 448, 960, Y, 928, Y, 992, Y, 0),  # start point 0
               ev(ITEMSW1, 1, (936, 600, 984, 680), 0, 10)]                         # drops an item above
     if not ta: events += [ev(START, 1, (1216, 448, 1248, 896), 1, 1024, 448, 1344, Y, 1312, Y, 1376, Y, 1)]  # checkpoint
-    events += [ev(BOSS, 1, (1536, 448, 1568, 896), 0, 1856, Y, boss, 1 - ta),       # story: entry effect first
-               ev(BOSSBT, 1, (1536, 448, 1568, 896)),                               # fight until DEL
+    bx, spawn = (1120, 1216) if ta else (1536, 1856)   # time attack on one screen: gm_timeplay does not scroll
+    events += [ev(BOSS, 1, (bx, 448, bx + 32, 896), 0, spawn, Y, boss, 1 - ta),     # story: entry effect first
+               ev(BOSSBT, 1, (bx, 448, bx + 32, 896)),                              # fight until DEL
                ev(OUTER, 1, (640, 448, 704, 896))]                                  # stage exit
     if boss == 0 and not ta:  # stage 1: one strip of each other event, walking down from the start
         strip = lambda y: (896, y, 1024, y + 16)
