@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 using static GlobalMembersGamemain;
@@ -55,11 +54,7 @@ public class ContestTests : IDisposable
 		H(60);
 		Assert.InRange(G_GmStg.screen.x + 320 - (Pos(0).x + Pos(1).x) / 2, -32, 32);	// the camera on the midpoint
 		Assert.InRange(G_GmStg.screen.y + 224 - (Pos(0).y + Pos(1).y) / 2, -32, 32);
-		TextWriter stdout = Console.Out, log = new StringWriter();
-		Console.SetOut(log);
-		try { ToResult("Horizontal"); }
-		finally { Console.SetOut(stdout); }
-		Assert.Contains("Audio.Play BGM15", log.ToString());
+		Assert.Contains("Audio.Play BGM15", GameRun.Output(() => ToResult("Horizontal")));
 		Assert.Equal(5, GlobalMembersGm_result2.G_Result2.ball[0]);
 		Assert.Equal(0, GlobalMembersGm_result2.G_Result2.ball[1]);
 		Assert.Equal(new[] { 1, 0 }, G_GameInfo.win);

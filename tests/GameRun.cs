@@ -62,6 +62,20 @@ public sealed class GameRun : IDisposable
         Input.ClearAll();
     }
 
+    /// <summary>A menu key: input held for 2 frames, then 12 frames without it.</summary>
+    public static void Press(string input) { Hold(2, input); Hold(12); }
+
+    /// <summary>Runs run() and gives back what it printed.</summary>
+    public static string Output(Action run)
+    {
+        TextWriter old = Console.Out;
+        var w = new StringWriter();
+        Console.SetOut(w);
+        try { run(); }
+        finally { Console.SetOut(old); }
+        return w.ToString();
+    }
+
     /// <summary>Runs until the title menu takes keys (game mode 5, cursor shown).</summary>
     public static void ToTitleMenu()
     {

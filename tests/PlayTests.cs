@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 using static GlobalMembersGamemain;
@@ -69,9 +68,7 @@ public class PlayTests : IDisposable
 			new[] { "Vertical=-1", "Horizontal=1" }, new[] { "Vertical=-1" }, new[] { "Vertical=-1", "Horizontal=-1" },
 			new[] { "Horizontal=-1" }, new[] { "Vertical=1", "Horizontal=-1" } };
 		Stage(0);
-		TextWriter stdout = Console.Out, log = new StringWriter();
-		Console.SetOut(log);
-		try
+		string log = GameRun.Output(() =>
 		{
 			for (int d = 0; d < 8; d++)
 			{
@@ -81,9 +78,8 @@ public class PlayTests : IDisposable
 				Assert.Equal(Math.Sign(GlobalMembersGm_param.G_ChrCircleNock8[d, 0]), Math.Sign(Math.Round(X - x)));
 				Assert.Equal(Math.Sign(GlobalMembersGm_param.G_ChrCircleNock8[d, 1]), Math.Sign(Math.Round(Y - y)));
 			}
-		}
-		finally { Console.SetOut(stdout); }
-		Assert.Contains("PlayOneShot SEBD_SE_0005", log.ToString());	// steps on snow
+		});
+		Assert.Contains("PlayOneShot SEBD_SE_0005", log);	// steps on snow
 		// up into the ledge: held on, the super jump carries her over it
 		Input.SetAxis("Vertical", 1);
 		Assert.True(GameRun.Run(6, 90, () => Sayo.movinfo == GlobalMembersGm_sayo.SAYO_ST_SJUMP) < 90);

@@ -17,8 +17,6 @@ public class RecordTests : IDisposable
 
 	public void Dispose() { game.Dispose(); }
 
-	static void Press(string input) { GameRun.Hold(2, input); GameRun.Hold(12); }
-
 	// Both players walk into the standing enemy on their last life, then "continue? no".
 	static void GameOver()
 	{
@@ -27,8 +25,8 @@ public class RecordTests : IDisposable
 		GameRun.Hold(37, "Vertical=-1", "Vertical2=-1");
 		GameRun.Hold(60, "Horizontal=1", "Horizontal2=1");
 		GameRun.Run(6, 2000, () => G_stg_mode == 9);
-		Press("Horizontal=1");
-		Press("Fire1");
+		GameRun.Press("Horizontal=1");
+		GameRun.Press("Fire1");
 	}
 
 	// Both 2P scores rank: player 1 enters first (letters, cancel, back-space, the jump to confirm),
@@ -47,9 +45,9 @@ public class RecordTests : IDisposable
 		GameRun.Run(0, 600, () => N.G_NameCtrl.cond == 7);
 		Assert.Equal(2, N.G_NameCtrl.mode);
 		// A, B, C; cancel drops C, back-space (12,2) drops B, then the key at (12,1) twice
-		foreach (string k in new[] { "Fire1", "Horizontal=1", "Fire1", "Horizontal=1", "Fire1", "Cancel", "Horizontal=-1", "Fire1", "Vertical=1", "Fire1", "Fire1", "Fire1" }) Press(k);
+		foreach (string k in new[] { "Fire1", "Horizontal=1", "Fire1", "Horizontal=1", "Fire1", "Cancel", "Horizontal=-1", "Fire1", "Vertical=1", "Fire1", "Fire1", "Fire1" }) GameRun.Press(k);
 		GameRun.Run(12, 600, () => N.G_NameCtrl.play == 1 && N.G_NameCtrl.cond == 7);
-		for (int i = 0; i < 4; i++) Press("Fire1_2");
+		for (int i = 0; i < 4; i++) GameRun.Press("Fire1_2");
 		GameRun.Run(0, 600, () => G_GameMode == 5);
 		string prefs = File.ReadAllText(game.Prefs);
 		Assert.Contains("game.hiscore3=400000", prefs);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using XInputDotNetPure;
 using Xunit;
@@ -45,18 +44,13 @@ public class StageTests : IDisposable
 		GameRun.Run(6, 600, () => GlobalMembersGm_bossobj.G_BossObjCtrl.status == 4);
 		Assert.Equal(9, Bgm);
 		Assert.NotEqual(0, GlobalMembersGm_bossobj.G_BossObjCtrl.ctb_life.status & 1);
-		var output = new StringWriter();
-		TextWriter old = Console.Out;
-		Console.SetOut(output);
-		try
+		string rumble = GameRun.Output(() =>
 		{
 			GameRun.Run(6, 1200, () => Bgm == 13, true);
 			Assert.Equal(0, GlobalMembersGm_bossobj.G_BossObjCtrl.ctb.hpnow);
 			Assert.Equal(1, GlobalMembersGamemain.G_GameInfo.earth_mode);
 			GameRun.Run(6, 60);
-		}
-		finally { Console.SetOut(old); }
-		string rumble = output.ToString();
+		});
 		int last = rumble.LastIndexOf("GamePad.SetVibration One ");
 		Assert.True(rumble.IndexOf("GamePad.SetVibration One 0.9") < last);
 		Assert.StartsWith("GamePad.SetVibration One 0 0", rumble.Substring(last));

@@ -18,21 +18,19 @@ public class TimeAttackTests : IDisposable
 
 	public void Dispose() { game.Dispose(); }
 
-	static void Press(string input) { GameRun.Hold(2, input); GameRun.Hold(12); }
-
 	// title menu item 2 (1P) or 3 (2P), then the stage board
 	static void Board(int item)
 	{
 		GameRun.ToTitleMenu();
-		for (int i = 0; i < item; i++) Press("Vertical=-1");
-		Press("Fire1");
+		for (int i = 0; i < item; i++) GameRun.Press("Vertical=-1");
+		GameRun.Press("Fire1");
 		GameRun.Run(0, 1000, () => G_GameMode == 10 && S.G_select_mode == 5);
 	}
 
 	// OK on the board: the run starts
 	static void Run()
 	{
-		Press("Fire1");
+		GameRun.Press("Fire1");
 		GameRun.Run(0, 1000, () => G_GameMode == 7 && TA.G_TimeAtk.cond == 5);
 	}
 
@@ -60,7 +58,7 @@ public class TimeAttackTests : IDisposable
 		Board(2);
 		CHR_CTB[] ctb = S.g_sel_ctrl.ctb;	// panels 0..7, covers 70..77
 		Assert.Equal(new[] { 1, 0, 1, 0, 1 }, new[] { ctb[0].status & 1, ctb[1].status & 1, ctb[2].status & 1, ctb[70].status & 1, ctb[71].status & 1 });
-		Press("Horizontal=1");	// over the closed stage 2
+		GameRun.Press("Horizontal=1");	// over the closed stage 2
 		Assert.Equal(2, S._GetCurToStage((int)S.g_sel_ctrl.cursor_pos.x, (int)S.g_sel_ctrl.cursor_pos.y));
 		Run();
 		Assert.Equal(new[] { 2, 150, 150, 25 }, new[] { G_GameInfo.stage, G_RestInfo.nowhp[0], G_RestInfo.maxhp[0], G_GameInfo.yuki_cnt[0] });
@@ -69,13 +67,13 @@ public class TimeAttackTests : IDisposable
 		Assert.Equal(new[] { time, 5579, 6120 }, new[] { Times[0, 2, 0], Times[0, 2, 1], Times[0, 2, 2] });
 		GameRun.Run(0, 1000, () => G_GameMode == 10 && S.G_select_mode == 5);
 		Assert.Equal(9, S.g_sel_ctrl.ctb[63].atrno);	// gold: under the first par time
-		Press("Cancel");
+		GameRun.Press("Cancel");
 		GameRun.Run(0, 1000, () => G_GameMode == 5);
 		Assert.Contains("game.timeatk020=" + time + "\n", File.ReadAllText(f));
 
 		GlobalMembersSavedata.save_gamedata.tmatkop = 0xff;	// ALL opens with all eight
 		Board(2);
-		Press("Vertical=1");	// from stage 1 up to ALL
+		GameRun.Press("Vertical=1");	// from stage 1 up to ALL
 		Run();
 		Assert.Equal(new[] { 0, 240 }, new[] { G_GameInfo.stage, G_RestInfo.nowhp[0] });
 		BossAndExit();

@@ -26,24 +26,13 @@ public class TitleTests : IDisposable
 		return new GameRun(scene, prefs);
 	}
 
-	static string Output(Action run)
-	{
-		TextWriter old = Console.Out;
-		var w = new StringWriter();
-		Console.SetOut(w);
-		try { run(); } finally { Console.SetOut(old); }
-		return w.ToString();
-	}
-
-	static void Press(string input) { GameRun.Hold(2, input); GameRun.Hold(12); }
-
 	[Fact]
 	public void StartUpShowsTheLogosLoadsTheSaveAndPlaysTheTitleMusic()
 	{
 		using (Start("cfg.lifect=3\ngame.hiscore0=123456\n"))
 		{
 			bool logo = false;
-			string o = Output(() => GameRun.Run(0, 3000, () => (logo |= G.G_GameMode == 3) && G.G_GameMode == 5 && T.G_TtlCtrl.cond == 9));
+			string o = GameRun.Output(() => GameRun.Run(0, 3000, () => (logo |= G.G_GameMode == 3) && G.G_GameMode == 5 && T.G_TtlCtrl.cond == 9));
 			Assert.True(logo);
 			Assert.Equal(5u, G.G_GameMode);
 			Assert.Contains("Audio.Play BGM16_Intro", o);
@@ -58,12 +47,12 @@ public class TitleTests : IDisposable
 		using (Start())
 		{
 			GameRun.ToTitleMenu();
-			Assert.Contains("PlayOneShot SEBD_SE_0070", Output(() => Press("Vertical=1")));
+			Assert.Contains("PlayOneShot SEBD_SE_0070", GameRun.Output(() => GameRun.Press("Vertical=1")));
 			Assert.Equal(4, T.G_TtlCtrl.cur_main);
-			Press("Vertical=-1");
+			GameRun.Press("Vertical=-1");
 			Assert.Equal(0, T.G_TtlCtrl.cur_main);
-			Press("Vertical=1");
-			Press("Submit");
+			GameRun.Press("Vertical=1");
+			GameRun.Press("Submit");
 			Assert.InRange(T.G_TtlCtrl.cond, 15, 18);
 		}
 	}
@@ -73,14 +62,14 @@ public class TitleTests : IDisposable
 	{
 		GameRun first = Start();
 		GameRun.ToTitleMenu();
-		Press("Vertical=1");
-		Press("Fire1");
-		Press("Horizontal=1");
-		Press("Cancel");
+		GameRun.Press("Vertical=1");
+		GameRun.Press("Fire1");
+		GameRun.Press("Horizontal=1");
+		GameRun.Press("Cancel");
 		Assert.Equal(0, G.game_get_vib());
 		GameRun.Run(5, 100, () => T.G_TtlCtrl.cond == 9);
-		Press("Fire1");
-		foreach (string s in new[] { "Horizontal=1", "Vertical=-1", "Horizontal=1", "Vertical=-1", "Horizontal=-1", "Fire1" }) Press(s);
+		GameRun.Press("Fire1");
+		foreach (string s in new[] { "Horizontal=1", "Vertical=-1", "Horizontal=1", "Vertical=-1", "Horizontal=-1", "Fire1" }) GameRun.Press(s);
 		GameRun.ToTitleMenu();
 		using (new GameRun(prefs: first.Prefs))
 		{
@@ -88,8 +77,8 @@ public class TitleTests : IDisposable
 			GameRun.ToTitleMenu();
 			Assert.Equal(new[] { 1, 1 }, new[] { G.game_get_vib(), G.game_get_left() });
 			Assert.Equal(LANG.JAPANESE, globals.lang);
-			Press("Vertical=1");
-			Press("Fire1");
+			GameRun.Press("Vertical=1");
+			GameRun.Press("Fire1");
 			Assert.True(util.GetSpriteRenderSwitch(T.G_TtlCtrl.gomanSpr[(int)OPTION_LANG.JAPANESE]));
 		}
 	}
@@ -100,14 +89,14 @@ public class TitleTests : IDisposable
 		using (Start("cfg.select=2\ncfg.hellmode=1\n"))
 		{
 			GameRun.ToTitleMenu();
-			Press("Fire1");
-			Press("Horizontal=1");
-			Press("Horizontal=1");
+			GameRun.Press("Fire1");
+			GameRun.Press("Horizontal=1");
+			GameRun.Press("Horizontal=1");
 			Assert.Equal(14, T.G_TtlCtrl.cond);
 			Assert.Equal(2, T.G_TtlCtrl.cur_stage);
-			Press("Horizontal=1");
+			GameRun.Press("Horizontal=1");
 			Assert.Equal(8, T.G_TtlCtrl.cur_stage);
-			Press("Fire1");
+			GameRun.Press("Fire1");
 			GameRun.Run(5, 100);
 			Assert.Equal(4u, G.G_GameMode);
 			Assert.Equal(8, GlobalMembersGm_story.G_GmStory.mode);
@@ -127,7 +116,7 @@ public class TitleTests : IDisposable
 			Assert.Equal(4u, G.G_GameMode);
 			Assert.Equal(0, GlobalMembersGm_story.G_GmStory.mode);
 			GameRun.Run(4, 200);
-			Press("Fire3");
+			GameRun.Press("Fire3");
 			GameRun.Run(4, 200);
 			Assert.Equal(5u, G.G_GameMode);
 		}
@@ -142,7 +131,7 @@ public class TitleTests : IDisposable
 			Engine.Frame();
 			GUI.Click("START");
 			GameRun.ToTitleMenu();
-			Press("Fire1");
+			GameRun.Press("Fire1");
 			GameRun.Run(5, 100);
 			Assert.Equal(6u, G.G_GameMode);
 			Assert.Equal(2, G.G_GameInfo.stage);
@@ -168,12 +157,12 @@ public class TitleTests : IDisposable
 			GamePad.States[0].IsConnected = true;
 			testmen.stage = 1;
 			GameRun.ToTitleMenu();
-			Press("Fire1");
+			GameRun.Press("Fire1");
 			GameRun.Run(0, 300, () => GlobalMembersGm_stgplay.G_stg_mode == 5);
 			G.game_earth_set(2);
-			Assert.Contains("SetVibration One 0.", Output(() => GameRun.Hold(5)));
+			Assert.Contains("SetVibration One 0.", GameRun.Output(() => GameRun.Hold(5)));
 			Engine.Focus(false);
-			string o = Output(() => GameRun.Hold(40));
+			string o = GameRun.Output(() => GameRun.Hold(40));
 			Assert.Equal("GamePad.SetVibration One 0 0", o.Substring(o.LastIndexOf("GamePad.")).Split('\n')[0].Trim());
 		}
 	}

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using XInputDotNetPure;
@@ -15,16 +14,6 @@ public class VibrationTests : IDisposable
 	readonly GameRun game = new GameRun();
 
 	public void Dispose() { GamePad.States[0] = new GamePadState(); GlobalMembersSavedata.config.vibeoff = 0; game.Dispose(); }
-
-	static string Output(Action run)
-	{
-		TextWriter old = Console.Out;
-		var w = new StringWriter();
-		Console.SetOut(w);
-		try { run(); }
-		finally { Console.SetOut(old); }
-		return w.ToString();
-	}
 
 	// the motor values sent, in order
 	static string[] Rumble(string output)
@@ -46,22 +35,22 @@ public class VibrationTests : IDisposable
 		game_stgplay_init();
 		GameRun.Run(6, 3000, () => G_stg_mode == 5);
 
-		string[] quake = Rumble(Output(() => { game_earth_set(2); GameRun.Hold(10); GameRun.Hold(2, "Start"); GameRun.Hold(10); }));
+		string[] quake = Rumble(GameRun.Output(() => { game_earth_set(2); GameRun.Hold(10); GameRun.Hold(2, "Start"); GameRun.Hold(10); }));
 		Assert.True(Level(quake[0], 3));	// the strong motor at 255
 		Assert.Equal("0", quake[quake.Length - 1]);	// pause stops it
 		GameRun.Hold(2, "Start");
-		string[] end = Rumble(Output(() => { game_earth_set(1); GameRun.Hold(60); }));
+		string[] end = Rumble(GameRun.Output(() => { game_earth_set(1); GameRun.Hold(60); }));
 		Assert.True(Level(end[0], 2));
 		Assert.Equal("0", end[end.Length - 1]);	// the quake's end stops it
 
-		string[] hit = Rumble(Output(() => { GameRun.Hold(37, "Vertical=-1"); GameRun.Hold(53, "Horizontal=1"); GameRun.Hold(30); }));
+		string[] hit = Rumble(GameRun.Output(() => { GameRun.Hold(37, "Vertical=-1"); GameRun.Hold(53, "Horizontal=1"); GameRun.Hold(30); }));
 		Assert.True(Level(hit[0], 1));	// damage: the weak motor, 15 frames
 		Assert.Equal("0", hit[hit.Length - 1]);
 
-		string[] load = Rumble(Output(() => { game_earth_set(2); GameRun.Hold(5); game_stgplay_init(); GameRun.Run(6, 3000, () => G_stg_mode == 5); }));
+		string[] load = Rumble(GameRun.Output(() => { game_earth_set(2); GameRun.Hold(5); game_stgplay_init(); GameRun.Run(6, 3000, () => G_stg_mode == 5); }));
 		Assert.True(load.Length < 8 && load[load.Length - 1] == "0");	// the stage load stops it at once
 
 		GlobalMembersSavedata.config.vibeoff = 1;
-		Assert.Empty(Rumble(Output(() => { game_earth_set(2); GameRun.Hold(60); })));
+		Assert.Empty(Rumble(GameRun.Output(() => { game_earth_set(2); GameRun.Hold(60); })));
 	}
 }
