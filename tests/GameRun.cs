@@ -62,6 +62,18 @@ public sealed class GameRun : IDisposable
         Input.ClearAll();
     }
 
+    /// <summary>The title's start on a chosen stage (story mode, loop 0, play 0 for 1P or 1 for
+    /// 2P), then stage play until the players move.</summary>
+    public static void Stage(int stage, int play = 0)
+    {
+        Run(0, 3000, () => GlobalMembersGamemain.G_GameMode == 5);
+        GlobalMembersGamemain.G_GameInfo.stage = stage;
+        GlobalMembersGamemain.G_GameInfo.play = play;
+        GlobalMembersGamemain.G_GameInfo.mode = GlobalMembersGamemain.G_GameInfo.level = GlobalMembersGamemain.G_GameInfo.loop = 0;
+        GlobalMembersGm_stgplay.game_stgplay_init();
+        Run(6, 3000, () => GlobalMembersGm_stgplay.G_stg_mode == 5);
+    }
+
     /// <summary>A menu key: input held for 2 frames, then 12 frames without it.</summary>
     public static void Press(string input) { Hold(2, input); Hold(12); }
 

@@ -17,20 +17,9 @@ public class PlayTests : IDisposable
 	static float Y { get { return Sayo.sayoctb.sctb[0].disp_pos.y; } }
 	static ENEOBJ_CTRL Ene(int i) { return GlobalMembersGm_eneobj.G_EneObjCtrl[i]; }
 
-	public PlayTests() { GameRun.Run(0, 2000, () => G_GameMode == 5); }
-
 	public void Dispose() { game.Dispose(); }
 
 	static void H(int frames, params string[] inputs) { GameRun.Hold(frames, inputs); }
-
-	// The title's start on a chosen stage: 1P story mode, then stage play until the player moves.
-	static void Stage(int stage)
-	{
-		G_GameInfo.stage = stage;
-		G_GameInfo.play = G_GameInfo.mode = G_GameInfo.level = G_GameInfo.loop = 0;
-		game_stgplay_init();
-		GameRun.Run(6, 3000, () => G_stg_mode == 5);
-	}
 
 	static void Snow(int n)
 	{
@@ -39,7 +28,7 @@ public class PlayTests : IDisposable
 
 	static void DieWithoutRetries(int stage)
 	{
-		Stage(stage);
+		GameRun.Stage(stage);
 		G_GameInfo.retry_REQ[0] = 1;
 		GlobalMembersGm_sysobj.AddSysScore(1234, 0);
 		H(37, "Vertical=-1");
@@ -67,7 +56,7 @@ public class PlayTests : IDisposable
 		string[][] dirs = { new[] { "Vertical=1" }, new[] { "Vertical=1", "Horizontal=1" }, new[] { "Horizontal=1" },
 			new[] { "Vertical=-1", "Horizontal=1" }, new[] { "Vertical=-1" }, new[] { "Vertical=-1", "Horizontal=-1" },
 			new[] { "Horizontal=-1" }, new[] { "Vertical=1", "Horizontal=-1" } };
-		Stage(0);
+		GameRun.Stage(0);
 		string log = GameRun.Output(() =>
 		{
 			for (int d = 0; d < 8; d++)
@@ -104,7 +93,7 @@ public class PlayTests : IDisposable
 	[Fact]
 	public void TalismansHitTotosShotFreezesAndTotoFeverSpends25Snow()
 	{
-		Stage(0);
+		GameRun.Stage(0);
 		H(56, "Vertical=-1");
 		H(1, "Horizontal=1");
 		H(40);	// Toto comes along beside her, level with the standing enemy
@@ -122,7 +111,7 @@ public class PlayTests : IDisposable
 	[Fact]
 	public void BlizzardFreezesEnemiesThatDieForScoreComboAndItemsThatPowerUp()
 	{
-		Stage(0);
+		GameRun.Stage(0);
 		H(30, "Vertical=1");
 		H(1, "Horizontal=1");
 		H(5);	// at y 582, between the two walking enemies
@@ -153,7 +142,7 @@ public class PlayTests : IDisposable
 	[Fact]
 	public void StageOneEventsPlayAlongTheStripBelowTheStart()
 	{
-		Stage(0);
+		GameRun.Stage(0);
 		bool bgm = false, dark = false, group = false, force = false;
 		for (int i = 0; i < 58; i++)
 		{
@@ -173,7 +162,7 @@ public class PlayTests : IDisposable
 	[Fact]
 	public void DeathAfterTheCheckpointRestartsThereWithoutTheShadow()
 	{
-		Stage(0);
+		GameRun.Stage(0);
 		H(100, "Horizontal=1");
 		Assert.Equal(1, G_GameInfo.restart_point);
 		Assert.NotEqual(0, Sayo.sayoctb.status & 2);
@@ -216,7 +205,7 @@ public class PlayTests : IDisposable
 	[Fact]
 	public void BrokenMapObjectDropsItsItem()
 	{
-		Stage(6);
+		GameRun.Stage(6);
 		H(37, "Vertical=-1");
 		H(1, "Horizontal=-1");
 		H(5);

@@ -34,11 +34,7 @@ public class RecordTests : IDisposable
 	[Fact]
 	public void BothPlayersEnterNamesThatStandInTheRankingAndTheSave()
 	{
-		G_GameInfo.stage = 1;
-		G_GameInfo.play = 1;
-		G_GameInfo.mode = G_GameInfo.level = G_GameInfo.loop = 0;
-		game_stgplay_init();
-		GameRun.Run(6, 3000, () => G_stg_mode == 5);
+		GameRun.Stage(1, 1);
 		GlobalMembersGm_sysobj.AddSysScore(300000, 0);
 		GlobalMembersGm_sysobj.AddSysScore(400000, 1);
 		GameOver();

@@ -13,15 +13,6 @@ public class StageTests : IDisposable
 
 	public void Dispose() { GamePad.States[0] = new GamePadState(); game.Dispose(); }
 
-	static void Stage(int stage)
-	{
-		GameRun.Run(0, 3000, () => GlobalMembersGamemain.G_GameMode == 5);
-		GlobalMembersGamemain.G_GameInfo.stage = stage;
-		GlobalMembersGamemain.G_GameInfo.level = GlobalMembersGamemain.G_GameInfo.loop = 0;
-		GlobalMembersGamemain.G_GameInfo.play = GlobalMembersGamemain.G_GameInfo.mode = 0;
-		GlobalMembersGm_stgplay.game_stgplay_init();
-		GameRun.Run(6, 2000, () => GlobalMembersGm_stgplay.G_stg_mode == 5);
-	}
 
 	static int Bgm { get { return GlobalMembersGm_sound.G_SndCtrl.now_play_bgm; } }
 
@@ -37,7 +28,7 @@ public class StageTests : IDisposable
 	public void BossEntryFightAndDefeat()
 	{
 		GamePad.States[0].IsConnected = true;
-		Stage(0);
+		GameRun.Stage(0);
 		Walk(1, () => GlobalMembersGm_youki.G_YoukiCtrl.usect != 0);
 		Assert.NotEqual(0, GlobalMembersGm_youki.G_YoukiCtrl.usect);	// the entry effect
 		Assert.Equal(8, Bgm);
@@ -59,7 +50,7 @@ public class StageTests : IDisposable
 	[Fact]
 	public void ExitTalliesResultsThenMapThenNextStage()
 	{
-		Stage(0);
+		GameRun.Stage(0);
 		GlobalMembersGamemain.G_GameInfo.yuki_cnt[0] = 12;
 		GlobalMembersGamemain.G_GameInfo.dead[0] = 1;
 		GlobalMembersGamemain.G_GameInfo.combo[0] = 50;
@@ -82,7 +73,7 @@ public class StageTests : IDisposable
 	[Fact]
 	public void LastStageLeadsToEndingStaffRollAndNextLoop()
 	{
-		Stage(7);
+		GameRun.Stage(7);
 		Walk(-1);
 		GameRun.Run(0, 5000, () => GlobalMembersGamemain.G_GameMode == 4, true);
 		Assert.Equal(3, GlobalMembersGm_story.G_GmStory.mode);
@@ -98,7 +89,7 @@ public class StageTests : IDisposable
 	[Fact]
 	public void TimeOverEnemyWarnsThenFires()
 	{
-		Stage(0);
+		GameRun.Stage(0);
 		GlobalMembersGm_tmene.G_TmEneCtrl.time = 71690;
 		int hp = GlobalMembersGamemain.G_RestInfo.nowhp[0];
 		GameRun.Run(6, 1000, () => GlobalMembersGm_tmene.G_TmEneCtrl.warn != 0);

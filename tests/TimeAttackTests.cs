@@ -99,10 +99,7 @@ public class TimeAttackTests : IDisposable
 	public void TenButterfliesInAOnePlayerStageOpenItsTimeAttack()
 	{
 		game = new GameRun();
-		GameRun.Run(0, 3000, () => G_GameMode == 5);
-		G_GameInfo.stage = G_GameInfo.level = G_GameInfo.loop = G_GameInfo.play = G_GameInfo.mode = 0;
-		GlobalMembersGm_stgplay.game_stgplay_init();
-		GameRun.Run(6, 2000, () => GlobalMembersGm_stgplay.G_stg_mode == 5);
+		GameRun.Stage(0);
 		GameRun.Hold(20, "Vertical=1");
 		GameRun.Hold(70, "Horizontal=-1");	// over the five snowballs
 		GameRun.Hold(100, "Vertical=-1");	// down to the butterflies' row

@@ -30,10 +30,7 @@ public class VibrationTests : IDisposable
 	public void DamageAndQuakesRumbleUntilTheyEndPauseOrLoadAndNotWhenTheOptionIsOff()
 	{
 		GamePad.States[0].IsConnected = true;
-		GameRun.Run(0, 3000, () => G_GameMode == 5);
-		G_GameInfo.stage = G_GameInfo.play = G_GameInfo.mode = G_GameInfo.level = G_GameInfo.loop = 0;
-		game_stgplay_init();
-		GameRun.Run(6, 3000, () => G_stg_mode == 5);
+		GameRun.Stage(0);
 
 		string[] quake = Rumble(GameRun.Output(() => { game_earth_set(2); GameRun.Hold(10); GameRun.Hold(2, "Start"); GameRun.Hold(10); }));
 		Assert.True(Level(quake[0], 3));	// the strong motor at 255
