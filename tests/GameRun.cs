@@ -74,6 +74,16 @@ public sealed class GameRun : IDisposable
         Run(6, 3000, () => GlobalMembersGm_stgplay.G_stg_mode == 5);
     }
 
+    /// <summary>Each player, on the last life, walks from the start into the standing enemy (down,
+    /// then right) until stage play asks "continue?".</summary>
+    public static void LoseLastLife()
+    {
+        GlobalMembersGamemain.G_GameInfo.retry_REQ[0] = GlobalMembersGamemain.G_GameInfo.retry_REQ[1] = 1;
+        Hold(37, "Vertical=-1", "Vertical2=-1");
+        Hold(60, "Horizontal=1", "Horizontal2=1");
+        Run(6, 2000, () => GlobalMembersGm_stgplay.G_stg_mode == 9);
+    }
+
     /// <summary>A menu key: input held for 2 frames, then 12 frames without it.</summary>
     public static void Press(string input) { Hold(2, input); Hold(12); }
 

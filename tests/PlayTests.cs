@@ -29,11 +29,8 @@ public class PlayTests : IDisposable
 	static void DieWithoutRetries(int stage)
 	{
 		GameRun.Stage(stage);
-		G_GameInfo.retry_REQ[0] = 1;
 		GlobalMembersGm_sysobj.AddSysScore(1234, 0);
-		H(37, "Vertical=-1");
-		H(53, "Horizontal=1");	// into the standing enemy
-		GameRun.Run(6, 2000, () => G_stg_mode == 9);
+		GameRun.LoseLastLife();
 	}
 
 	[Fact]

@@ -21,10 +21,7 @@ public class RecordTests : IDisposable
 	static void GameOver()
 	{
 		GameRun.Run(6, 3000, () => G_stg_mode == 5);
-		G_GameInfo.retry_REQ[0] = G_GameInfo.retry_REQ[1] = 1;
-		GameRun.Hold(37, "Vertical=-1", "Vertical2=-1");
-		GameRun.Hold(60, "Horizontal=1", "Horizontal2=1");
-		GameRun.Run(6, 2000, () => G_stg_mode == 9);
+		GameRun.LoseLastLife();
 		GameRun.Press("Horizontal=1");
 		GameRun.Press("Fire1");
 	}

@@ -116,12 +116,9 @@ public class TimeAttackTests : IDisposable
 		Assert.Equal(1, game_saveflg_chk());
 		// the next save writes it: game over, continue no, name entry
 		GameRun.Run(0, 5000, () => G_GameMode == 6 && GlobalMembersGm_stgplay.G_stg_mode == 5, true);
-		G_GameInfo.retry_REQ[0] = 1;
-		GameRun.Hold(37, "Vertical=-1");
-		GameRun.Hold(53, "Horizontal=1");	// into the standing enemy
-		GameRun.Run(6, 2000, () => GlobalMembersGm_stgplay.G_stg_mode == 9);
-		GameRun.Hold(2, "Horizontal=1");
-		GameRun.Hold(2, "Fire1");
+		GameRun.LoseLastLife();
+		GameRun.Press("Horizontal=1");
+		GameRun.Press("Fire1");
 		GameRun.Run(0, 3000, () => G_GameMode == 5, true);
 		Assert.Contains("game.tmatkop=1\n", File.ReadAllText(game.Prefs));
 	}
