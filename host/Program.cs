@@ -25,16 +25,23 @@ public static class Program
                 default: script = args[i]; break;
             }
         }
-        Resources.RootPath = Path.Combine(root, "Resources");
-        Application.streamingAssetsPath = Path.Combine(root, "StreamingAssets");
-        PlayerPrefs.FilePath = prefs ?? Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? Path.Combine(root, "playerprefs.txt");
-        Scenes.Register();
-        SceneManager.LoadScene(scene);
+        Start(root, scene, prefs ?? Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? Path.Combine(root, "playerprefs.txt"));
         if (script != null)
             foreach (string line in File.ReadAllLines(script))
                 RunLine(line);
         for (int i = 0; i < frames; i++) Engine.Frame();
         return 0;
+    }
+
+    /// <summary>Points Resources and StreamingAssets at root's folders and PlayerPrefs at the prefs
+    /// file, registers the scenes and loads the start scene.</summary>
+    public static void Start(string root, string scene, string prefs)
+    {
+        Resources.RootPath = Path.Combine(root, "Resources");
+        Application.streamingAssetsPath = Path.Combine(root, "StreamingAssets");
+        PlayerPrefs.FilePath = prefs;
+        Scenes.Register();
+        SceneManager.LoadScene(scene);
     }
 
     /// <summary>One script line: a frame count, then what is held during those frames.</summary>
@@ -86,7 +93,7 @@ public static class Program
     }
 
     /// <summary>The repo folder: the nearest folder above the program that holds Resources/.</summary>
-    static string FindRoot()
+    public static string FindRoot()
     {
         string dir = AppDomain.CurrentDomain.BaseDirectory;
         while (dir != null && !Directory.Exists(Path.Combine(dir, "Resources"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>The game as the host starts it, in this process: the repo's folders, a fresh
 /// PlayerPrefs file, the scenes the host registers, the start scene loaded. Frames run with the
@@ -13,18 +12,12 @@ public sealed class GameRun : IDisposable
 
     public GameRun(string scene = "field", string prefs = null)
     {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "Resources"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
         Engine.Reset();
         GlobalMembersGamemain.G_GameMode = 0;	// the new field starts the game from its first mode
         PoolObj<ChrObj>.Clear();
         Array.Clear(chrdata.grp_buffer, 0, chrdata.grp_buffer.Length);	// the groups are read again from Resources
-        Resources.RootPath = Path.Combine(dir, "Resources");
-        Application.streamingAssetsPath = Path.Combine(dir, "StreamingAssets");
         Prefs = prefs ?? Path.GetTempFileName();
-        PlayerPrefs.FilePath = Prefs;
-        Scenes.Register();
-        SceneManager.LoadScene(scene);
+        Program.Start(Program.FindRoot(), scene, Prefs);
     }
 
     public void Dispose()
