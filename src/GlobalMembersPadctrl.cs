@@ -16,10 +16,10 @@ public static class GlobalMembersPadctrl
 		return _PadChk(play, key, mode);
 	}
 
-	// Menus: either pad.
+	// Menus (play 0: player 1's keys), name entry and continue: the pad of player play.
 	public static int PadChkKey2(int play, int key, int mode)
 	{
-		return _PadChk(-1, key, mode);
+		return _PadChk(play, key, mode);
 	}
 
 	static int _PadChk(int port, int key, int mode)

@@ -39,12 +39,11 @@ public class PadTests
 	}
 
 	[Fact]
-	public void MenusTakeEitherPad()
+	public void MenusTakeOnlyThePadOfPlay()
 	{
 		Input.SetButton("Fire2_2", true);
 		Engine.Frame();
-		Assert.Equal(1, GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1));
-		Assert.Equal(0, GlobalMembersPadctrl.PadChkKey(0, globals.pad_cancel, 1));
-		Assert.Equal(1, GlobalMembersPadctrl.PadChkKey(1, globals.pad_cancel, 1));
+		Assert.Equal(0, GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1));
+		Assert.Equal(1, GlobalMembersPadctrl.PadChkKey2(1, globals.pad_cancel, 1));
 	}
 }
