@@ -222,7 +222,7 @@ public static class GlobalMembersGm_eneobj
 		objctrl.status &= (short)~(0x100);
 		objctrl.freeze = 0;
 
-		if (objctrl.ctbix == -1)
+		if (objctrl.ctbix != -1)
 		{
 			uint hit = (uint)(1 << 1);
 			G_EneObjCtb [objctrl.ctbix].hitchk &= (ushort)~hit;
