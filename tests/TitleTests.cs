@@ -38,6 +38,7 @@ public class TitleTests : IDisposable
 			Assert.Contains("Audio.Play BGM16_Intro", o);
 			Assert.Equal(3, G.game_get_left());
 			Assert.Equal(123456, GlobalMembersSavedata.save_gamedata.hiscore[0]);
+			Assert.Equal(GlobalMembersGm_param.G_HighScoreBase[1], GlobalMembersSavedata.save_gamedata.hiscore[1]);
 		}
 	}
 
@@ -142,9 +143,11 @@ public class TitleTests : IDisposable
 	public void SteamPersonaIsLoggedAndItsLanguageIsTheFirstStartsLanguage()
 	{
 		string prefs = HostRun.NewPrefs();
+		Environment.SetEnvironmentVariable("STEAM_PERSONA", "Snowfield Fan");
 		string o = HostRun.Run(prefs, "600\n", "", "japanese");
+		Environment.SetEnvironmentVariable("STEAM_PERSONA", null);
 		File.Delete(prefs);
-		Assert.Contains("Persona:player", o);
+		Assert.Contains("Persona:Snowfield Fan", o);
 		Assert.Contains("cur_lang = JAPANESE", o);
 	}
 
