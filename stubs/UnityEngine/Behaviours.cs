@@ -41,8 +41,6 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) { if (routine != null) Coroutines.Finish(routine); }
 
-        public void StopAllCoroutines() { Coroutines.Stop(this, null); }
-
         internal override void CopyFrom(Component original, Func<object, object> remap)
         {
             enabled = ((Behaviour)original).enabled;
@@ -54,14 +52,12 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public Material material { get; set; }
-        public int sortingOrder { get; set; }
 
         internal override void CopyFrom(Component original, Func<object, object> remap)
         {
             var r = (Renderer)original;
             enabled = r.enabled;
             material = r.material;
-            sortingOrder = r.sortingOrder;
         }
     }
 

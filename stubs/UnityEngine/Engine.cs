@@ -80,9 +80,6 @@ namespace UnityEngine
         /// <summary>Sends OnApplicationFocus(has) to every script on an active object.</summary>
         public static void Focus(bool has) { SendToAll("OnApplicationFocus", has); }
 
-        /// <summary>Sends OnApplicationPause(paused) to every script on an active object.</summary>
-        public static void Pause(bool paused) { SendToAll("OnApplicationPause", paused); }
-
         static bool Runs(MonoBehaviour b)
         {
             return !b.destroyed && !b.pendingDestroy && b.enabled && !b.go.pendingDestroy && b.go.activeInHierarchy;

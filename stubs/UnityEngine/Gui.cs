@@ -22,9 +22,3 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image) { }
     }
 }
-
-namespace UnityEngine.UI
-{
-    /// <summary>The engine's UI namespace; the game only names it in a using directive.</summary>
-    internal static class UiNamespace { }
-}

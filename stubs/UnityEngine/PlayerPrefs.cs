@@ -60,17 +60,7 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Values[key] = value.ToString(CultureInfo.InvariantCulture); }
 
-        public static string GetString(string key) { return GetString(key, ""); }
-
-        public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out string s) ? s : defaultValue; }
-
-        public static void SetString(string key, string value) { Values[key] = value ?? ""; }
-
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
         public static void DeleteKey(string key) { Values.Remove(key); }
-
-        public static void DeleteAll() { Values.Clear(); }
 
         /// <summary>Writes every value to FilePath (sorted by key).</summary>
         public static void Save()

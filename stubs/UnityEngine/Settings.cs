@@ -9,19 +9,11 @@ namespace UnityEngine
 
         public static int Abs(int value) { return Math.Abs(value); }
         public static float Abs(float f) { return Math.Abs(f); }
-        public static float Min(float a, float b) { return a < b ? a : b; }
-        public static int Min(int a, int b) { return a < b ? a : b; }
-        public static float Max(float a, float b) { return a > b ? a : b; }
-        public static int Max(int a, int b) { return a > b ? a : b; }
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
         public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
         public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
         /// <summary>t is clamped to 0..1.</summary>
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-        public static float Sin(float f) { return (float)Math.Sin(f); }
-        public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-        public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
     }
 
     public static class Random
@@ -44,17 +36,11 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return 1f / 60f; } }
-        public static float fixedDeltaTime { get { return 1f / 60f; } }
-        public static float time { get; private set; }
         public static int frameCount { get; private set; }
 
-        internal static void Reset() { time = 0f; frameCount = 0; }
+        internal static void Reset() { frameCount = 0; }
 
-        internal static void Advance()
-        {
-            if (frameCount > 0) time += deltaTime;
-            frameCount++;
-        }
+        internal static void Advance() { frameCount++; }
     }
 
     public struct Resolution
