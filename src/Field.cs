@@ -196,10 +196,10 @@ public class field : MonoBehaviour
         scry = (Int32)GlobalMembersGm_stgplay.G_GmStg.screen.y;
 
         // 640 and 448 are multiples of 32, so the tile origin and the sub-tile offset below line
-        // up. Example: scrx 1000 gives tilex (1000 - 640) / 32 = 11. Division truncates toward
-        // zero, so scrx 620 gives 0, not -1.
-        tilex = (Int32)(scrx - 640) / 32;
-        tiley = (Int32)(scry - 448) / 32;
+        // up. Example: scrx 1000 gives tilex (1000 - 640) / 32 = 11. Division rounds down, so
+        // scrx 620 gives -1, not 0.
+        tilex = (Int32)Math.Floor((scrx - 640) / 32.0);
+        tiley = (Int32)Math.Floor((scry - 448) / 32.0);
 
         jj = 0;
         for (ii = 0; ii < 15; ii++)
