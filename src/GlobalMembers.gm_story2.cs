@@ -9,7 +9,7 @@ using Random = UnityEngine.Random;
 static public class GlobalMembersGm_story2ck
 {
 
-static byte[] _00000000 = _00000000;
+static byte[] _00000000 = new byte[]{0, 0, 0, 0, 0, 0, 0, 0};
 /// <summary>
 /// Static fields initialize in textual order, so these must stay above the story arrays. Moved
 /// below them, every scene would capture null instead. Each array is one shared instance, so
