@@ -158,7 +158,7 @@ public static class GlobalMembersBgctrl
 		{
 			bG_CTB.pic = 0u;
 			bG_CTB.fade = 0u;
-			bG_CTB.sts |= 16u;
+			bG_CTB.sts = (bG_CTB.sts | 16u) & 0xFFFFFF9Fu;
 			util.SpriteRenderSwitch(bG_CTB.goSprite, true);
 			result = 2;
 		}
@@ -179,7 +179,10 @@ public static class GlobalMembersBgctrl
 		UnityEngine.Debug.Log("bg_load() BGFNO : " + fno);
 		int result = GlobalMembersBgctrl.bg_set(no, type, fno);
 		// Drops the shown and fade bits so the picture loads without appearing.
-		GlobalMembersBgctrl.bg_ctb[no].sts &= 15u;
+		if (no < 2)
+		{
+			GlobalMembersBgctrl.bg_ctb[no].sts &= 15u;
+		}
 		return result;
 	}
 
