@@ -633,6 +633,10 @@ public static class GlobalMembersGm_shotobj
 			long chk = (int)GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb.hitflg[0];
 			for (int x = 0; x < 4; x++)
 			{
+				if ((GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & 1 << 2) == 0)
+				{
+					break;
+				}
 				// Bits 8..11 make area x charmable. A frozen shot is hit on every area whatever
 				// its flags.
 				if ((chk & 1 << 8 + x) == 0 && (GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & 1 << 7) == 0)

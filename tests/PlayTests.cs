@@ -211,4 +211,26 @@ public class PlayTests : IDisposable
 		Assert.True(GameRun.Run(6, 120, () => GlobalMembersGm_mapobj.G_MapObjCtrl[0].status == 0) < 120);
 		Assert.Contains(GlobalMembersGm_itemobj.G_ItemObjCtrl, it => it.status != 0 && it.itemno == 4);
 	}
+
+	// A frozen type-1 shot with two charmable areas: the talisman on area 0 shatters and frees it,
+	// and the one on area 1 must not queue the freed slot, which would free it a second time.
+	[Fact]
+	public void FrozenShotShatteredOnOneAreaIsFreedOnce()
+	{
+		GameRun.Stage(0);
+		int count = GlobalMembersGm_shotobj.G_ShotObjCnt;
+		GlobalMembersGm_shotobj.SetShotObj(123, 64, 2, 1, 1000, 640, 0);
+		SHOTOBJ_CTRL shot = GlobalMembersGm_shotobj.G_ShotObjCtrl[GlobalMembersGm_shotobj.G_ShotObjCtrlLast];
+		shot.ctb.hitflg[0] |= 1 << 9 | 1 << 25;
+		shot.ctb.hitarea[0, 1] = shot.ctb.hitarea[0, 0];
+		shot.ctb.hitarea[0, 1].x += 32;
+		GlobalMembersGm_shotobj.SetShotObjFrezz(ref shot);
+		for (int k = 0; k < 2; k++)
+		{
+			GlobalMembersGm_sayo.SayoFudaShot2(k, 1000 + 32 * k, 640, 73, 0);
+			foreach (var anm in G_GmStg.shotinfo[k].shotctb.anmctb) anm.cash_x = anm.cash_y = 0;
+		}
+		H(1);
+		Assert.Equal(count, GlobalMembersGm_shotobj.G_ShotObjCnt);
+	}
 }
