@@ -1,6 +1,6 @@
 public static class GlobalMembersGm_story2e
 {
-    private static byte[] _00000000 = _00000000;
+    private static byte[] _00000000 = new byte[] {0, 0, 0, 0, 0, 0, 0, 0};
     /// <summary>
     /// Static initializers run in declaration order, so these arrays must stay above the tables on
     /// 14 onward; moved below them, the tables would capture null instead of these arrays.
