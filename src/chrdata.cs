@@ -595,8 +595,8 @@ public class chrdata : MonoBehaviour {
 					{
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.u1 = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.v1 = BitConverter.ToSingle (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.u1 = BitConverter.ToSingle (rawdata, dt_offs + 8);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.u2 = BitConverter.ToSingle (rawdata, dt_offs + 12);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.u2 = BitConverter.ToSingle (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.v2 = BitConverter.ToSingle (rawdata, dt_offs + 12);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.half_x = BitConverter.ToUInt16 (rawdata, dt_offs + 16);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.half_y = BitConverter.ToUInt16 (rawdata, dt_offs + 16 + 2);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.dmy = new int[4];
@@ -612,8 +612,8 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.dmy = new int[2];
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.u1 = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.v1 = BitConverter.ToSingle (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.u1 = BitConverter.ToSingle (rawdata, dt_offs + 8);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.u2 = BitConverter.ToSingle (rawdata, dt_offs + 12);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.u2 = BitConverter.ToSingle (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.v2 = BitConverter.ToSingle (rawdata, dt_offs + 12);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.TexNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 16);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.ClutNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 20);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.half_x = BitConverter.ToUInt16 (rawdata, dt_offs + 24);
