@@ -689,9 +689,10 @@ public class sndman : SingletonMonoBehaviour<sndman> {
 		UpdateBgmVolumeNow();
 		
 		isFadeAction = false;
-		// Called with no null check, so a fade started with a null callback fails here after the
-		// volume is set.
-		callBack();
+		// Called after the volume is set; a fade started with a null callback simply ends here.
+		if( callBack != null ){
+			callBack();
+		}
 	}
 	
 	//フェード中ならキャンセルしちゃう
