@@ -32,7 +32,7 @@ public class sprptn : MonoBehaviour {
 
 		//画像シェーダー
 		mat[0] = (Material)Resources.Load("Material/Sprite_default");
-		// Flash(kd=1) reads mat[2], which is beyond this two-entry array.
+		// Flash uses mat[1] for every kind.
 		mat[1] = (Material)Resources.Load("Material/Sprite_custom");
 		MainSpriteRenderer.material = mat[0];
 		m_flash_cnt = 0;
@@ -90,7 +90,7 @@ public class sprptn : MonoBehaviour {
 		if( m_flash_cnt == 0 || kd == 1 ){
 			// The material is changed only when no flash is running, so a repeated call just
 			// restarts the count.
-			MainSpriteRenderer.material  = mat[(kd+1)];
+			MainSpriteRenderer.material  = mat[1];
 		}
 		// The count goes down once per frame in Update; the default material comes back when it
 		// reaches 0.
