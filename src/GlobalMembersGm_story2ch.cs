@@ -5,7 +5,7 @@
 public static class GlobalMembersGm_story2ch
 {
 
-	private static byte[] _00000000 = _00000000;
+	private static byte[] _00000000 = new byte[] { 0,0,0,0,0,0,0,0 };
 	/// <summary>
 	/// Eight-byte arrays whose first byte runs from 1 to 7, with the rest zero. They are passed
 	/// only in pairs, (2,3), (4,5) and (6,7), and only on entries whose sixth value is 1. Entries

@@ -7,11 +7,7 @@ using UnityEngine;
 /// </summary>
 public static class GlobalMembersGm_story2j
 {
-	/// <summary>
-	/// This is null, not an empty array, so each page built with it carries null in both byte-array
-	/// slots. Code reading those slots has to allow for null.
-	/// </summary>
-	static byte[] _00000000 = null;
+	static byte[] _00000000 = new byte[] {(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
 	/// <summary>
 	/// Static field initializers run in textual order, so these arrays must stay above the story
 	/// tables. Moved below them, every page would capture null instead. Each array is eight bytes
