@@ -106,9 +106,10 @@ public class fademan : SingletonMonoBehaviour <fademan>{
 		}
 		now = to;
 		isFadeAction = false;
-		// The callback must not be null, since it is invoked without a check on the frame the fade
-		// ends.
-		callBack();
+		// A fade started with a null callback simply ends here.
+		if( callBack != null ){
+			callBack();
+		}
 	}
 	
 	public void FadeIn( float t_time, Color t_color, fademan.OnComplete t_cb, bool use_spr=true){
