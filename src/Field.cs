@@ -218,7 +218,7 @@ public class field : MonoBehaviour
                         Int32 wx = (-(scrx % 32)) + i * 32;
                         Int32 wy = (-(scry % 32)) + ii * 32 + GlobalMembersGm_sysobj.G_SysWallOfs;
 
-                        util.PutGoSprite(obj, (float)wx, (float)wy, 16, 16, 900.0f);
+                        util.PutGoSprite(obj, wx, wy, 16, 16, 900.0f);
                         // Example: tex 2 and uv 3 select pattern 11.
                         mapchip_ptn[jj].ChangeSprite(pMap.tex * 4 + pMap.uv);
                         // Flip bit 2 drives the first flag and bit 1 drives the second.
@@ -310,7 +310,7 @@ public class field : MonoBehaviour
 
             for (int i = 0; i < MAPCHIP_BUFLEN; i++)
             {
-                mapchip_buf[i] = (GameObject)GameObject.Instantiate(prefab);
+                mapchip_buf[i] = GameObject.Instantiate(prefab);
                 mapchip_ptn[i] = mapchip_buf[i].GetComponent<sprptnmp>();
                 mapchip_buf[i].SetActive(false);
                 // This yields after i = 0, 50, ..., 300, spreading the 315 Instantiate calls over

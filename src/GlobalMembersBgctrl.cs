@@ -138,7 +138,7 @@ public static class GlobalMembersBgctrl
 		}
 		// While fading, alpha is fade/128, so 48 gives 0.375. Otherwise the sprite is fully
 		// opaque.
-		float alpha = (float)num / 128f;
+		float alpha = num / 128f;
 		util.SetSpriteAlpha(bG_CTB.goSprite, alpha);
 	}
 

@@ -283,7 +283,7 @@ public static int _chr_anmcmd_exe(ANM_DATA set_data)
 	// number, so that table has to stay in enum order.
 	if(isUnSupported == false)
 	{
-		RDebug.Log("ANMCMD:" + "sprix=" + G_sprix + " anmix=" + G_anmix + " anmno="  + G_actb.anmno + " idx=" + G_actb.idx + ":" + set_data.cmd + ":" + _str_ANMCMD[(int)set_data.cmd]);
+		RDebug.Log("ANMCMD:" + "sprix=" + G_sprix + " anmix=" + G_anmix + " anmno="  + G_actb.anmno + " idx=" + G_actb.idx + ":" + set_data.cmd + ":" + _str_ANMCMD[set_data.cmd]);
 	}
 	return ret_val;
 }
@@ -469,7 +469,7 @@ public static int InitChrCtrl(ref CHR_CTB_SETPARA param , ref CHR_CTB chrctb)
 	}
 	chrctb.hpnow = param.hpnow;
 	chrctb.hpmax = param.hpmax;
-	chrctb.score = (short)chratrpt.score;
+	chrctb.score = chratrpt.score;
 	
 	chrctb.anmctb = new ANM_CTB[ 16 * 3 ];
 	for(int ii=0;ii<chrctb.anmctb.Length;ii++ )
@@ -944,14 +944,14 @@ public static void _NewChrAtrSub(ANMC_SPR_START param,float xx , float yy)
 	// 0 or 1.
 	if(param.ListNo == 0 && param.AtrNo == 169)
 	{
-		GlobalMembersGm_mapobj.SetMapFeather(xx, yy, (int)0);
+		GlobalMembersGm_mapobj.SetMapFeather(xx, yy, 0);
 	}else	if(param.ListNo == 0 && param.AtrNo == 170)	{
-		GlobalMembersGm_mapobj.SetMapFeather(xx, yy, (int)1);
+		GlobalMembersGm_mapobj.SetMapFeather(xx, yy, 1);
 	}else if((param.sts & (byte)EVT_COND.EVT_CD_SHOT) != 0)	{
 		// With the mirror bit set, bit 0 of sts is passed on as the mirror flag; without it, 0 is
 		// passed.
 		if((param.sts & (byte)EVT_COND.EVT_CD_MIRROR) != 0)		{
-			GlobalMembersGm_shotobj.SetShotObj(param.ListNo, param.AtrNo, param.layer_no, 1, xx, yy, ((int)param.sts & 0x01));
+			GlobalMembersGm_shotobj.SetShotObj(param.ListNo, param.AtrNo, param.layer_no, 1, xx, yy, (param.sts & 0x01));
 		}else{
 			GlobalMembersGm_shotobj.SetShotObj(param.ListNo, param.AtrNo, param.layer_no, 0, xx, yy, 0);
 		}
@@ -1254,8 +1254,8 @@ public static int GetScreenFreePos( ref float xx , ref float yy , int type)
 	rr = util.GetRandInt( 0,15 );
 	for(int ii=0;ii<16;ii++)
 	{
-		cx = xx1 + GlobalMembersGm_param.G_RandScreen16[type,(int)(GlobalMembersKikimath.G_ChrRandIX16[(rr+ii)&15]),0];
-		cy = yy1 + GlobalMembersGm_param.G_RandScreen16[type,(int)(GlobalMembersKikimath.G_ChrRandIX16[(rr+ii)&15]),1];
+		cx = xx1 + GlobalMembersGm_param.G_RandScreen16[type,GlobalMembersKikimath.G_ChrRandIX16[(rr+ii)&15],0];
+		cy = yy1 + GlobalMembersGm_param.G_RandScreen16[type,GlobalMembersKikimath.G_ChrRandIX16[(rr+ii)&15],1];
 		if(GlobalMembersGm_eneobj.MapAtrChk(cx,cy,2,2,3) == 0)
 		{
 			// Because + binds tighter than <<, this gives (cx+1)*16, the pixel corner after the
@@ -1359,7 +1359,7 @@ public static void SetChrAFlshOFF(ref CHR_CTB cctb)
 public static int GetDefHp(int grpid , int atrno)
 {
 	CHR_ATR_TBL pt = GlobalMembersGrpctrl.GetGrpAtrPT(grpid , atrno);
-	return (int)(pt.def_hp);
+	return pt.def_hp;
 }
 
 /// <summary>

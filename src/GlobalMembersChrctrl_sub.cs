@@ -234,7 +234,7 @@ public static class GlobalMembersChrctrl_sub
 		p1.x = (int)(GlobalMembersGm_sayo.G_Sayo[play].sayoctb.sctb[0].hit_pos.x + (GlobalMembersGm_sayo.G_Sayo[play].sayoctb.hitarea[0, 0].x + GlobalMembersGm_sayo.G_Sayo[play].sayoctb.hitarea[0, 0].w / 2));
 		p1.y = (int)(GlobalMembersGm_sayo.G_Sayo[play].sayoctb.sctb[0].hit_pos.y + (GlobalMembersGm_sayo.G_Sayo[play].sayoctb.hitarea[0, 0].y + GlobalMembersGm_sayo.G_Sayo[play].sayoctb.hitarea[0, 0].h / 2));
 		dir = GlobalMembersChrctrl.G_cctb.dir;
-		len = (int)16;
+		len = 16;
 		dif = 0;
 		// Binary search over the 64 directions: steps of 16, 8, 4, 2 and 1 are added or taken away
 		// by which side of the line the target lies on. dif collects the net turn from the current
@@ -247,17 +247,17 @@ public static class GlobalMembersChrctrl_sub
 			// a half turn (32) when it is behind.
 			if (i == 0)
 			{
-				dir += (int)16;
+				dir += 16;
 				dir &= 0x3f;
 				i = GlobalMembersKikimath.SideCheck64(p1, p2, dir);
 				if (i < 0)
 				{
-					dir -= (int)16;
+					dir -= 16;
 				}
 				else
 				{
-					dir += (int)16;
-					dif += (int)32;
+					dir += 16;
+					dif += 32;
 				}
 				break;
 			}
@@ -286,9 +286,9 @@ public static class GlobalMembersChrctrl_sub
 			//振り向き入
 			if (dif < 0)
 			{
-				if (dif < (int)set_data.MaxDir * -1)
+				if (dif < set_data.MaxDir * -1)
 				{
-					dir = (int)(GlobalMembersChrctrl.G_cctb.dir - set_data.MaxDir);
+					dir = GlobalMembersChrctrl.G_cctb.dir - set_data.MaxDir;
 					dir &= 0x3f;
 				}
 				else
@@ -300,9 +300,9 @@ public static class GlobalMembersChrctrl_sub
 			{
 				if (dif > 0)
 				{
-					if (dif > (int)set_data.MaxDir)
+					if (dif > set_data.MaxDir)
 					{
-						dir = (int)(GlobalMembersChrctrl.G_cctb.dir + set_data.MaxDir);
+						dir = GlobalMembersChrctrl.G_cctb.dir + set_data.MaxDir;
 						dir &= 0x3f;
 					}
 					else
@@ -317,9 +317,9 @@ public static class GlobalMembersChrctrl_sub
 			//振り向き禁止
 			if (dif < 0)
 			{
-				if (dif < (int)set_data.MaxDir * -1)
+				if (dif < set_data.MaxDir * -1)
 				{
-					dir = (int)(GlobalMembersChrctrl.G_cctb.dir - set_data.MaxDir);
+					dir = GlobalMembersChrctrl.G_cctb.dir - set_data.MaxDir;
 					dir &= 0x3f;
 				}
 			}
@@ -327,9 +327,9 @@ public static class GlobalMembersChrctrl_sub
 			{
 				if (dif > 0)
 				{
-					if (dif > (int)set_data.MaxDir)
+					if (dif > set_data.MaxDir)
 					{
-						dir = (int)(GlobalMembersChrctrl.G_cctb.dir + set_data.MaxDir);
+						dir = GlobalMembersChrctrl.G_cctb.dir + set_data.MaxDir;
 						dir &= 0x3f;
 					}
 				}
@@ -419,14 +419,14 @@ public static class GlobalMembersChrctrl_sub
 			// turn can leave the angle out of range.
 			if (GlobalMembersChrctrl.G_sctb.rot.x > (180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.x = (float)((-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.x - (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.x = (-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.x - (180.0f * util.DegToRadMagick));
 			}
 		}
 		else
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.x < (-180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.x = (float)((180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.x + (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.x = (180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.x + (180.0f * util.DegToRadMagick));
 			}
 		}
 		GlobalMembersSprctrl.spr_resetpos_anm(ref GlobalMembersChrctrl.G_sctb, ref GlobalMembersChrctrl.G_cctb);
@@ -442,14 +442,14 @@ public static class GlobalMembersChrctrl_sub
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.y > (180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.y = (float)((-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.y - (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.y = (-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.y - (180.0f * util.DegToRadMagick));
 			}
 		}
 		else
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.y < (-180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.y = (float)((180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.y + (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.y = (180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.y + (180.0f * util.DegToRadMagick));
 			}
 		}
 		GlobalMembersSprctrl.spr_resetpos_anm(ref GlobalMembersChrctrl.G_sctb, ref GlobalMembersChrctrl.G_cctb);
@@ -464,14 +464,14 @@ public static class GlobalMembersChrctrl_sub
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.z > (180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.z = (float)((-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.z - (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.z = (-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.z - (180.0f * util.DegToRadMagick));
 			}
 		}
 		else
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.z < (-180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.z = (float)((180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.z + (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.z = (180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.z + (180.0f * util.DegToRadMagick));
 			}
 		}
 		RDebug.Log("chr_anmcmd_rot_addz:" + set_data.z.ToString() + " rot.z=" + GlobalMembersChrctrl.G_sctb.rot.z.ToString());
@@ -490,42 +490,42 @@ public static class GlobalMembersChrctrl_sub
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.x > (180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.x = (float)((-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.x - (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.x = (-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.x - (180.0f * util.DegToRadMagick));
 			}
 		}
 		else
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.x < (-180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.x = (float)((180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.x + (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.x = (180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.x + (180.0f * util.DegToRadMagick));
 			}
 		}
 		if (set_data.y > 0.0f)
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.y > (180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.y = (float)((-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.y - (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.y = (-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.y - (180.0f * util.DegToRadMagick));
 			}
 		}
 		else
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.y < (-180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.y = (float)((180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.y + (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.y = (180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.y + (180.0f * util.DegToRadMagick));
 			}
 		}
 		if (set_data.z > 0.0f)
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.z > (180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.z = (float)((-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.z - (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.z = (-180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.z - (180.0f * util.DegToRadMagick));
 			}
 		}
 		else
 		{
 			if (GlobalMembersChrctrl.G_sctb.rot.z < (-180.0f * util.DegToRadMagick))
 			{
-				GlobalMembersChrctrl.G_sctb.rot.z = (float)((180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.z + (180.0f * util.DegToRadMagick)));
+				GlobalMembersChrctrl.G_sctb.rot.z = (180.0f * util.DegToRadMagick) + (GlobalMembersChrctrl.G_sctb.rot.z + (180.0f * util.DegToRadMagick));
 			}
 		}
 		GlobalMembersSprctrl.spr_resetpos_anm(ref GlobalMembersChrctrl.G_sctb, ref GlobalMembersChrctrl.G_cctb);
@@ -706,21 +706,21 @@ public static class GlobalMembersChrctrl_sub
 		UnityEngine.Debug.Log("chr_anmcmd_hit_on:" + set_data.set_no.ToString() + ", " + set_data.sts.ToString());
 		// 0x11111111 shifted by set_no clears bit set_no in every 4-bit group, one group per hit
 		// type. The shifted sts then sets the wanted ones. set_no is expected to be 0..3.
-		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~(unchecked((uint)0x11111111) << (int)(set_data.set_no));
-		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] |= set_data.sts << (int)(set_data.set_no);
+		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~(unchecked((uint)0x11111111) << set_data.set_no);
+		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] |= set_data.sts << set_data.set_no;
 	}
 	// 判定ＯＦＦ
 	public static void chr_anmcmd_hit_off(ANMC_HIT_OFF set_data)
 	{
 		RDebug.Log("chr_anmcmd_hit_off:" + set_data.set_no.ToString() + ", " + set_data.sts.ToString());
-		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~(unchecked((uint)0x11111111) << (int)(set_data.set_no));
+		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~(unchecked((uint)0x11111111) << set_data.set_no);
 	}
 	// 判定ＯＮＯＦＦ
 	public static void chr_anmcmd_hit_onoff(ANMC_HIT_ONOFF set_data)
 	{
 		RDebug.Log("chr_anmcmd_hit_onoff:" + set_data.set_no.ToString() + ", " + set_data.sts.ToString());
 		// Toggles only the bits given in sts. Other bits of that hit set are kept.
-		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] ^= set_data.sts << (int)(set_data.set_no);
+		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] ^= set_data.sts << set_data.set_no;
 	}
 	// 判定設定
 	public static void chr_anmcmd_hit_set(ANMC_HIT_SET set_data)
@@ -732,7 +732,7 @@ public static class GlobalMembersChrctrl_sub
 		GlobalMembersChrctrl.G_cctb.hitarea[GlobalMembersChrctrl.G_sprix, set_data.set_no].h = (short)(set_data.h);
 		// Clearing and then setting the same bits leaves them set. Bits outside sts are left as
 		// they were.
-		uint tmp_sts = set_data.sts << (int)(set_data.set_no);
+		uint tmp_sts = set_data.sts << set_data.set_no;
 		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~tmp_sts;
 		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] |= tmp_sts;
 	}
@@ -779,7 +779,7 @@ public static class GlobalMembersChrctrl_sub
 	public static int chr_anmcmd_atrchg(ANMC_ATR_CHG set_data)
 	{
 		RDebug.Log("chr_anmcmd_atrchg:AtrIdx=" + set_data.AtrIdx);
-		GlobalMembersChrctrl.ChgChrAtr(ref GlobalMembersChrctrl.G_cctb, (int)(set_data.AtrIdx));
+		GlobalMembersChrctrl.ChgChrAtr(ref GlobalMembersChrctrl.G_cctb, set_data.AtrIdx);
 		return RET_LOOP_REPAIR;
 	}
 	// 地表切り替え
@@ -922,29 +922,29 @@ public static class GlobalMembersChrctrl_sub
 		ushort set_sts;
 		// Both walls take priority and select AtrNo2. Each hit bit that is acted on is cleared, so
 		// the same contact does not fire again.
-		if ((GlobalMembersChrctrl.G_cctb.hitchk & (0x01 << (int)FH_HIT_SIDE_R)) != 0 && (GlobalMembersChrctrl.G_cctb.hitchk & (0x01 << (int)FH_HIT_SIDE_L)) != 0)
+		if ((GlobalMembersChrctrl.G_cctb.hitchk & (0x01 << FH_HIT_SIDE_R)) != 0 && (GlobalMembersChrctrl.G_cctb.hitchk & (0x01 << FH_HIT_SIDE_L)) != 0)
 		{
 			//左右とも
 			GlobalMembersChrctrl.ChgChrAtr(ref GlobalMembersChrctrl.G_cctb, set_data.AtrNo2);
-			set_sts = (ushort)((0x01 << (int)FH_HIT_SIDE_R) | (0x01 << (int)FH_HIT_SIDE_L));
+			set_sts = (0x01 << FH_HIT_SIDE_R) | (0x01 << FH_HIT_SIDE_L);
 			GlobalMembersChrctrl.G_cctb.hitchk &= (ushort)(~set_sts);
 		}
 		else
 		{
-			if ((GlobalMembersChrctrl.G_cctb.hitchk & (0x01 << (int)FH_HIT_SIDE_R)) != 0)
+			if ((GlobalMembersChrctrl.G_cctb.hitchk & (0x01 << FH_HIT_SIDE_R)) != 0)
 			{
 				//右側
 				GlobalMembersChrctrl.ChgChrAtr(ref GlobalMembersChrctrl.G_cctb, set_data.AtrNo0);
-				set_sts = (ushort)(0x01 << (int)FH_HIT_SIDE_R);
+				set_sts = 0x01 << FH_HIT_SIDE_R;
 				GlobalMembersChrctrl.G_cctb.hitchk &= (ushort)(~set_sts);
 			}
 			else
 			{
-				if ((GlobalMembersChrctrl.G_cctb.hitchk & (0x01 << (int)FH_HIT_SIDE_L)) != 0)
+				if ((GlobalMembersChrctrl.G_cctb.hitchk & (0x01 << FH_HIT_SIDE_L)) != 0)
 				{
 					//左側
 					GlobalMembersChrctrl.ChgChrAtr(ref GlobalMembersChrctrl.G_cctb, set_data.AtrNo1);
-					set_sts = (ushort)(0x01 << (int)FH_HIT_SIDE_L);
+					set_sts = 0x01 << FH_HIT_SIDE_L;
 					GlobalMembersChrctrl.G_cctb.hitchk &= (ushort)(~set_sts);
 				}
 				else
@@ -1094,17 +1094,17 @@ public static class GlobalMembersChrctrl_sub
 	{
 		int ret = RET_LOOP_CONTINUE;
 		// The dead-type bit is cleared on both branches, so each hit is acted on once.
-		if ((GlobalMembersChrctrl.G_cctb.hitchk & (0x0001 << (int)set_data.DeadType)) != 0)
+		if ((GlobalMembersChrctrl.G_cctb.hitchk & (0x0001 << set_data.DeadType)) != 0)
 		{
 			if (set_data.jmp_flag == 0)
 			{
 				GlobalMembersChrctrl.ChgChrAtr(ref GlobalMembersChrctrl.G_cctb, set_data.AtrNo);
-				GlobalMembersChrctrl.G_cctb.hitchk &= (ushort)(~(0x0001 << (int)set_data.DeadType));
+				GlobalMembersChrctrl.G_cctb.hitchk &= (ushort)(~(0x0001 << set_data.DeadType));
 				ret = RET_LOOP_REPAIR;
 			}
 			else
 			{
-				GlobalMembersChrctrl.G_cctb.hitchk &= (ushort)(~(0x0001 << (int)set_data.DeadType));
+				GlobalMembersChrctrl.G_cctb.hitchk &= (ushort)(~(0x0001 << set_data.DeadType));
 				GlobalMembersChrctrl.G_actb.idx = (ushort)(set_data.AtrNo);
 			}
 		}
@@ -1236,24 +1236,24 @@ public static class GlobalMembersChrctrl_sub
 		sp.x = (int)src.x;
 		sp.y = (int)src.y;
 		ang = ctb.dir;
-		len = (int)16;
+		len = 16;
 		dif = 0;
 		for (row = 0;row < 5;row++)
 		{
 			i = GlobalMembersKikimath.SideCheck64(dp, sp, ang);
 			if (i == 0)
 			{
-				ang += (int)16;
+				ang += 16;
 				ang &= 0x3f;
 				i = GlobalMembersKikimath.SideCheck64(dp, sp, ang);
 				if (i < 0)
 				{
-					ang -= (int)16;
+					ang -= 16;
 				}
 				else
 				{
-					ang += (int)16;
-					dif += (int)32;
+					ang += 16;
+					dif += 32;
 				}
 				break;
 			}
@@ -1276,9 +1276,9 @@ public static class GlobalMembersChrctrl_sub
 
 		if (dif < 0)
 		{
-			if (dif < (int)range * -1)
+			if (dif < range * -1)
 			{
-				ang = (int)(ctb.dir - range);
+				ang = ctb.dir - range;
 				ang &= 0x3f;
 			}
 			else
@@ -1290,9 +1290,9 @@ public static class GlobalMembersChrctrl_sub
 		{
 			if (dif > 0)
 			{
-				if (dif > (int)range)
+				if (dif > range)
 				{
-					ang = (int)(ctb.dir + range);
+					ang = ctb.dir + range;
 					ang &= 0x3f;
 				}
 				else

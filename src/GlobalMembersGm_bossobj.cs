@@ -18,7 +18,7 @@ public static void _BossLifeSet() {
 	chrreq.dx = 320;
 	chrreq.dy = 48;
 	chrreq.layer = 9;
-	chrreq.local = (uint)(1 << 20);
+	chrreq.local = 1 << 20;
 	chrreq.hpnow = 1;
 	chrreq.hpmax = 1;
 	GlobalMembersChrctrl.InitChrCtrl(ref chrreq, ref G_BossObjCtrl.ctb_life);
@@ -57,7 +57,7 @@ int c;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.grpno = 0;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.atrno = 157;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.layer = 9;
-			GlobalMembersGm_efcobj.G_EfcCtbSetpara.local = (uint)(1 << 20);
+			GlobalMembersGm_efcobj.G_EfcCtbSetpara.local = 1 << 20;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.dx = 320;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.dy = 48;
 			int ret = 0;
@@ -73,7 +73,7 @@ int c;
 			chrreq.dx = 320;
 			chrreq.dy = 48;
 			chrreq.layer = 9;
-			chrreq.local = (uint)(1 << 20);
+			chrreq.local = 1 << 20;
 			chrreq.hpnow = 1;
 			chrreq.hpmax = 1;
 			GlobalMembersChrctrl.InitChrCtrl(ref chrreq, ref G_BossObjCtrl.ctb_life);
@@ -181,7 +181,7 @@ public static void SetBossObjStart(float dx, float dy, int boss_grp_id) {
 		chrrky.dx = 320;
 		chrrky.dy = 32;
 		chrrky.layer = 10;
-		chrrky.local = (uint)(1 << 20);
+		chrrky.local = 1 << 20;
 		chrrky.hpnow = 1;
 		chrrky.hpmax = 1;
 		GlobalMembersChrctrl.InitChrCtrl(ref chrrky, ref G_BossObjCtrl.ctb_lifect[i]);
@@ -574,7 +574,7 @@ public static int ChkMapHitBoss(ref CHR_CTB cctb) {
 		pixel_yT >>= 4;
 		pixel_yB >>= 4;	//　ドット単位に
 		// Parts with none of the low four hitflg bits set are ignored for map collision.
-		if ((uint)cctb.hitflg[s] % 0x10 == 0) {
+		if (cctb.hitflg[s] % 0x10 == 0) {
 			continue;
 		}
 		// Airborne characters (air_f 1) test map attribute mask 1; all others test 3.
@@ -605,7 +605,7 @@ public static void SetBossPanelON(int type) {
 	GlobalMembersGm_efcobj.G_EfcCtbSetpara.grpno = (short)G_BossObjCtrl.grpix;
 	GlobalMembersGm_efcobj.G_EfcCtbSetpara.atrno = (short)G_BossNameATR[type];
 	GlobalMembersGm_efcobj.G_EfcCtbSetpara.layer = 9;
-	GlobalMembersGm_efcobj.G_EfcCtbSetpara.local = (uint)(1 << 20);
+	GlobalMembersGm_efcobj.G_EfcCtbSetpara.local = 1 << 20;
 	GlobalMembersGm_efcobj.G_EfcCtbSetpara.dx = 320;
 	GlobalMembersGm_efcobj.G_EfcCtbSetpara.dy = 224;
 	int ret = 0;

@@ -105,36 +105,36 @@ public static class GlobalMembersGm_cannon
 		switch ((PAD_V08)GlobalMembersGm_sayo.G_Sayo[play].dir_blzz)
 		{
 			case PAD_V08.PAD_V08_UP:
-				G_TameCtrl[play].stpos.x = (float)(pos.x - 64);
-				G_TameCtrl[play].stpos.y = (float)(pos.y - 64 + 400);
+				G_TameCtrl[play].stpos.x = pos.x - 64;
+				G_TameCtrl[play].stpos.y = pos.y - 64 + 400;
 				break;
 			case PAD_V08.PAD_V08_RU:
-				G_TameCtrl[play].stpos.x = (float)(pos.x - 64 - 400);
-				G_TameCtrl[play].stpos.y = (float)(pos.y - 64 + 400);
+				G_TameCtrl[play].stpos.x = pos.x - 64 - 400;
+				G_TameCtrl[play].stpos.y = pos.y - 64 + 400;
 				break;
 			case PAD_V08.PAD_V08_RT:
-				G_TameCtrl[play].stpos.x = (float)(pos.x - 64 - 400);
-				G_TameCtrl[play].stpos.y = (float)(pos.y - 64);
+				G_TameCtrl[play].stpos.x = pos.x - 64 - 400;
+				G_TameCtrl[play].stpos.y = pos.y - 64;
 				break;
 			case PAD_V08.PAD_V08_RD:
-				G_TameCtrl[play].stpos.x = (float)(pos.x - 64 - 400);
-				G_TameCtrl[play].stpos.y = (float)(pos.y - 64 - 400);
+				G_TameCtrl[play].stpos.x = pos.x - 64 - 400;
+				G_TameCtrl[play].stpos.y = pos.y - 64 - 400;
 				break;
 			case PAD_V08.PAD_V08_DW:
-				G_TameCtrl[play].stpos.x = (float)(pos.x - 64);
-				G_TameCtrl[play].stpos.y = (float)(pos.y - 64 - 400);
+				G_TameCtrl[play].stpos.x = pos.x - 64;
+				G_TameCtrl[play].stpos.y = pos.y - 64 - 400;
 				break;
 			case PAD_V08.PAD_V08_LD:
-				G_TameCtrl[play].stpos.x = (float)(pos.x - 64 + 400);
-				G_TameCtrl[play].stpos.y = (float)(pos.y - 64 - 400);
+				G_TameCtrl[play].stpos.x = pos.x - 64 + 400;
+				G_TameCtrl[play].stpos.y = pos.y - 64 - 400;
 				break;
 			case PAD_V08.PAD_V08_LT:
-				G_TameCtrl[play].stpos.x = (float)(pos.x - 64 + 400);
-				G_TameCtrl[play].stpos.y = (float)(pos.y - 64);
+				G_TameCtrl[play].stpos.x = pos.x - 64 + 400;
+				G_TameCtrl[play].stpos.y = pos.y - 64;
 				break;
 			case PAD_V08.PAD_V08_LU:
-				G_TameCtrl[play].stpos.x = (float)(pos.x - 64 + 400);
-				G_TameCtrl[play].stpos.y = (float)(pos.y - 64 + 400);
+				G_TameCtrl[play].stpos.x = pos.x - 64 + 400;
+				G_TameCtrl[play].stpos.y = pos.y - 64 + 400;
 				break;
 		}
 		int pbcp_loop = 0;
@@ -193,18 +193,18 @@ public static class GlobalMembersGm_cannon
 					sppt.sts = 1;
 					sppt.frame = 0;
 					sppt.size = util.GetRandInt(0, 2);
-					sppt.pos_x = sprpara.pos.x = (float)(tpt.stpos.x + util.GetRandInt(0, 127));
-					sppt.pos_y = sprpara.pos.y = (float)(tpt.stpos.y + util.GetRandInt(0, 127));
+					sppt.pos_x = sprpara.pos.x = tpt.stpos.x + util.GetRandInt(0, 127);
+					sppt.pos_y = sprpara.pos.y = tpt.stpos.y + util.GetRandInt(0, 127);
 					// pos_x and pos_y are kept in screen space, while the effect objects below are
 					// given stage coordinates.
 					sppt.pos_x -= GlobalMembersGm_stgplay.G_GmStg.screen.x;
 					sppt.pos_y -= GlobalMembersGm_stgplay.G_GmStg.screen.y;
-					sprpara.sts = G_TameFlip[(int)tpt.dir];
+					sprpara.sts = G_TameFlip[tpt.dir];
 					sprpara.pri = 0;
 					
 					util.SpriteRenderSwitch(sppt.goSprite, true);
-					sppt.ptn.ChangeSprite(tame_ptn[ (int)tpt.dir]);
-					util.SetSpriteFlip(sppt.goSprite, (bool)((sprpara.sts & 0x00010000) != 0), false);
+					sppt.ptn.ChangeSprite(tame_ptn[ tpt.dir]);
+					util.SetSpriteFlip(sppt.goSprite, (sprpara.sts & 0x00010000) != 0, false);
 					sppt.prio = sprctb.Layer2Prio(5);
 					util.PutGoSprite(sppt.goSprite, sppt.pos_x, sppt.pos_y, 0, 0, sppt.prio);
 					tpt.chip_ix++;
@@ -228,8 +228,8 @@ public static class GlobalMembersGm_cannon
 				int ctbix = 1;
 				GlobalMembersGm_efcobj.SetEfcObj(ref ctbix);
 				cctb = GlobalMembersGm_efcobj.GetEfcCtbPT(ctbix);
-				float x = G_TameSpeedVal1[rnd, (int)tpt.dir].x;
-				float y = G_TameSpeedVal1[rnd, (int)tpt.dir].y;
+				float x = G_TameSpeedVal1[rnd, tpt.dir].x;
+				float y = G_TameSpeedVal1[rnd, tpt.dir].y;
 				cctb.anmctb[0].cash_x = x;
 				cctb.anmctb[0].cash_y = y;
 				cctb.anmctb[1].cash_x = x;
@@ -260,8 +260,8 @@ public static class GlobalMembersGm_cannon
 				pos.x = G_TameScaleIni[sppt.size];
 				pos.y = pos.x;
 				util.GoSpriteScale(sppt.goSprite, pos.x, pos.y);
-				sppt.pos_x += G_TameSpeedVal2[1, (int)tpt.dir].x;
-				sppt.pos_y += G_TameSpeedVal2[1, (int)tpt.dir].y;
+				sppt.pos_x += G_TameSpeedVal2[1, tpt.dir].x;
+				sppt.pos_y += G_TameSpeedVal2[1, tpt.dir].y;
 				util.PutGoSprite(sppt.goSprite, sppt.pos_x, sppt.pos_y, 0, 0, sppt.prio);
 			}
 		}

@@ -98,7 +98,7 @@ public static class GlobalMembersGm_combo
 				{
 					short wp = G_ComboCtrl.combo_cnt;
 					int col;
-					int wb = (int) wp;
+					int wb = wp;
 					if (wp > 999)
 						wb = 999;
 					int pos;
@@ -122,7 +122,7 @@ public static class GlobalMembersGm_combo
 					GlobalMembersGm_efcobj.G_EfcCtbSetpara.atrno = 65;
 					GlobalMembersGm_efcobj.G_EfcCtbSetpara.layer = 9;
 					GlobalMembersGm_efcobj.G_EfcCtbSetpara.local = 0x00100000;
-					GlobalMembersGm_efcobj.G_EfcCtbSetpara.dx = (float)(316 + 36 * col);
+					GlobalMembersGm_efcobj.G_EfcCtbSetpara.dx = 316 + 36 * col;
 					GlobalMembersGm_efcobj.G_EfcCtbSetpara.dy = 224;
 					int ctbix = 0;
 					GlobalMembersGm_efcobj.SetEfcObj(ref ctbix);

@@ -219,12 +219,12 @@ public static class GlobalMembersGm_eneobj
 	public static void ClrEneObjFrezz(ref ENEOBJ_CTRL objctrl)
 	{
 
-		objctrl.status &= (short)~(0x100);
+		objctrl.status &= ~(0x100);
 		objctrl.freeze = 0;
 
 		if (objctrl.ctbix != -1)
 		{
-			uint hit = (uint)(1 << 1);
+			uint hit = 1 << 1;
 			G_EneObjCtb [objctrl.ctbix].hitchk &= (ushort)~hit;
 		}
 
@@ -244,7 +244,7 @@ public static class GlobalMembersGm_eneobj
 	/*==========================================================*/
 	public static void BomEneObjFrezz(ref ENEOBJ_CTRL objctrl)
 	{
-		objctrl.status &= (short)~(0x100);
+		objctrl.status &= ~(0x100);
 		objctrl.freeze = 0;
 
 		if (objctrl.iceix != -1)
@@ -260,7 +260,7 @@ public static class GlobalMembersGm_eneobj
 	public static void DelEneObjFrezz(ref ENEOBJ_CTRL objctrl)
 	{
 
-		objctrl.status &= (short)~(0x100);
+		objctrl.status &= ~(0x100);
 		objctrl.freeze = 0;
 
 		if (objctrl.iceix != -1)
@@ -581,7 +581,7 @@ public static class GlobalMembersGm_eneobj
 				}
 				else if (((G_EneObjCtb[G_EneObjCtrl[i].ctbix].status & 0x40) != 0) || ((G_EneObjCtrl[i].status & 0x80) != 0))
 				{ /* 消えた */
-					G_EneObjCtrl[i].status &= (short)~(0x40 | 0x80);
+					G_EneObjCtrl[i].status &= ~(0x40 | 0x80);
 
 					// dead 1 keeps the slot and marks the enemy for revival with its death
 					// attribute. dead 2 removes it for good. Otherwise it may respawn while gocnt
@@ -620,7 +620,7 @@ public static class GlobalMembersGm_eneobj
 				if (G_EneObjCtrl[i].dmgtime-- <= 0)
 				{
 					G_EneObjCtrl[i].dmgtime = 0;
-					G_EneObjCtrl[i].status &= (short)~0x20;
+					G_EneObjCtrl[i].status &= ~0x20;
 					GlobalMembersChrctrl.SetChrFlshOFF(ref G_EneObjCtb[G_EneObjCtrl[i].ctbix]);
 
 				}
@@ -630,7 +630,7 @@ public static class GlobalMembersGm_eneobj
 				}
 				else
 				{
-					GlobalMembersChrctrl.SetChrFlshON2(ref G_EneObjCtb[G_EneObjCtrl[i].ctbix], unchecked((uint)(0x004F5FFF)));
+					GlobalMembersChrctrl.SetChrFlshON2(ref G_EneObjCtb[G_EneObjCtrl[i].ctbix], unchecked(0x004F5FFF));
 				}
 			}
 			else
@@ -646,7 +646,7 @@ public static class GlobalMembersGm_eneobj
 					if (G_EneObjCtrl[i].gowait++ >= info.wait)
 					{
 						G_EneObjCtrl[i].gowait = 0;
-						G_EneObjCtrl[i].status &= (short)~0x02;
+						G_EneObjCtrl[i].status &= ~0x02;
 						/* キャラコントロール設定 */
 						_SetEneChrCTB(ref G_EneObjCtrl[i]);
 					}
@@ -872,7 +872,7 @@ public static class GlobalMembersGm_eneobj
 		}
 		else
 		{ /* 移動を許可する */
-			G_EneObjCtrl[objno].status &= (short)(~0x08);
+			G_EneObjCtrl[objno].status &= ~0x08;
 		}
 	}
 
@@ -1015,7 +1015,7 @@ public static class GlobalMembersGm_eneobj
 
 					// Bit 0x010 << j of hitflg marks hit box j as harmful to the player. The first
 					// box that touches ends the scan and returns 1.
-					if ((defflg != 0) && ((hitflg & unchecked((int)(0x010 << j))) != 0)
+					if ((defflg != 0) && ((hitflg & unchecked(0x010 << j)) != 0)
 						&& (GlobalMembersKikimath.IsHitRect(eneobjhit, sayohit) != 0))
 					{
 						grpno = cctb.grpno;
@@ -1064,7 +1064,7 @@ public static class GlobalMembersGm_eneobj
 							if (((G_EneObjCtrl[i].status & 0x20) == 0) && (G_EneObjCtb[G_EneObjCtrl[i].ctbix].hpmax != -1))
 							{
 								G_EneObjCtb[G_EneObjCtrl[i].ctbix].hitchk = 0x08; /* 相殺コウカ */
-								if ((hitflg & unchecked((int)(0x10 << (j + 16)))) != 0)
+								if ((hitflg & unchecked(0x10 << (j + 16))) != 0)
 								{
 									G_EneObjCtb[G_EneObjCtrl[i].ctbix].hpnow--;
 									if (G_EneObjCtb[G_EneObjCtrl[i].ctbix].hpnow <= 0)
@@ -1134,7 +1134,7 @@ public static class GlobalMembersGm_eneobj
 
 				// Box j is tested only if it has the shot bit (0x0100 << j) or the enemy is
 				// frozen; a frozen enemy can be hit on any box.
-				if (((hitflg & unchecked((int)(0x0100 << j))) == 0) && ((G_EneObjCtrl[i].status & 256) == 0))
+				if (((hitflg & unchecked(0x0100 << j)) == 0) && ((G_EneObjCtrl[i].status & 256) == 0))
 					continue;
 
 				eneobjhit.x = ctb.hitarea[0,j].x + sprctb.hit_pos.x;
@@ -1174,7 +1174,7 @@ public static class GlobalMembersGm_eneobj
 						// it is skipped above for enemies that are already frozen.
 						if(cctb.atrno == 129)
 						{
-							if((ctb.hitflg[0] & unchecked((int)(0x10000000 << j))) != 0)
+							if((ctb.hitflg[0] & unchecked(0x10000000 << j)) != 0)
 							{
 								SetEneObjFrezz(ref G_EneObjCtrl[i]);
 								flag = true;
@@ -1190,7 +1190,7 @@ public static class GlobalMembersGm_eneobj
 							// or on any box while the enemy is frozen. A frozen enemy takes 4 HP
 							// per hit, otherwise 2, so a 6-HP enemy dies in two normal hits or in
 							// two hits once frozen.
-							if (((hitflg & unchecked((int)(0x01000000 << j))) != 0) || ((G_EneObjCtrl[i].status & 0x100) != 0))
+							if (((hitflg & unchecked(0x01000000 << j)) != 0) || ((G_EneObjCtrl[i].status & 0x100) != 0))
 							{ /* チップの判定 なら （か　氷付け状態だったら）*/
 								if ((G_EneObjCtrl[i].status & 0x100) != 0)
 									ctb.hpnow -= 4;
@@ -1228,15 +1228,15 @@ public static class GlobalMembersGm_eneobj
 									GlobalMembersGamemain.game_inc_killct(play);
 									GlobalMembersGm_sysobj.AddSysScore(ctb.score, play);
 									_ChkEneObjItemFind(ref G_EneObjCtrl[i]);
-									ctb.damage_x = GlobalMembersGm_param.G_ChrCircleNock8[(int)(cctb.dir), 0];
-									ctb.damage_y = GlobalMembersGm_param.G_ChrCircleNock8[(int)(cctb.dir), 1];
+									ctb.damage_x = GlobalMembersGm_param.G_ChrCircleNock8[cctb.dir, 0];
+									ctb.damage_y = GlobalMembersGm_param.G_ChrCircleNock8[cctb.dir, 1];
 								}
 								else
 								{
 									G_EneObjCtrl[i].status |= 0x20;
 									G_EneObjCtrl[i].dmgtime = 6;
-									ctb.damage_x = GlobalMembersGm_param.G_ChrCircleNock8[(int)(GlobalMembersGm_sayo.G_Sayo[play].dir_move), 0];
-									ctb.damage_y = GlobalMembersGm_param.G_ChrCircleNock8[(int)(GlobalMembersGm_sayo.G_Sayo[play].dir_move), 1];
+									ctb.damage_x = GlobalMembersGm_param.G_ChrCircleNock8[GlobalMembersGm_sayo.G_Sayo[play].dir_move, 0];
+									ctb.damage_y = GlobalMembersGm_param.G_ChrCircleNock8[GlobalMembersGm_sayo.G_Sayo[play].dir_move, 1];
 								}
 
 							}
@@ -1497,7 +1497,7 @@ public static class GlobalMembersGm_eneobj
 			{
 				/* ヒットタイプ分割判定？ */
 
-				if ((hitflg & unchecked((int)(0x010 << (j + 24)))) == 0) continue;
+				if ((hitflg & unchecked(0x010 << (j + 24))) == 0) continue;
 
 
 				/* ヒット判定 */
@@ -1733,7 +1733,7 @@ public static class GlobalMembersGm_eneobj
 
 				/* 迫り氷で破壊できるかチェック */
 
-				if ((hitflg & unchecked((int)(0x010 << (j + 24)))) != 0)
+				if ((hitflg & unchecked(0x010 << (j + 24))) != 0)
 				{
 
 					eneobjhit.x = G_EneObjCtb[G_EneObjCtrl[i].ctbix].hitarea[0,j].x + G_EneObjCtb[G_EneObjCtrl[i].ctbix].sctb[0].hit_pos.x;

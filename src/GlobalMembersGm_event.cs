@@ -404,7 +404,7 @@ public static class GlobalMembersGm_event
 			// objects once so they are drawn while the event freezes play.
 			if (GlobalMembersGamemain.game_get_mode() == 1)
 			{
-				boss_grp = GlobalMembersGm_param.G_BossGrpNoL[(int)evept.boss];
+				boss_grp = GlobalMembersGm_param.G_BossGrpNoL[evept.boss];
 				
 				GlobalMembersGm_shadow.FlashShadowObj();
 				if (GlobalMembersGm_sayo.ChkPlayerActive (0) != 0)
@@ -445,15 +445,15 @@ public static class GlobalMembersGm_event
 				// level 1 use the L table.
 				if ((GlobalMembersGamemain.game_get_loop() == 0) && (evept.boss == 7) && (GlobalMembersGamemain.game_get_level() != 1))
 				{
-					boss_grp = GlobalMembersGm_param.G_BossGrpNo[(int)evept.boss];
+					boss_grp = GlobalMembersGm_param.G_BossGrpNo[evept.boss];
 				}
 				else if ((GlobalMembersGamemain.game_get_stage() == 7) || (GlobalMembersGamemain.game_get_loop() > 0) || (GlobalMembersGamemain.game_get_level() == 1))
 				{
-					boss_grp = GlobalMembersGm_param.G_BossGrpNoL[(int)evept.boss];
+					boss_grp = GlobalMembersGm_param.G_BossGrpNoL[evept.boss];
 				}
 				else
 				{
-					boss_grp = GlobalMembersGm_param.G_BossGrpNo[(int)evept.boss];
+					boss_grp = GlobalMembersGm_param.G_BossGrpNo[evept.boss];
 				}
 			}
 			
@@ -1562,8 +1562,8 @@ public static class GlobalMembersGm_event
 				G_GmEvent.add_p1dy = maxy / G_GmEvent.force_fm;
 				chkpt1.x = (int) (pos.x);
 				chkpt1.y = (int) (pos.y);
-				chkpt2.x = (int) (force.p1dx);
-				chkpt2.y = (int) (force.p1dy);
+				chkpt2.x = force.p1dx;
+				chkpt2.y = force.p1dy;
 				int lv_dir = GlobalMembersKikimath.GetTargetDir(chkpt1,chkpt2);
 				// GetTargetDir returns a 64-way direction, which is reduced through the tables to
 				// the 8-way move and 16-way shot facings.
@@ -1585,8 +1585,8 @@ public static class GlobalMembersGm_event
 				G_GmEvent.add_p2dy = maxy / G_GmEvent.force_fm;
 				chkpt1.x = (int) (pos.x);
 				chkpt1.y = (int) (pos.y);
-				chkpt2.x = (int) (force.p2dx);
-				chkpt2.y = (int) (force.p2dy);
+				chkpt2.x = force.p2dx;
+				chkpt2.y = force.p2dy;
 				int lv_dir = GlobalMembersKikimath.GetTargetDir(chkpt1,chkpt2);
 				GlobalMembersGm_sayo.G_Sayo[1].dir_move = GlobalMembersGm_param.G_Vect64to8[lv_dir];
 				GlobalMembersGm_sayo.G_Sayo[1].dir_shot = GlobalMembersGm_param.G_Vect64to16[lv_dir];

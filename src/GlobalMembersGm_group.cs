@@ -42,7 +42,7 @@ public static class GlobalMembersGm_group
         G_GrpCtrl.type = type;
         G_GrpCtrl.pos.x = pos.x;
         G_GrpCtrl.pos.y = pos.y;
-        G_GrpCtrl.cond = (ushort)((GRP_STS_)GRP_STS_.GRP_STS_START);
+        G_GrpCtrl.cond = (ushort)GRP_STS_.GRP_STS_START;
     }
 
     //===========================================================================
@@ -66,13 +66,13 @@ public static class GlobalMembersGm_group
                 G_GrpCtrl.grpall = 0;
                 G_GrpCtrl.intcnt = 0;
                 G_GrpCtrl.stwait = 0;
-                G_GrpCtrl.cond = (ushort)((GRP_STS_)GRP_STS_.GRP_STS_WARNNING);
+                G_GrpCtrl.cond = (ushort)GRP_STS_.GRP_STS_WARNNING;
                 break;
             case GRP_STS_.GRP_STS_WARNNING:
                 // Firing does not begin until the warning started by SetSysGroup reports finished.
                 if (GlobalMembersGm_sysobj.ChkSysGroup() == 0)
                 {
-                    G_GrpCtrl.cond = (ushort)((GRP_STS_)GRP_STS_.GRP_STS_EXEC);
+                    G_GrpCtrl.cond = (ushort)GRP_STS_.GRP_STS_EXEC;
                 }
                 break;
             case GRP_STS_.GRP_STS_EXEC:
@@ -99,7 +99,7 @@ public static class GlobalMembersGm_group
                             {
                                 // The upper bound passed is just cntwith, because the +1 and -1
                                 // cancel. The random extra is added on top of cntmini.
-                                tama += (int)util.GetRandInt(0, ppat.cntwith + 1 - 1);
+                                tama += util.GetRandInt(0, ppat.cntwith + 1 - 1);
                             }
                             G_GrpCtrl.grpall += tama;	//発射数を越えた場合は もう撃たなくしちゃいます
                             // The last volley is trimmed so the total never exceeds cntall. For
@@ -107,11 +107,11 @@ public static class GlobalMembersGm_group
                             // becomes 2 and grpall 10.
                             if (G_GrpCtrl.grpall >= ppat.cntall)
                             {
-                                tama -= (int)(G_GrpCtrl.grpall - ppat.cntall);
-                                G_GrpCtrl.grpall = (int)ppat.cntall;
+                                tama -= G_GrpCtrl.grpall - ppat.cntall;
+                                G_GrpCtrl.grpall = ppat.cntall;
                                 // intcnt is reused as a 180-frame countdown for the END state.
                                 G_GrpCtrl.intcnt = 60 * 3;
-                                G_GrpCtrl.cond = (ushort)((GRP_STS_)GRP_STS_.GRP_STS_END);
+                                G_GrpCtrl.cond = (ushort)GRP_STS_.GRP_STS_END;
                             }
                             for (i = 0; i < tama; i++)	//弾を撃つ処理
                             {
@@ -141,7 +141,7 @@ public static class GlobalMembersGm_group
                                 // atrno+n-1.
                                 if (ppat.usepat > 1)
                                 {
-                                    pat += (int)util.GetRandInt(0, ppat.usepat - 1);
+                                    pat += util.GetRandInt(0, ppat.usepat - 1);
                                 }
                                 // Attributes 34 to 37 get fixed per-attribute position shifts on
                                 // top of the chosen spot.
@@ -178,7 +178,7 @@ public static class GlobalMembersGm_group
                 if (G_GrpCtrl.intcnt-- <= 0)
                 {
                     GlobalMembersGm_stgplay.GmStgHanaFly();
-                    G_GrpCtrl.cond = (ushort)0;
+                    G_GrpCtrl.cond = 0;
                 }
                 break;
         }
@@ -201,6 +201,6 @@ public static class GlobalMembersGm_group
     public static void SetGroupQuit() //void SetGroupQuit()
     {
         // This stops the group at once, without the END countdown or the GmStgHanaFly call.
-        G_GrpCtrl.cond = (ushort)0;
+        G_GrpCtrl.cond = 0;
     }
 }

@@ -57,7 +57,7 @@ public static class GlobalMembersGm_itemobj
                 int ix;
                 if (objctrl.itemno == (int)ITEM_STS.ITEM_STS_23 || objctrl.itemno == (int)ITEM_STS.ITEM_STS_24)
                 {
-                    ix = (int)util.GetRandInt(0, (64 - 1));
+                    ix = util.GetRandInt(0, (64 - 1));
                     objctrl.ctb.anmctb[0].cash_x = GlobalMembersKikimath.G_ChrCircleOfs[0, ix, 0];
                     objctrl.ctb.anmctb[0].cash_y = GlobalMembersKikimath.G_ChrCircleOfs[0, ix, 1];
                     objctrl.ctb.anmctb[1].cash_x = GlobalMembersKikimath.G_ChrCircleOfs[0, ix, 0];
@@ -67,7 +67,7 @@ public static class GlobalMembersGm_itemobj
                 }
                 else
                 {
-                    ix = 20 + (int)util.GetRandInt(0, (24 - 1));
+                    ix = 20 + util.GetRandInt(0, (24 - 1));
                     objctrl.ctb.anmctb[0].cash_x = GlobalMembersKikimath.G_ChrCircleOfs[1, ix, 0];
                     objctrl.ctb.anmctb[0].cash_y = GlobalMembersKikimath.G_ChrCircleOfs[1, ix, 1];
                     objctrl.ctb.anmctb[1].cash_x = GlobalMembersKikimath.G_ChrCircleOfs[1, ix, 0];
@@ -145,7 +145,7 @@ public static class GlobalMembersGm_itemobj
             // This uses an exact equality test, so only slots with READY and no REGIST qualify. It
             // registers items that could not be shown at drop time, or that were cleared
             // off-screen with deltime -1, once their position enters aprrect.
-            if (((int)G_ItemObjCtrl[obj].status == (int)ITEMOBJ_CTRLSTS.ITEMOBJ_CTRLSTS_READY) && GlobalMembersKikimath.IsHitRect(GlobalMembersGm_stgplay.G_GmStg.aprrect, G_ItemObjCtrl[obj].pos) != 0)	//出現矩形に入っていれば出す
+            if ((G_ItemObjCtrl[obj].status == (int)ITEMOBJ_CTRLSTS.ITEMOBJ_CTRLSTS_READY) && GlobalMembersKikimath.IsHitRect(GlobalMembersGm_stgplay.G_GmStg.aprrect, G_ItemObjCtrl[obj].pos) != 0)	//出現矩形に入っていれば出す
             {
                 _SetItemChrCTB(ref G_ItemObjCtrl[obj]);
             }
@@ -463,7 +463,7 @@ public static class GlobalMembersGm_itemobj
         ITEM_INFO item;
         // rand is also used below as a circle index for finds 26 to 30 and as the slot index, so
         // its first value matters only for the threshold branches.
-        int rand = (int)util.GetRandInt(0, 99);
+        int rand = util.GetRandInt(0, 99);
         int item_type;
         if (find == 24)//ファンネル
         {
@@ -639,8 +639,8 @@ public static class GlobalMembersGm_itemobj
                     G_ItemObjCtrl[rand].pos.x = dx;
                     // The y value is stored one pixel lower than requested.
                     G_ItemObjCtrl[rand].pos.y = dy + 1;//なんでも+１する主義
-                    G_ItemObjCtrl[rand].pos.w = (short)0;
-                    G_ItemObjCtrl[rand].pos.h = (short)0;
+                    G_ItemObjCtrl[rand].pos.w = 0;
+                    G_ItemObjCtrl[rand].pos.h = 0;
                     // If registration fails here, the slot stays READY, and ChkItemObjApr creates
                     // the character later.
                     _SetItemChrCTB(ref G_ItemObjCtrl[rand]);

@@ -69,7 +69,7 @@ public static class GlobalMembersGm_kon
 				// position from pos[1].
 				SetKonInit();
 				GlobalMembersGm_efcobj.G_EfcCtbSetpara.grpno = 0;
-				GlobalMembersGm_efcobj.G_EfcCtbSetpara.atrno = (short)(55);
+				GlobalMembersGm_efcobj.G_EfcCtbSetpara.atrno = 55;
 				GlobalMembersGm_efcobj.G_EfcCtbSetpara.layer = 3;
 				GlobalMembersGm_efcobj.G_EfcCtbSetpara.local = 0;
 				GlobalMembersGm_efcobj.G_EfcCtbSetpara.dx = pconvpos.x;
@@ -321,12 +321,12 @@ public static class GlobalMembersGm_kon
 		ppara.hpmax = 1;
 		int i,result;
 		// dir_shot is a 16-way index and is clamped to 0..15 for the speed and direction tables.
-		int dircash = (int)GlobalMembersGm_sayo.G_Sayo[0].dir_shot;
+		int dircash = GlobalMembersGm_sayo.G_Sayo[0].dir_shot;
 		if (dircash > 15 || dircash < 0)
 		{
 			dircash = 0;
 		}
-		int range = (int)GlobalMembersGm_param.G_ShotRange[3,5];
+		int range = GlobalMembersGm_param.G_ShotRange[3,5];
 		// The shot goes into the first free slot whose init succeeds. If all 100 slots are busy,
 		// no shot is made but the reload still applies.
 		for (i = 0; i < G_SHOTINFO_MAX; i++)
@@ -335,7 +335,7 @@ public static class GlobalMembersGm_kon
 
 			if (GlobalMembersGm_stgplay.G_GmStg.shotinfo[i].shotctb.status == 0)
 			{
-				range = (int)GlobalMembersGm_param.G_ShotRangeToTo[GlobalMembersGm_sayo.GetShotPowAll(0)];   // サヨパワーに応じてレンジ決定
+				range = GlobalMembersGm_param.G_ShotRangeToTo[GlobalMembersGm_sayo.GetShotPowAll(0)];   // サヨパワーに応じてレンジ決定
 				float cx = GlobalMembersGm_param.G_ChrShotSpeedToTo[dircash,0];
 				float cy = GlobalMembersGm_param.G_ChrShotSpeedToTo[dircash,1];
 				ppara.dx = G_Kon.konctb.sctb[0].disp_pos.x;

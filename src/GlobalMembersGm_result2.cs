@@ -65,7 +65,7 @@ public static class GlobalMembersGm_result2
 
             setpara.layer = G_Res2ObjTbl[i].layer;
 
-            setpara.local = ((uint)(1 << 20));
+            setpara.local = 1 << 20;
 
             setpara.hpnow = 1;
             setpara.hpmax = 1;

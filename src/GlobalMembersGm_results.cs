@@ -34,7 +34,7 @@ public static class GlobalMembersGm_results
 			work.dx = G_ResObjTbl[i].dx;
 			work.dy = G_ResObjTbl[i].dy;
 			work.layer = G_ResObjTbl[i].layer;
-			work.local = (uint)0x100000;
+			work.local = 0x100000;
 			work.hpnow = 1;
 			work.hpmax = 1;
 			GlobalMembersChrctrl.InitChrCtrl(ref work, ref G_Result.ctb[i]);
@@ -54,7 +54,7 @@ public static class GlobalMembersGm_results
 		work.dx = G_ResObjTbl[ix].dx;
 		work.dy = G_ResObjTbl[ix].dy;
 		work.layer = G_ResObjTbl[ix].layer;
-		work.local = (uint)0x100000;
+		work.local = 0x100000;
 		work.hpnow = 1;
 		work.hpmax = 1;
 		GlobalMembersChrctrl.InitChrCtrl(ref work, ref G_Result.ctb[ix]);
@@ -218,13 +218,13 @@ public static class GlobalMembersGm_results
 			}
 			if ((work0 != 0) || (mode != 0))
 			{
-				GlobalMembersChrctrl.ChgChrAtr(ref G_Result.ctb[sprix + i], ((int)G_ResObjTbl[sprix + i].atrno + work1));
+				GlobalMembersChrctrl.ChgChrAtr(ref G_Result.ctb[sprix + i], (G_ResObjTbl[sprix + i].atrno + work1));
 			}
 			val = val % j;
 			j = j / 10;
 		}
 		work1 = val % 10;
-		GlobalMembersChrctrl.ChgChrAtr(ref G_Result.ctb[sprix + i], ((int)G_ResObjTbl[sprix + i].atrno + work1));
+		GlobalMembersChrctrl.ChgChrAtr(ref G_Result.ctb[sprix + i], (G_ResObjTbl[sprix + i].atrno + work1));
 
 		// For the bonus total (part 59), the minus sign (part 58) is placed 30 px left of the
 		// first shown digit. leftend_ix stays -1 when every digit before the last is zero, so a

@@ -68,8 +68,8 @@ public static class GlobalMembersGm_sayoact
             G_Sayo[play].move_ct = 0;
 
             //今は、煙だけ表示
-            G_EfcCtbSetpara.grpno = (int)0;
-            G_EfcCtbSetpara.atrno = (int)53;
+            G_EfcCtbSetpara.grpno = 0;
+            G_EfcCtbSetpara.atrno = 53;
             G_EfcCtbSetpara.layer = 2;
             G_EfcCtbSetpara.local = 0;
             // Spawns the smoke two steps behind the walking direction, using the 8-way unit table
@@ -1212,8 +1212,8 @@ public static class GlobalMembersGm_sayoact
         ChgChrAtr(ref G_Sayo[play].sayoctb, 52 + G_Sayo[play].dir_move);
         SndSePlay(SE_DASH);
 
-        G_EfcCtbSetpara.grpno = (int)0;
-        G_EfcCtbSetpara.atrno = (int)53;
+        G_EfcCtbSetpara.grpno = 0;
+        G_EfcCtbSetpara.atrno = 53;
         G_EfcCtbSetpara.layer = 2;
         G_EfcCtbSetpara.local = 0;
         G_EfcCtbSetpara.dx = G_Sayo[play].sayoctb.sctb[0].disp_pos.x;
@@ -1412,12 +1412,12 @@ public static class GlobalMembersGm_sayoact
         GlobalMembersGm_sysobj.UseYukiBoad(25, play);
 
         // Fire always faces direction 4, with shot direction 8.
-        G_Sayo[play].dir_move = (int)4;
-        G_Sayo[play].dir_shot = (int)4 << 1;
+        G_Sayo[play].dir_move = 4;
+        G_Sayo[play].dir_shot = 4 << 1;
 
         //ファイアのエフェクト
-        G_EfcCtbSetpara.grpno = (int)0;
-        G_EfcCtbSetpara.layer = (int)2;
+        G_EfcCtbSetpara.grpno = 0;
+        G_EfcCtbSetpara.layer = 2;
         G_EfcCtbSetpara.local = 0;
         GetSayoDispPos(ref disp_pos, play);
         G_EfcCtbSetpara.dx = disp_pos.x;
@@ -1464,8 +1464,8 @@ public static class GlobalMembersGm_sayoact
     }
     public static void SayoActChg_Return(int play)
     {
-        G_Sayo[play].dir_move = (int)4;
-        G_Sayo[play].dir_shot = (int)4 << 1;
+        G_Sayo[play].dir_move = 4;
+        G_Sayo[play].dir_shot = 4 << 1;
         ChgChrAtr(ref G_Sayo[play].sayoctb, G_Sayo[play].dir_move);
 
         G_Sayo[play].status &= ~(1 << 0);

@@ -136,7 +136,7 @@ public static class GlobalMembersGm_shadow
 		{
 			if (G_ShadowObjCtrl[ix].status != 0)
 			{
-				GlobalMembersChrctrl.ChrAnimeExec12(ref G_ShadowObjCtrl[ix].ctb, chrdata.grp_buffer[(int)G_ShadowObjCtrl[ix].ctb.grpno]);
+				GlobalMembersChrctrl.ChrAnimeExec12(ref G_ShadowObjCtrl[ix].ctb, chrdata.grp_buffer[G_ShadowObjCtrl[ix].ctb.grpno]);
 			}
 		}
 	}

@@ -86,7 +86,7 @@ public static class GlobalMembersGm_shotobj
 		}
 		// Both axis bits are always set here, so the two branches below always restore both x and
 		// y. The shot snaps back to its previous drawn position.
-		cctb.hitchk |= (byte)(1 << 4 | 1 << 5);
+		cctb.hitchk |= 1 << 4 | 1 << 5;
 		GlobalMembersChrctrl.GetChrPos(ref cctb, ref pos);
 		if ((cctb.hitchk & 1 << 4) != 0)
 		{
@@ -250,7 +250,7 @@ public static class GlobalMembersGm_shotobj
 			}
 			else if ((GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & 1 << 2) != 0)
 			{
-				GlobalMembersChrctrl.ChrAnimeExec12(ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb, chrdata.grp_buffer[(int)GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb.grpno]);
+				GlobalMembersChrctrl.ChrAnimeExec12(ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb, chrdata.grp_buffer[GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb.grpno]);
 			}
 		}
 	}
@@ -384,7 +384,7 @@ public static class GlobalMembersGm_shotobj
 			}
 			if ((GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & 1 << 2) != 0)
 			{
-				GlobalMembersChrctrl.ChrAnimeExec3(ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb, chrdata.grp_buffer[(int)GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb.grpno]);
+				GlobalMembersChrctrl.ChrAnimeExec3(ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb, chrdata.grp_buffer[GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb.grpno]);
 			}
 		}
 	}
@@ -447,7 +447,7 @@ public static class GlobalMembersGm_shotobj
 				// skipped, because _ClrShotChrCtrl lowers this index when it frees a slot.
 				GlobalMembersGm_shotobj.G_ShotObjCtrlLast = i;
 				// Assignment rather than OR, so any flags left in the reused slot are wiped.
-				GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status = (byte)(1 << 2);
+				GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status = 1 << 2;
 				GlobalMembersGm_shotobj.G_ShotObjCtrl[i].type = type;
 				GlobalMembersGm_shotobj.G_ShotObjCtrl[i].layer = layer;
 				if (@ref == 1)
@@ -696,7 +696,7 @@ public static class GlobalMembersGm_shotobj
 								if ((GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & 1 << 7) != 0)
 								{
 									GlobalMembersGm_shotobj.BomShotObjFrezz(ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i]);
-									GlobalMembersGm_sayo.SayoFreezeBomb(hitrect.x + (float)(hitrect.w) / 2, hitrect.y + (float)(hitrect.h) / 2, GlobalMembersGm_shotobj.G_ShotObjCtrl[i].frsize, play);
+									GlobalMembersGm_sayo.SayoFreezeBomb(hitrect.x + hitrect.w / 2, hitrect.y + hitrect.h / 2, GlobalMembersGm_shotobj.G_ShotObjCtrl[i].frsize, play);
 									GlobalMembersGm_combo.AddCombo(play, 0, ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb, cctb.atrno);
 									GlobalMembersGm_shotobj._ClrShotChrCtrl(i);
 								}
@@ -715,15 +715,15 @@ public static class GlobalMembersGm_shotobj
 								if ((GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & 1 << 7) != 0)
 								{
 									GlobalMembersGm_shotobj.BomShotObjFrezz(ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i]);
-									float efx = hitrect.x + (float)(hitrect.w) / 2;
-									float efy = hitrect.y + (float)(hitrect.h) / 2;
+									float efx = hitrect.x + hitrect.w / 2;
+									float efy = hitrect.y + hitrect.h / 2;
 									GlobalMembersGm_sayo.SayoFreezeBomb(efx, efy, GlobalMembersGm_shotobj.G_ShotObjCtrl[i].frsize, play);
 									GlobalMembersGm_combo.AddCombo(play, 1, ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb, cctb.atrno);
 								}
 								else
 								{
-									float efx = hitrect.x + (float)(hitrect.w) / 2;
-									float efy = hitrect.y + (float)(hitrect.h) / 2;
+									float efx = hitrect.x + hitrect.w / 2;
+									float efy = hitrect.y + hitrect.h / 2;
 									GlobalMembersGm_shotobj.SetReverseShot(play, efx, efy);
 								}
 								GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb.hitchk |= 1 << 2;
@@ -759,15 +759,15 @@ public static class GlobalMembersGm_shotobj
 											if ((GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & 1 << 7) != 0)
 											{
 												GlobalMembersGm_shotobj.BomShotObjFrezz(ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i]);
-												float efx = hitrect.x + (float)(hitrect.w) / 2;
-												float efy = hitrect.y + (float)(hitrect.h) / 2;
+												float efx = hitrect.x + hitrect.w / 2;
+												float efy = hitrect.y + hitrect.h / 2;
 												GlobalMembersGm_sayo.SayoFreezeBomb(efx, efy, GlobalMembersGm_shotobj.G_ShotObjCtrl[i].frsize, play);
 												GlobalMembersGm_combo.AddCombo(play, 0, ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb, cctb.atrno);
 											}
 											else
 											{
-												float efx = hitrect.x + (float)(hitrect.w) / 2;
-												float efy = hitrect.y + (float)(hitrect.h) / 2;
+												float efx = hitrect.x + hitrect.w / 2;
+												float efy = hitrect.y + hitrect.h / 2;
 												GlobalMembersGm_shotobj.SetReverseShot(play, efx, efy);
 											}
 											GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status |= 1 << 6;
@@ -906,8 +906,8 @@ public static class GlobalMembersGm_shotobj
 			hitrect.h = GlobalMembersGm_shotobj.G_ShotObjCtrl[i].ctb.hitarea[0, 0].h;
 			if (GlobalMembersKikimath.IsHitRect(hitrect, screen) != 0)
 			{
-				posi.x = hitrect.x + (float)(hitrect.w) / 2;
-				posi.y = hitrect.y + (float)(hitrect.h) / 2;
+				posi.x = hitrect.x + hitrect.w / 2;
+				posi.y = hitrect.y + hitrect.h / 2;
 				return i;
 			}
 		}
@@ -951,8 +951,8 @@ public static class GlobalMembersGm_shotobj
 		hitrect.h = GlobalMembersGm_shotobj.G_ShotObjCtrl[ix].ctb.hitarea[0, 0].h;
 		if (GlobalMembersKikimath.IsHitRect(hitrect, screen) != 0)
 		{
-			posi.x = hitrect.x + (float)(hitrect.w) / 2;
-			posi.y = hitrect.y + (float)(hitrect.h) / 2;
+			posi.x = hitrect.x + hitrect.w / 2;
+			posi.y = hitrect.y + hitrect.h / 2;
 			return 1;
 		}
 		return 0;

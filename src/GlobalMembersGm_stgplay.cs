@@ -155,17 +155,17 @@ public static class GlobalMembersGm_stgplay
 		 // Only when the combined step would hit a blocked edge is the move trimmed. The axis with
 		 // the larger step is tried alone first, so a diagonal move still slides along whichever
 		 // axis stays clear.
-		 if (_ChkScrollArea3((int)G_GmStg.screen.x + (int)add_x,(int)G_GmStg.screen.y + (int)add_y) != 0)
+		 if (_ChkScrollArea3((int)G_GmStg.screen.x + add_x,(int)G_GmStg.screen.y + add_y) != 0)
 		 {
 			  // When both single-axis moves are also blocked, both steps are snapped to the tile
 			  // grid.
 			  if (Mathf.Abs(add_x) < Mathf.Abs(add_y))
 			  {
-				   if (_ChkScrollArea3((int)G_GmStg.screen.x,(int)G_GmStg.screen.y + (int)add_y) == 0)
+				   if (_ChkScrollArea3((int)G_GmStg.screen.x,(int)G_GmStg.screen.y + add_y) == 0)
 				   {
 						rtn |= _ChkScHitX((int)G_GmStg.screen.x,ref add_x);
 				   }
-				   else if (_ChkScrollArea3((int)G_GmStg.screen.x + (int)add_x,(int)G_GmStg.screen.y) == 0)
+				   else if (_ChkScrollArea3((int)G_GmStg.screen.x + add_x,(int)G_GmStg.screen.y) == 0)
 				   {
 						rtn |= _ChkScHitY((int)G_GmStg.screen.y,ref add_y);
 				   }
@@ -177,11 +177,11 @@ public static class GlobalMembersGm_stgplay
 			  }
 			  else
 			  {
-				   if (_ChkScrollArea3((int)G_GmStg.screen.x + (int)add_x,(int)G_GmStg.screen.y) == 0)
+				   if (_ChkScrollArea3((int)G_GmStg.screen.x + add_x,(int)G_GmStg.screen.y) == 0)
 				   {
 						rtn |= _ChkScHitY((int)G_GmStg.screen.y,ref add_y);
 				   }
-				   else if (_ChkScrollArea3((int)G_GmStg.screen.x,(int)G_GmStg.screen.y + (int)add_y) == 0)
+				   else if (_ChkScrollArea3((int)G_GmStg.screen.x,(int)G_GmStg.screen.y + add_y) == 0)
 				   {
 						rtn |= _ChkScHitX((int)G_GmStg.screen.x,ref add_x);
 				   }
@@ -565,8 +565,8 @@ public static class GlobalMembersGm_stgplay
 	{
 		// Stage BGM is looked up only for stages 0..7. Any other stage leaves the current BGM
 		// playing.
-		if (8 > (int)GlobalMembersGamemain.game_get_stage()&&(int)GlobalMembersGamemain.game_get_stage() >= 0) {
-			GlobalMembersGm_sound.SndBgmPlay(GlobalMembersGm_param.G_StageBgmNo[(int)GlobalMembersGamemain.game_get_stage()]);
+		if (8 > GlobalMembersGamemain.game_get_stage()&&GlobalMembersGamemain.game_get_stage() >= 0) {
+			GlobalMembersGm_sound.SndBgmPlay(GlobalMembersGm_param.G_StageBgmNo[GlobalMembersGamemain.game_get_stage()]);
 		}
 	}
 

@@ -79,7 +79,7 @@ public static class GlobalMembersGm_story
 		for (int i = 0; i < 9; i++)
 		{
 			pctb = G_GmStory.ctb[i];
-			if (((int)pctb.status & 1) != 0)
+			if ((pctb.status & 1) != 0)
 			{
 				GlobalMembersChrctrl.ChrAnimeExec12(ref pctb, null);
 				GlobalMembersChrctrl.ChrAnimeExec3(ref pctb, null);

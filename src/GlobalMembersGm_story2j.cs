@@ -7,20 +7,20 @@ using UnityEngine;
 /// </summary>
 public static class GlobalMembersGm_story2j
 {
-	static byte[] _00000000 = new byte[] {(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
+	static byte[] _00000000 = new byte[] {0,0,0,0,0,0,0,0};
 	/// <summary>
 	/// Static field initializers run in textual order, so these arrays must stay above the story
 	/// tables. Moved below them, every page would capture null instead. Each array is eight bytes
 	/// with only the first byte set, from 1 to 7. Pages always use them in consecutive pairs: 2
 	/// with 3, 4 with 5, 6 with 7.
 	/// </summary>
-	static byte[] _10000000 = new byte[] {(byte)1,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
-	static byte[] _20000000 = new byte[] {(byte)2,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
-	static byte[] _30000000 = new byte[] {(byte)3,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
-	static byte[] _40000000 = new byte[] {(byte)4,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
-	static byte[] _50000000 = new byte[] {(byte)5,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
-	static byte[] _60000000 = new byte[] {(byte)6,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
-	static byte[] _70000000 = new byte[] {(byte)7,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0};
+	static byte[] _10000000 = new byte[] {1,0,0,0,0,0,0,0};
+	static byte[] _20000000 = new byte[] {2,0,0,0,0,0,0,0};
+	static byte[] _30000000 = new byte[] {3,0,0,0,0,0,0,0};
+	static byte[] _40000000 = new byte[] {4,0,0,0,0,0,0,0};
+	static byte[] _50000000 = new byte[] {5,0,0,0,0,0,0,0};
+	static byte[] _60000000 = new byte[] {6,0,0,0,0,0,0,0};
+	static byte[] _70000000 = new byte[] {7,0,0,0,0,0,0,0};
 	/// <summary>
 	/// Every table here follows the same pattern. Only the first page has a third argument from 17
 	/// to 20, and all later pages have -1. A second argument from 53 to 64 appears only on pages

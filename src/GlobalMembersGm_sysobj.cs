@@ -33,8 +33,8 @@ public static class GlobalMembersGm_sysobj
 			{
 				// Worked example: now 590000, dst 910000 gives 1 and 3, so two retries are granted
 				// at once.
-				int tmp = (int)now / 300000;
-				int tmp2 = (int)dst / 300000;
+				int tmp = now / 300000;
+				int tmp2 = dst / 300000;
 				if (tmp < tmp2)
 				{
 					G_SysLast1UPSync[play] = GlobalMembersGamemain.G_SyncCnt;

@@ -185,7 +185,7 @@ public static class GlobalMembersGm_title
 	public static void game_title()
 	{
 		_VECTOR_2D pos = new _VECTOR_2D();
-		switch ((int)G_TtlCtrl.cond)
+		switch (G_TtlCtrl.cond)
 		{
 		case 0:
 			GlobalMembersBgctrl.bg_off(0);
@@ -266,9 +266,9 @@ public static class GlobalMembersGm_title
 			// five items sit at y 232..392.
 			if (G_TtlCtrl.wait-- <= 0)
 			{
-				if ((int)G_TtlCtrl.loopix < 5)
+				if (G_TtlCtrl.loopix < 5)
 				{
-					_SetTtlSPR(5 + (int)G_TtlCtrl.loopix, (int)G_TtlCtrl.loopix, 0xD, 132f, (float)(0xE8 + 0x28 * (int)G_TtlCtrl.loopix));
+					_SetTtlSPR(5 + G_TtlCtrl.loopix, G_TtlCtrl.loopix, 0xD, 132f, 0xE8 + 0x28 * G_TtlCtrl.loopix);
 					G_TtlCtrl.wait = 0xA;
 					G_TtlCtrl.loopix++;
 				}
@@ -286,7 +286,7 @@ public static class GlobalMembersGm_title
 			{
 				// Slot 1 is the cursor. Its y uses the same 232 + 40*cur_main formula as the
 				// items, so the two stay aligned.
-				_SetTtlSPR(1, 13, 0xC, 132f, (float)(0xE8 + 0x28 * (int)G_TtlCtrl.cur_main));
+				_SetTtlSPR(1, 13, 0xC, 132f, 0xE8 + 0x28 * G_TtlCtrl.cur_main);
 				G_TtlCtrl.cond = 9;
 			}
 			break;
@@ -318,12 +318,12 @@ public static class GlobalMembersGm_title
 				GlobalMembersGm_sound.SndSePlay(105);
 				G_TtlCtrl.keywait = 8;
 				G_TtlCtrl.cur_main--;
-				if ((int)G_TtlCtrl.cur_main < 0)
+				if (G_TtlCtrl.cur_main < 0)
 				{
 					G_TtlCtrl.cur_main = 4;
 				}
 				pos.x = 132f;
-				pos.y = (float)(0xE8 + 0x28 * (int)G_TtlCtrl.cur_main);
+				pos.y = 0xE8 + 0x28 * G_TtlCtrl.cur_main;
 				GlobalMembersChrctrl.SetChrPos(ref G_TtlCtrl.ctb[1], pos);
 			}
 			else
@@ -333,12 +333,12 @@ public static class GlobalMembersGm_title
 					GlobalMembersGm_sound.SndSePlay(105);
 					G_TtlCtrl.keywait = 8;
 					G_TtlCtrl.cur_main++;
-					if ((int)G_TtlCtrl.cur_main > 4)
+					if (G_TtlCtrl.cur_main > 4)
 					{
 						G_TtlCtrl.cur_main = 0;
 					}
 					pos.x = 132f;
-					pos.y = (float)(0xE8 + 0x28 * (int)G_TtlCtrl.cur_main);
+					pos.y = 0xE8 + 0x28 * G_TtlCtrl.cur_main;
 					GlobalMembersChrctrl.SetChrPos(ref G_TtlCtrl.ctb[1], pos);
 					break;
 				}
@@ -393,23 +393,23 @@ public static class GlobalMembersGm_title
 			_ClrTtlPartsCnt(3, 4);
 			// cur_stage 8 is the extra hell-mode entry. With stgselect and hell mode both set, the
 			// right move jumps from stgselect straight to 8.
-			_SetTtlSPR(8, 17 + (int)G_TtlCtrl.cur_stage, 0xC, 132f, 325f);
-			if ((int)G_TtlCtrl.cur_stage > 0)
+			_SetTtlSPR(8, 17 + G_TtlCtrl.cur_stage, 0xC, 132f, 325f);
+			if (G_TtlCtrl.cur_stage > 0)
 			{
 				_SetTtlSPR(3, 26, 0xC, 28f, 325f);
 			}
-			if (GlobalMembersGamemain.game_get_hellmode() != 0 && (int)G_TtlCtrl.cur_stage < 8)
+			if (GlobalMembersGamemain.game_get_hellmode() != 0 && G_TtlCtrl.cur_stage < 8)
 			{
 				_SetTtlSPR(4, 27, 0xC, 236f, 325f);
 			}
-			else if (GlobalMembersGamemain.game_get_stgselect() > 0 && (int)G_TtlCtrl.cur_stage < GlobalMembersGamemain.game_get_stgselect())
+			else if (GlobalMembersGamemain.game_get_stgselect() > 0 && G_TtlCtrl.cur_stage < GlobalMembersGamemain.game_get_stgselect())
 			{
 				_SetTtlSPR(4, 27, 0xC, 236f, 325f);
 			}
 			G_TtlCtrl.cond = 0xE;
 			break;
 		case 14:
-			if ((int)G_TtlCtrl.keywait > 0)
+			if (G_TtlCtrl.keywait > 0)
 			{
 				G_TtlCtrl.keywait -= 1;
 			}
@@ -427,7 +427,7 @@ public static class GlobalMembersGm_title
 			else if (GlobalMembersPadctrl.PadChkKey2(0, 17, 2) != 0 && G_TtlCtrl.keywait == 0)
 			{
 				int moved = 0;
-				if ((int)G_TtlCtrl.cur_stage > 0)
+				if (G_TtlCtrl.cur_stage > 0)
 				{
 					// With hell mode on but no stages unlocked, only 0 and 8 can be chosen, so
 					// moving left from 8 goes back to 0.
@@ -456,12 +456,12 @@ public static class GlobalMembersGm_title
 					G_TtlCtrl.cond = 0xD;
 				}
 			}
-			else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 2) != 0 && (int)G_TtlCtrl.keywait == 0)
+			else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 2) != 0 && G_TtlCtrl.keywait == 0)
 			{
 				int moved = 0;
 				if (GlobalMembersGamemain.game_get_hellmode() != 0 && GlobalMembersGamemain.game_get_stgselect() == 0)
 				{
-					if ((int)G_TtlCtrl.cur_stage < 8)
+					if (G_TtlCtrl.cur_stage < 8)
 					{
 						G_TtlCtrl.cur_stage = 8;
 						moved = 1;
@@ -479,14 +479,14 @@ public static class GlobalMembersGm_title
 					{
 						limit = selMax;
 					}
-					if ((int)G_TtlCtrl.cur_stage < limit)
+					if (G_TtlCtrl.cur_stage < limit)
 					{
-						if ((int)G_TtlCtrl.cur_stage < selMax)
+						if (G_TtlCtrl.cur_stage < selMax)
 						{
 							G_TtlCtrl.cur_stage++;
 							moved = 1;
 						}
-						else if ((int)G_TtlCtrl.cur_stage < limit)
+						else if (G_TtlCtrl.cur_stage < limit)
 						{
 							G_TtlCtrl.cur_stage = limit;
 							moved = 1;
@@ -523,7 +523,7 @@ public static class GlobalMembersGm_title
 				util.SpriteRenderSwitch(G_TtlCtrl.goLangChild[l], true);
 				// Language buttons are 80 px apart, centred on x 132. For example, two buttons sit
 				// at x 92 and 172.
-				util.PutGoSprite(G_TtlCtrl.goLangChild[l], (float)(132 + l * 80 - 40), 416f, 0, 0, sprctb.Layer2Prio(0xE));
+				util.PutGoSprite(G_TtlCtrl.goLangChild[l], 132 + l * 80 - 40, 416f, 0, 0, sprctb.Layer2Prio(0xE));
 				util.SetSpriteAlpha(G_TtlCtrl.goLangChild[l], (l == (int)GlobalMembersGamemain.game_get_lang()) ? 1f : 0.5f);
 			}
 			G_TtlCtrl.cond = 0x11;
@@ -548,12 +548,12 @@ public static class GlobalMembersGm_title
 			_SetTtlSPR(9, 7, 0xD, 132f, 296f);
 			// Hand-side value with left/right arrows. The arrows hide at the ends of the 0..6
 			// range.
-			_SetTtlSPR(10, G_TTL_LeftNum[(int)G_TtlCtrl.cur_left], 0xD, 132f, 336f);
-			if ((int)G_TtlCtrl.cur_left > 0)
+			_SetTtlSPR(10, G_TTL_LeftNum[G_TtlCtrl.cur_left], 0xD, 132f, 336f);
+			if (G_TtlCtrl.cur_left > 0)
 			{
 				_SetTtlSPR(3, 26, 0xD, 107f, 336f);
 			}
-			if ((int)G_TtlCtrl.cur_left < 6)
+			if (G_TtlCtrl.cur_left < 6)
 			{
 				_SetTtlSPR(4, 27, 0xD, 157f, 336f);
 			}
@@ -578,7 +578,7 @@ public static class GlobalMembersGm_title
 				{
 					if (m == (int)G_TtlCtrl.cur_lang)
 					{
-						_SetTtlSPR(1, 14, 0xC, (float)(132 + m * 80 - 40), 416f);
+						_SetTtlSPR(1, 14, 0xC, 132 + m * 80 - 40, 416f);
 					}
 				}
 			}
@@ -678,12 +678,12 @@ public static class GlobalMembersGm_title
 						G_TtlCtrl.cur_line = 0;
 						changed = 1;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 17, 2) != 0 && (int)G_TtlCtrl.cur_left > 0)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, 17, 2) != 0 && G_TtlCtrl.cur_left > 0)
 					{
 						G_TtlCtrl.cur_left--;
 						changed = 1;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 2) != 0 && (int)G_TtlCtrl.cur_left < 6)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 2) != 0 && G_TtlCtrl.cur_left < 6)
 					{
 						G_TtlCtrl.cur_left++;
 						changed = 1;
@@ -787,7 +787,7 @@ public static class GlobalMembersGm_title
 				}
 				else
 				{
-					GlobalMembersGamemain.G_GameInfo.stage = (int)G_TtlCtrl.cur_stage;
+					GlobalMembersGamemain.G_GameInfo.stage = G_TtlCtrl.cur_stage;
 					GlobalMembersGamemain.G_GameInfo.level = 0;
 					GlobalMembersGamemain.G_GameInfo.loop = 0;
 				}
@@ -848,7 +848,7 @@ public static class GlobalMembersGm_title
 		}
 		// Sprites are updated only in states 3..20. During loading nothing exists yet, and state
 		// 21 has already deleted them all.
-		if (21 > (int)G_TtlCtrl.cond && (int)G_TtlCtrl.cond > 2)
+		if (21 > G_TtlCtrl.cond && G_TtlCtrl.cond > 2)
 		{
 			_UpdateTtlParts();
 		}

@@ -375,7 +375,7 @@ public static class GlobalMembersGamemain
         for(int b = 0; b < 1; b++)
         {
             a = G_GameInfo.sys_cctb[b];
-            if(((long)c & (1 << b)) != 0)
+            if((c & (1 << b)) != 0)
             {
                 GlobalMembersChrctrl.ChrAnimeExec12(ref a, null);
                 GlobalMembersChrctrl.ChrAnimeExec3(ref a, null);
@@ -440,7 +440,7 @@ public static class GlobalMembersGamemain
     /// </summary>
     public static int game_chk_eventflg(int flg)
     {
-        int a = (int)((long)G_RestInfo.gameflg & (1 << flg));
+        int a = (int)(G_RestInfo.gameflg & (1 << flg));
         return a;
     }
     

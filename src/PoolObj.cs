@@ -29,7 +29,7 @@ public abstract class PoolObj<T> : MonoBehaviour {
 			ret = Pop();
 		}
 		else {
-			GameObject obj = Object.Instantiate(mOriginal) as GameObject;
+			GameObject obj = Object.Instantiate(mOriginal);
 			ret = obj.GetComponent<T>();
 		}
 		(ret as PoolObj<T>).Init();

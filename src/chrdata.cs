@@ -393,7 +393,7 @@ public class chrdata : MonoBehaviour {
 			// priority.
 			int ofsadr	=	(int)(gd.grp_header.AtrIdxAddr + i*4);		// uint=>int
 			
-			gd.atridx_tab [i].idx	= BitConverter.ToUInt16 (rawdata, (int)ofsadr);
+			gd.atridx_tab [i].idx	= BitConverter.ToUInt16 (rawdata, ofsadr);
 			gd.atridx_tab [i].parent	= rawdata [ofsadr + 2];
 			gd.atridx_tab [i].priority	= rawdata [ofsadr + 3];
 			Debug.Log ("gd.atridx_tab #" + i + " idx=" + gd.atridx_tab [i].idx +" parent="+gd.atridx_tab[i].parent + " prio=" + gd.atridx_tab[i].priority );
@@ -475,9 +475,9 @@ public class chrdata : MonoBehaviour {
 			
 			gd.atr_tbl [i].AnmNo = new int[3];
 			
-			gd.atr_tbl [i].AnmNo [0] = (int)( BitConverter.ToInt32 (rawdata, adr + 32 +16+ 4+ 4 + 8));;
-			gd.atr_tbl [i].AnmNo [1] = (int)( BitConverter.ToInt32 (rawdata, adr + 32 + 16+ 4+ 4 + 8 + 4));;
-			gd.atr_tbl [i].AnmNo [2] = (int)( BitConverter.ToInt32 (rawdata, adr + 32 + 16+ 4+ 4 + 8 + 8));;
+			gd.atr_tbl [i].AnmNo [0] = BitConverter.ToInt32 (rawdata, adr + 32 +16+ 4+ 4 + 8);;
+			gd.atr_tbl [i].AnmNo [1] = BitConverter.ToInt32 (rawdata, adr + 32 + 16+ 4+ 4 + 8 + 4);;
+			gd.atr_tbl [i].AnmNo [2] = BitConverter.ToInt32 (rawdata, adr + 32 + 16+ 4+ 4 + 8 + 8);;
 			
 			gd.atr_tbl [i].ReserveI = new uint[2];
 			gd.atr_tbl [i].ReserveI [0] = BitConverter.ToUInt32 (rawdata, adr +32+ 16+ 4+ 4 + 8 + 12);
@@ -486,15 +486,15 @@ public class chrdata : MonoBehaviour {
 			gd.atr_tbl [i].def_hp =  BitConverter.ToInt16 (rawdata, adr + 32 + 16+ 4+ 4 + 8 + 12+ 8);
 			gd.atr_tbl [i].score = BitConverter.ToInt16 (rawdata, adr + 32 + 16+ 4+ 4 + 8 + 12+ 8+ 2);	
 			
-			gd.atr_tbl [i].sizex = (byte)rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4];
-			gd.atr_tbl [i].sizey = (byte)rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 1];
-			gd.atr_tbl [i].dir = (byte)rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 2];
+			gd.atr_tbl [i].sizex = rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4];
+			gd.atr_tbl [i].sizey = rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 1];
+			gd.atr_tbl [i].dir = rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 2];
 			gd.atr_tbl [i].ReserveC = new byte[5];
-			gd.atr_tbl [i].ReserveC [0] = (byte)rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 3];
-			gd.atr_tbl [i].ReserveC [1] = (byte)rawdata [adr + 32+ 16+ 4+ 4 + 8 + 12+ 8 + 4 + 4];
-			gd.atr_tbl [i].ReserveC [2] = (byte)rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 5];
-			gd.atr_tbl [i].ReserveC [3] = (byte)rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 6];
-			gd.atr_tbl [i].ReserveC [4] = (byte)rawdata [adr + 32+ 16+ 4+ 4 + 8 + 12+ 8 + 4 + 7];
+			gd.atr_tbl [i].ReserveC [0] = rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 3];
+			gd.atr_tbl [i].ReserveC [1] = rawdata [adr + 32+ 16+ 4+ 4 + 8 + 12+ 8 + 4 + 4];
+			gd.atr_tbl [i].ReserveC [2] = rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 5];
+			gd.atr_tbl [i].ReserveC [3] = rawdata [adr + 32 + 16+ 4+ 4 + 8 + 12+ 8 + 4 + 6];
+			gd.atr_tbl [i].ReserveC [4] = rawdata [adr + 32+ 16+ 4+ 4 + 8 + 12+ 8 + 4 + 7];
 			
 			
 			Debug.Log ("atr_tab #" + i + " pos.x=" + gd.atr_tbl [i].pos.x + " pos.y=" + gd.atr_tbl [i].pos.y +
@@ -577,17 +577,17 @@ public class chrdata : MonoBehaviour {
 						// kept as seven raw ints so every record keeps the same payload size.
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmNon.dmy = new int[7];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmNon.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmNon.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + j * 4);
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmNon.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + j * 4);
 						}
 					}
 					break;
 
 				case ANM.ANM_DEL:	// 自分を消す
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmDel.AtrIdx = (int)BitConverter.ToInt32 (rawdata, dt_offs);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmDel.AtrIdx = BitConverter.ToInt32 (rawdata, dt_offs);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmDel.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmDel.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmDel.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 * (1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmDel.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 * (1 + j));
 						}
 					}
 					break;
@@ -602,7 +602,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.dmy = new int[4];
 						int j = 0;
 						for (; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 16 + 4 + 4 * j);
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharUv.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 16 + 4 + 4 * j);
 						}
 
 					}
@@ -614,21 +614,21 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.v1 = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.u2 = BitConverter.ToSingle (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.v2 = BitConverter.ToSingle (rawdata, dt_offs + 12);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.TexNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 16);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.ClutNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 20);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.TexNo = BitConverter.ToInt32 (rawdata, dt_offs + 16);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.ClutNo = BitConverter.ToInt32 (rawdata, dt_offs + 20);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.half_x = BitConverter.ToUInt16 (rawdata, dt_offs + 24);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.half_y = BitConverter.ToUInt16 (rawdata, dt_offs + 24 + 2);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.dmy [0] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 24 + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.dmy [1] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 24 + 4 + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.dmy [0] = BitConverter.ToInt32 (rawdata, dt_offs + 24 + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmCharTex.dmy [1] = BitConverter.ToInt32 (rawdata, dt_offs + 24 + 4 + 4);
 					}
 					break;
 				case ANM.ANM_JMP_SET:
 					{
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpSet.dmy = new int[6];
 
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpSet.TblIdx = (int)BitConverter.ToInt32 (rawdata, dt_offs);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpSet.TblIdx = BitConverter.ToInt32 (rawdata, dt_offs);
 						for (int j = 0; j < 6; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpSet.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 * (1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpSet.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 * (1 + j));
 						}
 					}
 					break;
@@ -636,28 +636,28 @@ public class chrdata : MonoBehaviour {
 					{
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpAdd.dmy = new int[6];
 
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpAdd.TblIdx = (int)BitConverter.ToInt32 (rawdata, dt_offs);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpAdd.TblIdx = BitConverter.ToInt32 (rawdata, dt_offs);
 						for (int j = 0; j < 6; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpAdd.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 * (1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpAdd.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 * (1 + j));
 						}
 					}
 					break;
 				case ANM.ANM_TBL_CHG:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAtrChg.AtrIdx = (int)BitConverter.ToInt32 (rawdata, dt_offs);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAtrChg.AtrIdx = BitConverter.ToInt32 (rawdata, dt_offs);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAtrChg.dmy = new int[6];
 						for (int j = 0; j < 6; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAtrChg.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 * (1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAtrChg.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 * (1 + j));
 						}
 					}
 					break;
 				case ANM.ANM_JMP_LOOP:
 					{
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpLoop.dmy = new int[5];
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpLoop.TblIdx = (int)BitConverter.ToInt32 (rawdata, dt_offs);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpLoop.LoopCnt = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpLoop.TblIdx = BitConverter.ToInt32 (rawdata, dt_offs);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpLoop.LoopCnt = BitConverter.ToInt32 (rawdata, dt_offs + 4);
 						for (int j = 0; j < 5; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpLoop.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 * (2 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmJmpLoop.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 * (2 + j));
 						}
 					}
 					break;
@@ -667,7 +667,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddX.x = BitConverter.ToSingle (rawdata, dt_offs);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddX.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -678,7 +678,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddY.y = BitConverter.ToSingle (rawdata, dt_offs);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddY.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -690,7 +690,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddXY.y = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddXY.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmAddXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
 						}
 					}
 					break;
@@ -700,7 +700,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetX.x = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetX.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -710,7 +710,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetY.y = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetY.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -721,7 +721,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetXY.y = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetXY.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSetXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
 						}
 					}
 					break;
@@ -731,7 +731,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetX.x = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetX.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -741,7 +741,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetY.y = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetY.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -752,7 +752,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetXY.y = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetXY.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsSetXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
 						}
 					}
 					break;
@@ -762,7 +762,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddX.x = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddX.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -772,7 +772,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddY.y = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddY.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -783,43 +783,43 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddXY.y = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddXY.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmOfsAddXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
 						}
 					}
 					break;
 				case ANM.ANM_1PXY:
 					{
 						
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.MovSpd = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.MaxDir = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.RangeFlag = (int)BitConverter.ToInt32 (rawdata, dt_offs +8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.MovSpd = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.MaxDir = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.RangeFlag = BitConverter.ToInt32 (rawdata, dt_offs +8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm1pXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
 						}
 					}
 					break;
 				case ANM.ANM_2PXY:
 					{
 						
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.MovSpd = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.MaxDir = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.RangeFlag = (int)BitConverter.ToInt32 (rawdata, dt_offs +8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.MovSpd = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.MaxDir = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.RangeFlag = BitConverter.ToInt32 (rawdata, dt_offs +8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.Anm2pXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
 						}
 					}
 					break;
 				case ANM.ANM_PLAYERXY:
 					{
 						
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.MovSpd = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.MaxDir = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.RangeFlag = (int)BitConverter.ToInt32 (rawdata, dt_offs +8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.MovSpd = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.MaxDir = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.RangeFlag = BitConverter.ToInt32 (rawdata, dt_offs +8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmPlayerXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
 						}
 					}
 					break;
@@ -831,7 +831,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHormingPlayer.flag = BitConverter.ToSingle (rawdata,dt_offs+ 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHormingPlayer.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHormingPlayer.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHormingPlayer.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHormingPlayer.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
 						}
 					}
 					break;
@@ -841,7 +841,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddX.x = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddX.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -852,7 +852,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddY.y = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddY.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -863,7 +863,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddZ.z = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddZ.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddZ.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddZ.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddZ.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -873,7 +873,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetX.x = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetX.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -883,7 +883,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetY.y = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetY.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -893,7 +893,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetZ.z = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetZ.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetZ.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetZ.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetZ.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -905,7 +905,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddXYZ.z = BitConverter.ToSingle (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddXYZ.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddXYZ.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddXYZ.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnAddXYZ.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
 						}
 					}
 					break;
@@ -917,7 +917,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetXYZ.z = BitConverter.ToSingle (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetXYZ.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetXYZ.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetXYZ.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmTurnSetXYZ.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
 						}
 					}
 					break;
@@ -927,7 +927,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddX.x = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddX.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -937,7 +937,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddY.y = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddY.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -947,7 +947,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetX.x = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetX.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -957,7 +957,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetY.y = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetY.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(1 + j));
 						}
 					}
 					break;
@@ -968,7 +968,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddXY.y = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddXY.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomAddXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
 						}
 					}
 					break;
@@ -979,7 +979,7 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetXY.y = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetXY.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetXY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetXY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmZoomSetXY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4*(2 + j));
 						}
 					}
 					break;
@@ -987,13 +987,13 @@ public class chrdata : MonoBehaviour {
 					{
 						
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col = new int[4];
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col [0] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col [1] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col [2] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col [3] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col [0] = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col [1] = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col [2] = BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.col [3] = BitConverter.ToInt32 (rawdata, dt_offs + 12);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.dmy = new int[3];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 16 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColSet.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 16 + 4*(j));
 						}
 					}
 					break;
@@ -1001,164 +1001,164 @@ public class chrdata : MonoBehaviour {
 					{
 						
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col = new int[4];
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col [0] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col [1] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col [2] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col [3] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col [0] = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col [1] = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col [2] = BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.col [3] = BitConverter.ToInt32 (rawdata, dt_offs + 12);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.dmy = new int[3];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 16 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmColAdd.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 16 + 4*(j));
 						}
 					}
 					break;
 				case ANM.ANM_SHADOW_CHG:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmShadowChg.ShadowFlag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmShadowChg.ShadowFlag = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmShadowChg.szoom = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmShadowChg.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmShadowChg.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmShadowChg.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmShadowChg.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 8 + 4*(j));
 						}
 					}
 					break;
 				case ANM.ANM_SPR_START:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.ListNo = (short)BitConverter.ToInt16 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.AtrNo = (short)BitConverter.ToInt16 (rawdata, dt_offs + 2);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.ListNo = BitConverter.ToInt16 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.AtrNo = BitConverter.ToInt16 (rawdata, dt_offs + 2);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.x = BitConverter.ToInt16 (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.y = BitConverter.ToInt16 (rawdata, dt_offs + 6);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.layer_no = BitConverter.ToInt16 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.start_flag = BitConverter.ToInt16 (rawdata, dt_offs + 10);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.sts = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.sts = BitConverter.ToInt32 (rawdata, dt_offs + 12);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.dmy = new int[3];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12+4 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSprStart.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12+4 + 4*(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_SHOTCNT:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.ShotIf = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.ShotIf = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShotcnt.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_RND:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.RndCnt = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.RndCnt = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfRnd.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_HP:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.Hp = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.Hp = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfHp.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_WALL:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.AtrNo0 = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.AtrNo1 = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.AtrNo2 = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.AtrNo0 = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.AtrNo1 = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.AtrNo2 = BitConverter.ToInt32 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfWall.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_SHOTHIT:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.ShotHit = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.ShotHit = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfShothit.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_SAYO_RANGE:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.OfsX = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.OfsY = BitConverter.ToSingle (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.SizeX = BitConverter.ToSingle (rawdata, dt_offs + 12);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.SizeY = BitConverter.ToSingle (rawdata, dt_offs + 16);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 20);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 20);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.dmy = new int[1];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 24 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfSayoRange.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 24 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_DISP_X:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.UpDownFlag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.x = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.UpDownFlag = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.x = BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 12);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.dmy = new int[3];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 16 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispX.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 16 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_DISP_Y:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.UpDownFlag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.y = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.UpDownFlag = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.y = BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 12);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.dmy = new int[3];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 16 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDispY.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 16 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_DEADTYPE:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.DeadType = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.DeadType = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDeadType.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_POWERUP:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.Pwerup = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.jmp_flag = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.Pwerup = BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.jmp_flag = BitConverter.ToInt32 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfPwerup.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_IF_DIR:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.AtrNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.s_dir = (short)BitConverter.ToInt16 (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.e_dir = (short)BitConverter.ToInt16 (rawdata, dt_offs + 4+2);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.AtrNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.s_dir = BitConverter.ToInt16 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.e_dir = BitConverter.ToInt16 (rawdata, dt_offs + 4+2);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4+4 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmIfDir.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4+4 +4 *(j));
 						}
 					}
 					break;
@@ -1166,49 +1166,49 @@ public class chrdata : MonoBehaviour {
 					{
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmBossMov.x = BitConverter.ToSingle (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmBossMov.y = BitConverter.ToSingle (rawdata, dt_offs + 4);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmBossMov.pic = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmBossMov.pic = BitConverter.ToInt32 (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmBossMov.dmy = new int[4];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmBossMov.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmBossMov.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmBossMov.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 12 + 4*(j));
 						}
 					}
 					break;
 				case ANM.ANM_SEPLAY:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSeplay.SeNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSeplay.SeNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSeplay.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSeplay.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSeplay.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmSeplay.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_HIT_ON:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOn.set_no = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOn.set_no = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOn.sts = BitConverter.ToUInt32 (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOn.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOn.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOn.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOn.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 8 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_HIT_OFF:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOff.set_no = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOff.set_no = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOff.sts = BitConverter.ToUInt32 (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOff.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOff.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOff.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOff.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 8 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_HIT_ONOFF:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOnOff.set_no = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOnOff.set_no = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOnOff.sts = BitConverter.ToUInt32 (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOnOff.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOnOff.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOnOff.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitOnOff.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 8 +4 *(j));
 						}
 					}
 					break;
@@ -1218,48 +1218,48 @@ public class chrdata : MonoBehaviour {
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.y = BitConverter.ToSingle (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.w = BitConverter.ToSingle (rawdata, dt_offs + 8);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.h = BitConverter.ToSingle (rawdata, dt_offs + 12);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.set_no  = (int)BitConverter.ToInt32 (rawdata, dt_offs + 16);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.set_no  = BitConverter.ToInt32 (rawdata, dt_offs + 16);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.sts = BitConverter.ToUInt32 (rawdata, dt_offs + 20);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.dmy = new int[1];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 24 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmHitSet.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 24 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_CLUT_CHG:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmClutChg.ClutNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmClutChg.ClutNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmClutChg.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmClutChg.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmClutChg.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmClutChg.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_EARTHC_ON:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchOn.pt = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchOn.pt = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchOn.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchOn.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchOn.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchOn.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_EARTHC_CNT:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchCnt.pt = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchCnt.cnt = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchCnt.pt = BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchCnt.cnt = BitConverter.ToInt32 (rawdata, dt_offs + 4);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchCnt.dmy = new int[5];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchCnt.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchCnt.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 8 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmEartchCnt.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 8 +4 *(j));
 						}
 					}
 					break;
 				case ANM.ANM_LAYER_SET:
 					{
-						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmLayerSet.LayerNo = (int)BitConverter.ToInt32 (rawdata, dt_offs + 0);
+						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmLayerSet.LayerNo = BitConverter.ToInt32 (rawdata, dt_offs + 0);
 						gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmLayerSet.dmy = new int[6];
 						for (int j = 0; j < gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmLayerSet.dmy.Length; ++j) {
-							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmLayerSet.dmy [j] = (int)BitConverter.ToInt32 (rawdata, dt_offs + 4 +4 *(j));
+							gd.anm_tbl [anm_data_seq].anm_cmd_data.AnmLayerSet.dmy [j] = BitConverter.ToInt32 (rawdata, dt_offs + 4 +4 *(j));
 						}
 					}
 					break;

@@ -270,7 +270,7 @@ public class font : MonoBehaviour
                 UInt16 sjis_end = sjis_rangetab[i, 1];
                 if (code >= sjis_begin && code <= sjis_end)
                 {
-                    kd = addval + (code - (int)sjis_begin);
+                    kd = addval + (code - sjis_begin);
                     break;
                 }
                 else
@@ -280,7 +280,7 @@ public class font : MonoBehaviour
             }
             if (kd == -1)
             {
-                code = (UInt16)(0x81A0);      // 代替文字に変更してやる。
+                code = 0x81A0;      // 代替文字に変更してやる。
             }
         }
         return kd;

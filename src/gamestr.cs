@@ -42,7 +42,7 @@ public class gamestr : SingletonMonoBehaviour<gamestr>
 
         for (i = 0; i < FONT_NUM; i++)
         {
-            font_buf[i] = (GameObject)GameObject.Instantiate(m_baseobj);
+            font_buf[i] = GameObject.Instantiate(m_baseobj);
             DontDestroyOnLoad(font_buf[i]);
             m_font_scr[i] = font_buf[i].GetComponent<font>();
         }

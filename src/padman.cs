@@ -297,10 +297,10 @@ public class padman : SingletonMonoBehaviour<padman> {
 		// source reports it.
 		if(state[port].IsConnected) {
 
-			if(state[port].Buttons.A == ButtonState.Pressed) { _pbNow[port] |= (uint)0x00000001; }
-			if(state[port].Buttons.B == ButtonState.Pressed) { _pbNow[port] |= (uint)0x00000002; }
-			if(state[port].Buttons.X == ButtonState.Pressed) { _pbNow[port] |= (uint)0x00000004; }
-			if(state[port].Buttons.Y == ButtonState.Pressed) { _pbNow[port] |= (uint)0x00000008; }
+			if(state[port].Buttons.A == ButtonState.Pressed) { _pbNow[port] |= 0x00000001; }
+			if(state[port].Buttons.B == ButtonState.Pressed) { _pbNow[port] |= 0x00000002; }
+			if(state[port].Buttons.X == ButtonState.Pressed) { _pbNow[port] |= 0x00000004; }
+			if(state[port].Buttons.Y == ButtonState.Pressed) { _pbNow[port] |= 0x00000008; }
 			if(state[port].Buttons.LeftShoulder == ButtonState.Pressed) { _pbNow[port] |= PADMASK_BTN5; }
 			if(state[port].Buttons.RightShoulder == ButtonState.Pressed) { _pbNow[port] |= PADMASK_BTN6; }
 			valn = state[port].Triggers.Left;

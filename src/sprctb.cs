@@ -397,7 +397,7 @@ public class sprctb : MonoBehaviour {
     /////////////////////////////////////////////////////////////
     public static float Layer2Prio(int layer) {
         // Layers of 100 or more are divided by 100, for example 250 becomes 2.5.
-        float layer_w = (float)layer;
+        float layer_w = layer;
         if (layer >= 100) {
             layer_w = layer / 100f;
         }

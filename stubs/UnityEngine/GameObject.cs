@@ -106,7 +106,7 @@ namespace UnityEngine
     {
         internal GameObject go;
 
-        internal override Object NameHolder { get { return (object)go == null ? this : (Object)go; } }
+        internal override Object NameHolder { get { return (object)go == null ? this : go; } }
 
         public GameObject gameObject { get { return go; } }
 

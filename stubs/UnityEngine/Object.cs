@@ -65,7 +65,7 @@ namespace UnityEngine
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             if (original is Component comp)
             {
-                GameObject copy = (GameObject)Instantiate(comp.gameObject);
+                GameObject copy = Instantiate(comp.gameObject);
                 return copy.components[comp.gameObject.components.IndexOf(comp)];
             }
             if (original is GameObject go)
