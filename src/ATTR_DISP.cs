@@ -1,10 +1,6 @@
-// Token: 0x02000347 RID: 839
 internal enum ATTR_DISP
 {
-	// Token: 0x04001996 RID: 6550
 	ATTR_DISP_TRUE,
-	// Token: 0x04001997 RID: 6551
 	ATTR_DISP_HALF,
-	// Token: 0x04001998 RID: 6552
 	ATTR_DISP_CNT
 }
