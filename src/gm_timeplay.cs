@@ -1,24 +1,5 @@
 using UnityEngine;
 
-public enum TA_COND
-{
-	TA_COND_INIT = 0,
-	TA_COND_STGINIT,
-	TA_COND_STGLOAD,
-	TA_COND_START,
-	TA_COND_RESTART,
-	TA_COND_MAIN,
-	TA_COND_CLRTIME,
-	TA_COND_ENDCHK,
-	TA_COND_END
-}
-
-public class TA_CTRL
-{
-	public int cond;
-	public int stgmode;
-}
-
 public static class GlobalMembersGm_timeplay
 {
 	public static void _TaInit()
