@@ -11,7 +11,7 @@ public static class GlobalMembersBgctrl
 
 	public static void bg_init()
 	{
-		BG_CTB bg_CTB = new BG_CTB();
+		BG_CTB bg_CTB;
 		// An ftype, fno or fid of -1 means no picture is set, so the first bg_set always loads.
 		for (int i = 0; i < 2; i++)
 		{
@@ -30,7 +30,7 @@ public static class GlobalMembersBgctrl
 
 	public static void bg_disp()
 	{
-		BG_CTB bG_CTB = new BG_CTB();
+		BG_CTB bG_CTB;
 		for (int i = 0; i < 2; i++)
 		{
 			bG_CTB = bg_ctb[i];

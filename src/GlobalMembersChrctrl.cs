@@ -300,8 +300,7 @@ public static int _chr_anmcmd_exe(ANM_DATA set_data)
 */
 public static void _ChrAnimeExec12Once(ref CHR_CTB chrctb , GRP_DATA gd=null )
 {
-	CHR_GRP_HEAD grp_head;
-	ANM_DATA anmptr = new ANM_DATA();
+	ANM_DATA anmptr;
 	
 	// Any gd passed in is ignored, and the graphics data always comes from grp_buffer by the
 	// block's own grpno.
@@ -311,7 +310,6 @@ L0:;
 	// The current block, sprite and slot are kept in statics because the command handlers read
 	// them rather than taking arguments.
 	G_cctb = chrctb;
-	grp_head = gd.grp_header;
 	for(G_sprix=0;G_sprix<G_cctb.sprcnt;G_sprix++)
 	{
 		G_sctb = G_cctb.sctb[G_sprix];	
@@ -390,10 +388,8 @@ public static int InitChrCtrl(ref CHR_CTB_SETPARA param , ref CHR_CTB chrctb)
 		return -1;
 	}
 	GRP_DATA gd;
-	CHR_GRP_HEAD grp_head;
 	CHR_ATR_OFS_TBL atrofspt;
-	CHR_ATR_IDX_TBL atridxpt;
-	CHR_ATR_TBL chratrpt = new CHR_ATR_TBL();
+	CHR_ATR_TBL chratrpt;
 	
 	RDebug.Log("InitChrCtrl:grpno=" + param.grpno + " atrno=" + param.atrno);
 	// 使用領域作成
@@ -407,9 +403,7 @@ public static int InitChrCtrl(ref CHR_CTB_SETPARA param , ref CHR_CTB chrctb)
 	
 	gd = chrdata.grp_buffer[param.grpno];
 	
-	grp_head = gd.grp_header;
 	atrofspt = gd.atrofs_tab[param.atrno];
-	atridxpt = gd.atridx_tab[atrofspt.idx];
 	// The first entry of the attribute group sets the block-wide fields (shadow, direction, score)
 	// before the per-sprite loop reads each entry in turn.
 	chratrpt = gd.atr_tbl[atrofspt.idx + gd.atridx_tab[atrofspt.idx].idx];
@@ -679,10 +673,8 @@ public static void DelChrCtrl(ref CHR_CTB chrctb)
 */
 public static int ChgChrAtr( ref CHR_CTB cctb , int atrno )
 {
-	CHR_GRP_HEAD grp_head;
 	CHR_ATR_OFS_TBL atrofspt;
-	CHR_ATR_IDX_TBL atridxpt;
-	CHR_ATR_TBL chratrpt = new CHR_ATR_TBL();
+	CHR_ATR_TBL chratrpt;
 	
 	RDebug.Log("ChgChrAtr:atrno=" + atrno);
 	
@@ -694,9 +686,7 @@ public static int ChgChrAtr( ref CHR_CTB cctb , int atrno )
 		atrno = 0;
 	}
 	gd = chrdata.grp_buffer[cctb.grpno];
-	grp_head = gd.grp_header;
 	atrofspt = gd.atrofs_tab[atrno];
-	atridxpt = gd.atridx_tab[atrofspt.idx];
 	// Live sprite objects are made to match the new count: extra objects are taken for added
 	// sprites, and surplus ones are released and cleared.
 	if( cctb.sprcnt < atrofspt.cnt )
@@ -1044,8 +1034,7 @@ public static void NewChrAtr(ANMC_SPR_START param,float dx , float dy)
 */
 public static void ChrAnimeExec12(ref CHR_CTB chrctb , GRP_DATA gd=null )
 {
-	CHR_GRP_HEAD grp_head;
-	ANM_DATA anmptr = new ANM_DATA();
+	ANM_DATA anmptr;
 	
 	// Sprite 0's position is saved before any command can move it, so the movement in this frame
 	// can be worked out afterwards.
@@ -1056,7 +1045,6 @@ public static void ChrAnimeExec12(ref CHR_CTB chrctb , GRP_DATA gd=null )
 	
 L0:;
 	G_cctb = chrctb;
-	grp_head = gd.grp_header;
 	for(G_sprix=0;G_sprix<G_cctb.sprcnt;G_sprix++)
 	{
 		G_sctb = G_cctb.sctb[G_sprix];	
@@ -1111,14 +1099,12 @@ L1:;
 
 public static void ChrAnimeExec3(ref CHR_CTB chrctb , GRP_DATA gd=null )
 {
-	CHR_GRP_HEAD grp_head;
-	ANM_DATA anmptr = new ANM_DATA();
+	ANM_DATA anmptr;
 	
 	gd = chrdata.grp_buffer[chrctb.grpno];
 	
 L0:;
 	G_cctb = chrctb;
-	grp_head = gd.grp_header;
 	for(G_sprix=0;G_sprix<G_cctb.sprcnt;G_sprix++)
 	{
 		G_sctb = G_cctb.sctb[G_sprix];	

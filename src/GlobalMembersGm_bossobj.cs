@@ -163,8 +163,6 @@ public static void SetBossObjStart(float dx, float dy, int boss_grp_id) {
 	debug_killboss_request = false;
 	G_BossObjCtrl.grpix = boss_grp_id;
 	CHR_ATR_TBL atr;
-	GRP_DATA grp = chrdata.grp_buffer[boss_grp_id];
-	CHR_ATR_OFS_TBL atrtab = grp.atrofs_tab[0];
 	atr = GlobalMembersGrpctrl.GetGrpAtrPT(G_BossObjCtrl.grpix, 0);
 	int hp = atr.def_hp;
 	// After the first loop, or on level 1, the boss gets 100 extra hit points. The same value
@@ -661,7 +659,7 @@ public static void ChkBlzzHitBoss(CHR_HIT_RECT rect, int dir, CHR_HIT_POINT lt, 
 	if ((G_BossObjCtrl.status & 256) != 0) {
 		return;
 	}
-	CHR_ATR_SQUARE clean = new CHR_ATR_SQUARE();
+	CHR_ATR_SQUARE clean;
 	for (int g_s = 0; g_s < G_BossObjCtrl.ctb.sprcnt; g_s++) {
 		int hitnow = (int)G_BossObjCtrl.ctb.hitflg[g_s];
 		for (int shea = 0; shea < 4; shea++) {
@@ -758,7 +756,7 @@ public static int GetCheckBossDir(CHR_HIT_POINT mypos, int shot_dir, int shot_ix
 	GlobalMembersKikimath.GetVectLR(shot_dir, 64, 1, ref l_vec, ref r_vec);
 	CHR_CTB ctb = G_BossObjCtrl.ctb;
 	SPR_CTB sctb;
-	CHR_ATR_SQUARE rea_d= new CHR_ATR_SQUARE();
+	CHR_ATR_SQUARE rea_d;
 	sctb = ctb.sctb[shot_ix];
 	int hitnow = (int)ctb.hitflg[shot_ix];
 	for (j = 0; j < 4; j++) {

@@ -202,13 +202,11 @@ public static class GlobalMembersGm_efcobj
 	
 	public static void EfcobjChange(int ctbix, int atrno)
 	{
-		int yp;
-		
 		UnityEngine.Debug.Log("EfcobjChange:ctbix=" + ctbix + " atrno=" + atrno + " status=" + G_EfcObjCtb[ctbix].status);
 		
 		if ((G_EfcObjCtb[ctbix].status & 1) != 0)
 		{
-			yp = GlobalMembersChrctrl.ChgChrAtr(ref G_EfcObjCtb[ctbix], atrno);
+			GlobalMembersChrctrl.ChgChrAtr(ref G_EfcObjCtb[ctbix], atrno);
 		}
 	}
 }

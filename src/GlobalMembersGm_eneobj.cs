@@ -683,7 +683,6 @@ public static class GlobalMembersGm_eneobj
 				if (G_EneObjCtrl[i].ctbix == -1) continue;
 
 
-				int grpno = G_EneObjCtb[G_EneObjCtrl[i].ctbix].grpno;
 
 				GlobalMembersChrctrl.ChrAnimeExec12(ref G_EneObjCtb[G_EneObjCtrl[i].ctbix], null);
 				G_EneObjCtrl[i].actcnt++;
@@ -807,7 +806,6 @@ public static class GlobalMembersGm_eneobj
 
 
 
-				int grpno = G_EneObjCtb[G_EneObjCtrl[i].ctbix].grpno;
 
 
 				sprctb.SprDraw(ref G_EneObjCtb[objctrl.ctbix]);
@@ -1111,7 +1109,7 @@ public static class GlobalMembersGm_eneobj
 		CHR_CTB cctb;
 		int hitflg;
 		int play;
-		bool flag = false;
+		bool flag;
 
 		for (int i = 0; i < G_EneObjCtrlCnt; i++)
 		{

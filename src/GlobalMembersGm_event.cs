@@ -1765,7 +1765,7 @@ public static class GlobalMembersGm_event
 	public static void game_event_init()
 	{
 		MAP_STGINFO stginfo;
-		MAP_EVEST_INPUT aflgptr = new MAP_EVEST_INPUT();
+		MAP_EVEST_INPUT aflgptr;
 		
 		// G_GmEvent is the eve_info inside G_GameInfo.cont_info.rest_info. Writes through
 		// G_GmEvent therefore land in that stored structure, not in a separate working copy.
@@ -1928,7 +1928,7 @@ public static class GlobalMembersGm_event
 	/// </summary>
 	public static int game_chk_everect(CHR_HIT_RECT chkrect, ref CHR_HIT_RECT hitrect, int type, ref int get_type, ref int get_vect)
 	{
-		MAP_EVEST_INPUT eveptr = new MAP_EVEST_INPUT();
+		MAP_EVEST_INPUT eveptr;
 
 		MAP_EVEST_MOVE move;
 		

@@ -157,7 +157,6 @@ public static class GlobalMembersGm_kon
 	/// </summary>
 	public static void SetKonInit()
 	{
-		int stts;
 		CHR_CTB_SETPARA ppara = new CHR_CTB_SETPARA();
 
 		G_Kon.cond = 0;
@@ -175,7 +174,7 @@ public static class GlobalMembersGm_kon
 		ppara.local = 0;
 		ppara.hpnow = 1;
 		ppara.hpmax = 1;
-		stts = GlobalMembersChrctrl.InitChrCtrl(ref ppara, ref G_Kon.konctb);
+		GlobalMembersChrctrl.InitChrCtrl(ref ppara, ref G_Kon.konctb);
 
 	}
 
@@ -254,7 +253,6 @@ public static class GlobalMembersGm_kon
 		// ヒット判定コントロール
 		if ((G_Kon.status & G_KON_STAT_HITV) != 0)
 		{
-			int j = 0;
 			trect.x = G_Kon.konctb.hitarea[0,1].x + G_Kon.konctb.sctb[0].hit_pos.x;
 			trect.y = G_Kon.konctb.hitarea[0,1].y + G_Kon.konctb.sctb[0].hit_pos.y;
 			trect.w = G_Kon.konctb.hitarea[0,1].w;
@@ -319,14 +317,14 @@ public static class GlobalMembersGm_kon
 		ppara.layer = 3;
 		ppara.hpnow = 1;
 		ppara.hpmax = 1;
-		int i,result;
+		int i;
 		// dir_shot is a 16-way index and is clamped to 0..15 for the speed and direction tables.
 		int dircash = GlobalMembersGm_sayo.G_Sayo[0].dir_shot;
 		if (dircash > 15 || dircash < 0)
 		{
 			dircash = 0;
 		}
-		int range = GlobalMembersGm_param.G_ShotRange[3,5];
+		int range;
 		// The shot goes into the first free slot whose init succeeds. If all 100 slots are busy,
 		// no shot is made but the reload still applies.
 		for (i = 0; i < G_SHOTINFO_MAX; i++)
@@ -340,7 +338,7 @@ public static class GlobalMembersGm_kon
 				float cy = GlobalMembersGm_param.G_ChrShotSpeedToTo[dircash,1];
 				ppara.dx = G_Kon.konctb.sctb[0].disp_pos.x;
 				ppara.dy = G_Kon.konctb.sctb[0].disp_pos.y;
-				if ((result = GlobalMembersChrctrl.InitChrCtrl(ref ppara, ref GlobalMembersGm_stgplay.G_GmStg.shotinfo[i].shotctb)) == 0)
+				if (GlobalMembersChrctrl.InitChrCtrl(ref ppara, ref GlobalMembersGm_stgplay.G_GmStg.shotinfo[i].shotctb) == 0)
 				{
 					GlobalMembersGm_stgplay.G_GmStg.shotinfo[i].shotctb.dir = (short)GlobalMembersGm_param.G_SayoShot16to8[dircash];
 					GlobalMembersGm_stgplay.G_GmStg.shotinfo[i].shotctb.anmctb[0].cash_x = cx;

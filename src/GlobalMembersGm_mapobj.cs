@@ -79,8 +79,8 @@ public static class GlobalMembersGm_mapobj
 
 	public static void _GetMapObjAprRect(ref MAPOBJ_CTRL objctrl)
 	{
-		CHR_CTB ch = new CHR_CTB();
-		SPR_CTB sp = new SPR_CTB();
+		CHR_CTB ch;
+		SPR_CTB sp;
 
 		// When no slot can be had, the object gets a 192 x 192 box centered on its map position.
 		// For dx = 500, this gives x = 404 and w = 192.
@@ -118,12 +118,12 @@ public static class GlobalMembersGm_mapobj
 	public static void SetMapObjInit()
 	{
 		Debug.Log("SetMapObjInit:");
-		MAP_STGINFO stginfo = new MAP_STGINFO();
+		MAP_STGINFO stginfo;
 
 		// 画面に表示されていない物体の破壊状態などを保存して再現するのに使う
 		GlobalMembersGm_mapobj.G_MapObjCtrl = GlobalMembersGamemain.G_GameInfo.cont_info.rest_info.map_info;
 
-		MAP_OBJINFO objinfo = new MAP_OBJINFO();
+		MAP_OBJINFO objinfo;
 		int l;
 		int cnt;
 
@@ -738,7 +738,6 @@ public static class GlobalMembersGm_mapobj
 				continue;
 			}
 			SPR_CTB sctb = G_MapObjCtb[G_MapObjCtrl[i].ctbix].sctb[0]; // 表示キャラクタ行を参照
-			int hflg = (int)G_MapObjCtb[G_MapObjCtrl[i].ctbix].hitflg[0];
 			for (int j = 0; j < 4; j++)
 			{
 				wrect.x = G_MapObjCtb[G_MapObjCtrl[i].ctbix].hitarea[0,j].x + sctb.hit_pos.x;

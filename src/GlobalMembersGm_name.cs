@@ -198,7 +198,7 @@ public static class GlobalMembersGm_name
    //ゲームのランキング判定
 	public static int game_rankin_chk(int play) //1p or 2p
 	{
-		int no = 0; //0 ランクイン無し 1,2 ランクインした人数
+		int no; //0 ランクイン無し 1,2 ランクインした人数
 		// play 0 is a one-player game: only beating fifth place counts.
 		if (play == 0)
 		{

@@ -183,7 +183,6 @@ public static class GlobalMembersGm_select
 
 	public static void _SetChrNoColUV(CHR_CTB cctb, int col_no, int time_no)
 	{
-		SPR_CTB sctb = cctb.sctb[0];
 	}
 
 	public static void _SetTimeDisp(int stage)
@@ -259,7 +258,6 @@ public static class GlobalMembersGm_select
 
 	public static void _SetChrRankUV(CHR_CTB cctb, int rank_no)
 	{
-		SPR_CTB sctb = cctb.sctb[0];
 	}
 
 	public static int _GetTaOpenChk()

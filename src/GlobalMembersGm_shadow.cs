@@ -24,15 +24,6 @@ public static class GlobalMembersGm_shadow
 		CHR_CTB_SETPARA set;
 		set = new CHR_CTB_SETPARA();
 
-		CHR_ATR_OFS_TBL atr_ofs_tbl;
-		atr_ofs_tbl = new CHR_ATR_OFS_TBL();
-
-		CHR_ATR_IDX_TBL atr_idx_tbl;
-		atr_idx_tbl = new CHR_ATR_IDX_TBL();
-
-		CHR_ATR_TBL atr_tbl;
-		atr_tbl = new CHR_ATR_TBL();
-
 		for (i = 0; i < 100; i++)
 		{
 			G_ShadowObjCtrl[i].ctb = new CHR_CTB();
@@ -41,11 +32,6 @@ public static class GlobalMembersGm_shadow
 		G_ShadowCnt = 0;
 
 		{
-			GRP_DATA _grp_data = chrdata.grp_buffer[GlobalMembersGamemain.G_GameInfo.sys_grpix];
-
-			atr_ofs_tbl = _grp_data.atrofs_tab[111];
-			atr_idx_tbl = _grp_data.atridx_tab[atr_ofs_tbl.idx];
-			atr_tbl = _grp_data.atr_tbl[atr_ofs_tbl.idx + _grp_data.atridx_tab[atr_ofs_tbl.idx].idx];
 			for (i = 0; i < 100; i++)
 			{
 				set.grpno = (short)GlobalMembersGamemain.G_GameInfo.sys_grpix;

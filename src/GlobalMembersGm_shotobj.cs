@@ -240,10 +240,9 @@ public static class GlobalMembersGm_shotobj
 		{
 			if ((GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & (1 << 2 | 1 << 7)) == (1 << 2 | 1 << 7))
 			{
-				short w;
 				// Post-decrement tests the old value. A freeze of 240 thaws on the 241st call, and
 				// the counter ends at -1 before ClrShotObjFrezz resets it to 0.
-				if ((w = (GlobalMembersGm_shotobj.G_ShotObjCtrl[i].freeze)--) <= 0)
+				if (GlobalMembersGm_shotobj.G_ShotObjCtrl[i].freeze-- <= 0)
 				{
 					GlobalMembersGm_shotobj.ClrShotObjFrezz(ref GlobalMembersGm_shotobj.G_ShotObjCtrl[i]);
 				}
@@ -300,10 +299,9 @@ public static class GlobalMembersGm_shotobj
 			}
 			else if ((GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status & 1 << 5) != 0)
 			{
-				short w;
 				// The flash runs dmgtime+1 frames. Bit 1 of the counter alternates the flash
 				// colour every two frames.
-				if ((w = (GlobalMembersGm_shotobj.G_ShotObjCtrl[i].dmgtime)--) <= 0)
+				if (GlobalMembersGm_shotobj.G_ShotObjCtrl[i].dmgtime-- <= 0)
 				{
 					GlobalMembersGm_shotobj.G_ShotObjCtrl[i].dmgtime = 0;
 					GlobalMembersGm_shotobj.G_ShotObjCtrl[i].status &= ~(1 << 5);

@@ -12,7 +12,6 @@ public static class GlobalMembersGm_stgplay
 		 float pos_center_maxy;
 		 int add_x;
 		 int add_y;
-		 int rtn;
 		 _VECTOR_2D p1_pos = new _VECTOR_2D();
 		 _VECTOR_2D p2_pos = new _VECTOR_2D();
 		 int play;
@@ -150,8 +149,6 @@ public static class GlobalMembersGm_stgplay
 		 }
 
 
-		 rtn = 0;
-
 		 // Only when the combined step would hit a blocked edge is the move trimmed. The axis with
 		 // the larger step is tried alone first, so a diagonal move still slides along whichever
 		 // axis stays clear.
@@ -163,32 +160,32 @@ public static class GlobalMembersGm_stgplay
 			  {
 				   if (_ChkScrollArea3((int)G_GmStg.screen.x,(int)G_GmStg.screen.y + add_y) == 0)
 				   {
-						rtn |= _ChkScHitX((int)G_GmStg.screen.x,ref add_x);
+						_ChkScHitX((int)G_GmStg.screen.x,ref add_x);
 				   }
 				   else if (_ChkScrollArea3((int)G_GmStg.screen.x + add_x,(int)G_GmStg.screen.y) == 0)
 				   {
-						rtn |= _ChkScHitY((int)G_GmStg.screen.y,ref add_y);
+						_ChkScHitY((int)G_GmStg.screen.y,ref add_y);
 				   }
 				   else
 				   {
-						rtn |= _ChkScHitX((int)G_GmStg.screen.x,ref add_x);
-						rtn |= _ChkScHitY((int)G_GmStg.screen.y,ref add_y);
+						_ChkScHitX((int)G_GmStg.screen.x,ref add_x);
+						_ChkScHitY((int)G_GmStg.screen.y,ref add_y);
 				   }
 			  }
 			  else
 			  {
 				   if (_ChkScrollArea3((int)G_GmStg.screen.x + add_x,(int)G_GmStg.screen.y) == 0)
 				   {
-						rtn |= _ChkScHitY((int)G_GmStg.screen.y,ref add_y);
+						_ChkScHitY((int)G_GmStg.screen.y,ref add_y);
 				   }
 				   else if (_ChkScrollArea3((int)G_GmStg.screen.x,(int)G_GmStg.screen.y + add_y) == 0)
 				   {
-						rtn |= _ChkScHitX((int)G_GmStg.screen.x,ref add_x);
+						_ChkScHitX((int)G_GmStg.screen.x,ref add_x);
 				   }
 				   else
 				   {
-						rtn |= _ChkScHitX((int)G_GmStg.screen.x,ref add_x);
-						rtn |= _ChkScHitY((int)G_GmStg.screen.y,ref add_y);
+						_ChkScHitX((int)G_GmStg.screen.x,ref add_x);
+						_ChkScHitY((int)G_GmStg.screen.y,ref add_y);
 				   }
 			  }
 		 }
@@ -1366,7 +1363,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 	/// </summary>
 	public static int _ChkScHitX(int scr_x, ref int add_x)
 	{
-		 int rtn = 0;
+		 int rtn;
 		 int chk_x;
 		 if (add_x < 0)
 		 {
@@ -1394,7 +1391,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 	/// </summary>
 	public static int _ChkScHitY(int scr_y,ref int add_y)
 	{
-		 int rtn = 0;
+		 int rtn;
 		 int chk_y;
 		 if (add_y < 0)
 		 {

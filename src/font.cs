@@ -239,7 +239,7 @@ public class font : MonoBehaviour
 
     private Int32 GetFontPosUtf16(UInt16 code)
     {
-        Int32 kd = -1;
+        Int32 kd;
         // This returns the character's position in its gaiji_tab row plus 1300. Example: position
         // 5 gives 1305, which ChangeSpriteUtf16 maps back to pattern 5.
         kd = font_gaiji.GetIndex( (char) code, globals.lang);
@@ -258,7 +258,7 @@ public class font : MonoBehaviour
     private Int32 GetFontPosSjis(UInt16 code)
     {
         Int32 kd = -1;
-        Int32 addval = 0;
+        Int32 addval;
         // An unknown code is replaced with 0x81A0 and looked up again. 0x81A0 lies in the first
         // row, so the loop ends on the second pass.
         while (kd == -1)
