@@ -594,7 +594,7 @@ public static class GlobalMembersGm_name
 				{
 					// The exit cause decides the next screen at END: timeout leaves dispwait at 0
 					// and goes to the story, a press goes to the title.
-					if (GlobalMembersPadctrl.PadChkKey2(0, 18, 1) != 0 || G_NameCtrl.dispwait == 0)
+					if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.ALL, 1) != 0 || G_NameCtrl.dispwait == 0)
 					{
 						G_NameCtrl.cond = (int)GMNAME.GMNAME_FADEOUT;
 					}
@@ -602,7 +602,7 @@ public static class GlobalMembersGm_name
 				else
 				{
 					//キー移動
-					if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, 14, 2) != 0 && G_NameCtrl.keywait == 0)
+					if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.UP, 2) != 0 && G_NameCtrl.keywait == 0)
 					{
 						GlobalMembersGm_sound.SndSePlay(105);
 						G_NameCtrl.y--;
@@ -612,7 +612,7 @@ public static class GlobalMembersGm_name
 						}
 						G_NameCtrl.cond = (int)GMNAME.GMNAME_KEYPUSH;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, 16, 2) != 0 && G_NameCtrl.keywait == 0)
+					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.DN, 2) != 0 && G_NameCtrl.keywait == 0)
 					{
 
 						GlobalMembersGm_sound.SndSePlay(105);
@@ -623,7 +623,7 @@ public static class GlobalMembersGm_name
 						}
 						G_NameCtrl.cond = (int)GMNAME.GMNAME_KEYPUSH;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, 17, 2) != 0 && G_NameCtrl.keywait == 0)
+					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.LT, 2) != 0 && G_NameCtrl.keywait == 0)
 					{
 
 						GlobalMembersGm_sound.SndSePlay(105);
@@ -634,7 +634,7 @@ public static class GlobalMembersGm_name
 						}
 						G_NameCtrl.cond = (int)GMNAME.GMNAME_KEYPUSH;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, 15, 2) != 0 && G_NameCtrl.keywait == 0)
+					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.RT, 2) != 0 && G_NameCtrl.keywait == 0)
 					{
 
 						GlobalMembersGm_sound.SndSePlay(105);
@@ -645,7 +645,7 @@ public static class GlobalMembersGm_name
 						}
 						G_NameCtrl.cond = (int)GMNAME.GMNAME_KEYPUSH;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, 12, 1) != 0) //OK
+					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.SUBMIT, 1) != 0) //OK
 					{
 
 						// (13,2) is the confirm key and (12,2) the back-space key; every other key
@@ -694,7 +694,7 @@ public static class GlobalMembersGm_name
 							G_NameCtrl.cond = (int)GMNAME.GMNAME_KEYPUSH;
 						}
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, 13, 1) != 0) //CANCEL
+					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.CANCEL, 1) != 0) //CANCEL
 					{
 
 						//一文字戻す

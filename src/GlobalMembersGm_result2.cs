@@ -437,8 +437,8 @@ public static class GlobalMembersGm_result2
                 G_Result2.wait--;
 
                 // Either pad's key 18 skips the rest of the wait.
-                if(PadChkKey(0, 18, 1) != 0 ||
-                   PadChkKey(1, 18, 1) != 0 ||
+                if(PadChkKey(0, (int)BTN.ALL, 1) != 0 ||
+                   PadChkKey(1, (int)BTN.ALL, 1) != 0 ||
                       G_Result2.wait <= 0)
                 {
                     G_Result2.cond = (int)(RES2.RES2_FADEOUT);

@@ -317,7 +317,7 @@ public static class GlobalMembersGm_results
 		if (para == 1)
 		{
 			G_Result.wait++;
-			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, 12, 1) != 0))
+			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.SUBMIT, 1) != 0))
 			{
 				push_key = 1;
 			}
@@ -361,7 +361,7 @@ public static class GlobalMembersGm_results
 		if (para == 1)
 		{
 			G_Result.wait++;
-			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, 12, 1) != 0))
+			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.SUBMIT, 1) != 0))
 			{
 				push_key = 1;
 			}
@@ -418,7 +418,7 @@ public static class GlobalMembersGm_results
 		if (para == 1)
 		{
 			G_Result.wait++;
-			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, 12, 1) != 0))
+			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.SUBMIT, 1) != 0))
 			{
 				push_key = 1;
 			}
@@ -481,7 +481,7 @@ public static class GlobalMembersGm_results
 		if (para == 1)
 		{
 			G_Result.wait++;
-			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, 12, 1) != 0))
+			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.SUBMIT, 1) != 0))
 			{
 				push_key = 1;
 			}
@@ -556,7 +556,7 @@ public static class GlobalMembersGm_results
 		if (para == 1)
 		{
 			G_Result.wait++;
-			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, 12, 1) != 0))
+			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.SUBMIT, 1) != 0))
 			{
 				push_key = 1;
 			}
@@ -617,7 +617,7 @@ public static class GlobalMembersGm_results
 		if (para == 1)
 		{
 			G_Result.wait++;
-			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, 12, 1) != 0))
+			if ((GlobalMembersPadctrl.PadChkKey(0, globals.pad_ok, 1) != 0) || (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.SUBMIT, 1) != 0))
 			{
 				push_key = 1;
 			}
@@ -793,7 +793,7 @@ public static class GlobalMembersGm_results
 				break;
 			case GMRESS.GMRESS_END:
 				G_Result.wait--;
-				if ((GlobalMembersPadctrl.PadChkKey(0, 18, 1) != 0) || (G_Result.wait <= 0))
+				if ((GlobalMembersPadctrl.PadChkKey(0, (int)BTN.ALL, 1) != 0) || (G_Result.wait <= 0))
 				{
 					G_Result.cond = (int)GMRES.GMRES_FADEOUT;
 				}

@@ -593,7 +593,7 @@ public static class GlobalMembersGm_select
 			// Confirm moves to a stage only when the cursor is on a stage. With no stage, confirm
 			// acts like cancel in the next branch.
 			if (((GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0)
-			|| (GlobalMembersPadctrl.PadChkKey2(0, 12, 1) != 0))
+			|| (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.SUBMIT, 1) != 0))
 			&& (stg_no != -1))
 			{
 				// 座標保持
@@ -608,8 +608,8 @@ public static class GlobalMembersGm_select
 			}
 			else if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1) != 0
 				|| (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 && stg_no == -1)
-				|| GlobalMembersPadctrl.PadChkKey2(0, 13, 1) != 0
-				|| (GlobalMembersPadctrl.PadChkKey2(0, 12, 1) != 0 && stg_no == -1)
+				|| GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.CANCEL, 1) != 0
+				|| (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.SUBMIT, 1) != 0 && stg_no == -1)
 			)
 			{
 				GlobalMembersGm_sound.SndSePlay(72);
@@ -625,7 +625,7 @@ public static class GlobalMembersGm_select
 				// ﾎﾟｲﾝﾖ
 				opn = _GetTaOpenChk();
 
-				if ((GlobalMembersPadctrl.PadChkKey2(0, 14, 2)) != 0)
+				if ((GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.UP, 2)) != 0)
 				{
 					move_dir = -1;
 					new_cury--;
@@ -638,7 +638,7 @@ public static class GlobalMembersGm_select
 					}
 
 				}
-				else if (GlobalMembersPadctrl.PadChkKey2(0, 16, 2) != 0)
+				else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.DN, 2) != 0)
 				{
 					move_dir = 1;
 					new_cury++;
@@ -651,7 +651,7 @@ public static class GlobalMembersGm_select
 						new_cury = 0;
 					}
 				}
-				else if (GlobalMembersPadctrl.PadChkKey2(0, 17, 2) != 0)
+				else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.LT, 2) != 0)
 				{
 					move_dir = -1;
 					if ((--new_curx) < 0)
@@ -673,7 +673,7 @@ public static class GlobalMembersGm_select
 						}
 					}
 				}
-				else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 2) != 0)
+				else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.RT, 2) != 0)
 				{
 					move_dir = 1;
 					if ((++new_curx) > 3)

@@ -323,7 +323,7 @@ public static class GlobalMembersGm_story
 			if (G_GmStory.submode == (int)GMS_STS.GMS_STS_TEXTMAIN || G_GmStory.submode == (int)GMS_STS.GMS_STS_KEYWAIT)
 			{
 				// the demo is left on any key
-				if (GlobalMembersPadctrl.PadChkKey(0, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey(0, (int)BTN.L1, 1) != 0 || GlobalMembersPadctrl.PadChkKey(0, (int)BTN.START, 1) != 0 || (G_GmStory.mode == (int)GMSTORY_MODE.GMSTORY_MODE_DEMO && GlobalMembersPadctrl.PadChkKey(0, 18, 1) != 0))
+				if (GlobalMembersPadctrl.PadChkKey(0, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey(0, (int)BTN.L1, 1) != 0 || GlobalMembersPadctrl.PadChkKey(0, (int)BTN.START, 1) != 0 || (G_GmStory.mode == (int)GMSTORY_MODE.GMSTORY_MODE_DEMO && GlobalMembersPadctrl.PadChkKey(0, (int)BTN.ALL, 1) != 0))
 				{
 					GlobalMembersFadedisp.allfade_set(0);
 					GlobalMembersFadedisp.allfadeout_start();

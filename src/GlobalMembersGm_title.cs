@@ -307,13 +307,13 @@ public static class GlobalMembersGm_title
 				G_TtlCtrl.keywait -= 1;
 			}
 			// Any press of key 18 restarts the 30 s idle count.
-			if (GlobalMembersPadctrl.PadChkKey2(0, 18, 1) != 0)
+			if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.ALL, 1) != 0)
 			{
 				G_TtlCtrl.waittime = 0x708;
 			}
 			// keywait gives an 8-frame repeat delay for held up/down. cur_main wraps around within
 			// 0..4.
-			if (GlobalMembersPadctrl.PadChkKey2(0, 14, 2) != 0 && G_TtlCtrl.keywait == 0)
+			if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.UP, 2) != 0 && G_TtlCtrl.keywait == 0)
 			{
 				GlobalMembersGm_sound.SndSePlay(105);
 				G_TtlCtrl.keywait = 8;
@@ -328,7 +328,7 @@ public static class GlobalMembersGm_title
 			}
 			else
 			{
-				if (GlobalMembersPadctrl.PadChkKey2(0, 16, 2) != 0 && G_TtlCtrl.keywait == 0)
+				if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.DN, 2) != 0 && G_TtlCtrl.keywait == 0)
 				{
 					GlobalMembersGm_sound.SndSePlay(105);
 					G_TtlCtrl.keywait = 8;
@@ -342,7 +342,7 @@ public static class GlobalMembersGm_title
 					GlobalMembersChrctrl.SetChrPos(ref G_TtlCtrl.ctb[1], pos);
 					break;
 				}
-				if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, 12, 1) != 0)
+				if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.SUBMIT, 1) != 0)
 				{
 					// Items 0 and 1 go to stage choice only when stage select or hell mode is
 					// open. Otherwise they go straight to the test menu's stage (0 on a normal start).
@@ -413,18 +413,18 @@ public static class GlobalMembersGm_title
 			{
 				G_TtlCtrl.keywait -= 1;
 			}
-			if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, 12, 1) != 0)
+			if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.SUBMIT, 1) != 0)
 			{
 				GlobalMembersGm_sound.SndSePlay(71);
 				G_TtlCtrl.cond = 0x13;
 			}
-			else if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, 13, 1) != 0)
+			else if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.CANCEL, 1) != 0)
 			{
 				GlobalMembersGm_sound.SndSePlay(72);
 				G_TtlCtrl.cur_stage = 0;
 				G_TtlCtrl.cond = 6;
 			}
-			else if (GlobalMembersPadctrl.PadChkKey2(0, 17, 2) != 0 && G_TtlCtrl.keywait == 0)
+			else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.LT, 2) != 0 && G_TtlCtrl.keywait == 0)
 			{
 				int moved = 0;
 				if (G_TtlCtrl.cur_stage > 0)
@@ -456,7 +456,7 @@ public static class GlobalMembersGm_title
 					G_TtlCtrl.cond = 0xD;
 				}
 			}
-			else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 2) != 0 && G_TtlCtrl.keywait == 0)
+			else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.RT, 2) != 0 && G_TtlCtrl.keywait == 0)
 			{
 				int moved = 0;
 				if (GlobalMembersGamemain.game_get_hellmode() != 0 && GlobalMembersGamemain.game_get_stgselect() == 0)
@@ -595,7 +595,7 @@ public static class GlobalMembersGm_title
 			{
 				util.SetSpriteAlpha(G_TtlCtrl.goLangChild[j], (j == (int)G_TtlCtrl.cur_lang) ? 1f : 0.5f);
 			}
-			if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, 12, 1) != 0)
+			if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.SUBMIT, 1) != 0)
 			{
 				GlobalMembersGm_sound.SndSePlay(71);
 				// Saves only when something changed, then fades out to state 10, which
@@ -626,7 +626,7 @@ public static class GlobalMembersGm_title
 			{
 				// Cancel throws away the edits and reloads all three values from the saved
 				// settings.
-				if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, 13, 1) != 0)
+				if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.CANCEL, 1) != 0)
 				{
 					GlobalMembersGm_sound.SndSePlay(72);
 					if (GlobalMembersGamemain.game_get_vib() == 0)
@@ -644,17 +644,17 @@ public static class GlobalMembersGm_title
 				else if (G_TtlCtrl.cur_line == 0)
 				{
 					int changed = 0;
-					if (GlobalMembersPadctrl.PadChkKey2(0, 16, 1) != 0)
+					if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.DN, 1) != 0)
 					{
 						G_TtlCtrl.cur_line = 1;
 						changed = 1;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 17, 1) != 0 && G_TtlCtrl.cur_vib == 1)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.LT, 1) != 0 && G_TtlCtrl.cur_vib == 1)
 					{
 						G_TtlCtrl.cur_vib = 0;
 						changed = 1;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 1) != 0 && G_TtlCtrl.cur_vib == 0)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.RT, 1) != 0 && G_TtlCtrl.cur_vib == 0)
 					{
 						G_TtlCtrl.cur_vib = 1;
 						changed = 1;
@@ -668,22 +668,22 @@ public static class GlobalMembersGm_title
 				else if (G_TtlCtrl.cur_line == 1)
 				{
 					int changed = 0;
-					if (GlobalMembersPadctrl.PadChkKey2(0, 16, 1) != 0)
+					if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.DN, 1) != 0)
 					{
 						G_TtlCtrl.cur_line = 2;
 						changed = 1;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 14, 1) != 0)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.UP, 1) != 0)
 					{
 						G_TtlCtrl.cur_line = 0;
 						changed = 1;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 17, 2) != 0 && G_TtlCtrl.cur_left > 0)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.LT, 2) != 0 && G_TtlCtrl.cur_left > 0)
 					{
 						G_TtlCtrl.cur_left--;
 						changed = 1;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 2) != 0 && G_TtlCtrl.cur_left < 6)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.RT, 2) != 0 && G_TtlCtrl.cur_left < 6)
 					{
 						G_TtlCtrl.cur_left++;
 						changed = 1;
@@ -697,12 +697,12 @@ public static class GlobalMembersGm_title
 				else
 				{
 					int changed = 0;
-					if (GlobalMembersPadctrl.PadChkKey2(0, 14, 1) != 0)
+					if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.UP, 1) != 0)
 					{
 						G_TtlCtrl.cur_line = 1;
 						changed = 1;
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 17, 2) != 0)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.LT, 2) != 0)
 					{
 						// Language moves only within JPN..ENG. The enum order decides which
 						// languages lie between.
@@ -712,7 +712,7 @@ public static class GlobalMembersGm_title
 							changed = 1;
 						}
 					}
-					else if (GlobalMembersPadctrl.PadChkKey2(0, 15, 2) != 0 && G_TtlCtrl.cur_lang < OPTION_LANG.OPTION_LANG_ENG)
+					else if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.RT, 2) != 0 && G_TtlCtrl.cur_lang < OPTION_LANG.OPTION_LANG_ENG)
 					{
 						G_TtlCtrl.cur_lang += 1;
 						changed = 1;
