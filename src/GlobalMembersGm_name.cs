@@ -435,7 +435,7 @@ public static class GlobalMembersGm_name
 			case (int)GMNAME.GMNAME_LOADBG2P: //背景非同期読み込み待ち
 				if (GlobalMembersBgctrl.bg_getstatus(0) == 5)
 				{
-					GlobalMembersGm_sound.SndBgmFadePlay(22); //BGM 拍手
+					GlobalMembersGm_sound.SndBgmFadePlay((int)BGM_NO.BGM_NO_ENTRY); //BGM 拍手
 
 					G_NameCtrl.cond = (int)GMNAME.GMNAME_SETOBJ;
 				}
@@ -469,7 +469,7 @@ public static class GlobalMembersGm_name
 				// In the two-player result mode the music is not started here.
 				if (G_NameCtrl.mode != (int)GMNAME_MODE.GMNAME_MODE_2PLAY)
 				{
-					GlobalMembersGm_sound.SndBgmFadePlay(22); //BGM 拍手
+					GlobalMembersGm_sound.SndBgmFadePlay((int)BGM_NO.BGM_NO_ENTRY); //BGM 拍手
 				}
 
 				GlobalMembersFadedisp.allfade_set(0);
@@ -604,7 +604,7 @@ public static class GlobalMembersGm_name
 					//キー移動
 					if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.UP, 2) != 0 && G_NameCtrl.keywait == 0)
 					{
-						GlobalMembersGm_sound.SndSePlay(105);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 						G_NameCtrl.y--;
 						if (G_NameCtrl.y < 0)
 						{
@@ -615,7 +615,7 @@ public static class GlobalMembersGm_name
 					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.DN, 2) != 0 && G_NameCtrl.keywait == 0)
 					{
 
-						GlobalMembersGm_sound.SndSePlay(105);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 						G_NameCtrl.y++;
 						if (G_NameCtrl.y > 2)
 						{
@@ -626,7 +626,7 @@ public static class GlobalMembersGm_name
 					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.LT, 2) != 0 && G_NameCtrl.keywait == 0)
 					{
 
-						GlobalMembersGm_sound.SndSePlay(105);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 						G_NameCtrl.x--;
 						if (G_NameCtrl.x < 0)
 						{
@@ -637,7 +637,7 @@ public static class GlobalMembersGm_name
 					else if (GlobalMembersPadctrl.PadChkKey2(G_NameCtrl.play, (int)BTN.RT, 2) != 0 && G_NameCtrl.keywait == 0)
 					{
 
-						GlobalMembersGm_sound.SndSePlay(105);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 						G_NameCtrl.x++;
 						if (G_NameCtrl.x > 13)
 						{
@@ -653,7 +653,7 @@ public static class GlobalMembersGm_name
 						if (G_NameCtrl.x == 13 && G_NameCtrl.y == 2) //決定
 						{
 							_ClrNamePartsOne(98);
-							GlobalMembersGm_sound.SndSePlay(71);
+							GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 							G_NameCtrl.cond = (int)GMNAME.GMNAME_FADEOUT;
 						}
 						else if (G_NameCtrl.x == 12 && G_NameCtrl.y == 2) //もどす
@@ -662,7 +662,7 @@ public static class GlobalMembersGm_name
 							if (G_NameCtrl.font_ix > 0)
 							{
 								G_NameCtrl.font_ix--;
-								GlobalMembersGm_sound.SndSePlay(72);
+								GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSCANCEL);
 								GlobalMembersSavedata.save_gamedata.score_name[G_NameCtrl.update_no, G_NameCtrl.font_ix] = 94 + 39;
 								_SetNameMoji(G_NameCtrl.update_no, G_NameCtrl.font_ix, 94 + 39);
 								_SetNameCursol();
@@ -671,7 +671,7 @@ public static class GlobalMembersGm_name
 						}
 						else
 						{
-							GlobalMembersGm_sound.SndSePlay(71);
+							GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 							l = G_NameCtrl.font_ix;
 							if (l > 2)
 							{
@@ -701,7 +701,7 @@ public static class GlobalMembersGm_name
 						if (G_NameCtrl.font_ix > 0)
 						{
 							G_NameCtrl.font_ix--;
-							GlobalMembersGm_sound.SndSePlay(72);
+							GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSCANCEL);
 							GlobalMembersSavedata.save_gamedata.score_name[G_NameCtrl.update_no, G_NameCtrl.font_ix] = 94 + 39;
 							_SetNameMoji(G_NameCtrl.update_no, G_NameCtrl.font_ix, 94 + 39);
 							_SetNameCursol();

@@ -303,7 +303,7 @@ public static class GlobalMembersGm_result2
                 allfadein_start();
 
                 //BGMセット
-                SndBgmPlay(15);
+                SndBgmPlay((int)BGM_NO.BGM_NO_RESULT);
 
                 G_Result2.cond = (int)(RES2.RES2_FADEIN);
                 break;
@@ -372,7 +372,7 @@ public static class GlobalMembersGm_result2
                 {
                     if(G_GameInfo.yuki_cnt[0] > G_GameInfo.yuki_cnt[1])
                     {
-                        SndSePlay(21);
+                        SndSePlay((int)SE_NO.SE_NO_ITEMGET2);
 
                         game_cnt_win(0);
                         ChgChrAtr(ref G_Result2.ctb[2],G_Res2ObjTbl[2].atrno + game_get_win(0));
@@ -394,7 +394,7 @@ public static class GlobalMembersGm_result2
                     }
                     else if(G_GameInfo.yuki_cnt[0] < G_GameInfo.yuki_cnt[1])
                     {
-                        SndSePlay(21);
+                        SndSePlay((int)SE_NO.SE_NO_ITEMGET2);
 
                         game_cnt_win(1);
                         ChgChrAtr(ref G_Result2.ctb[8],G_Res2ObjTbl[8].atrno + game_get_win(1));
@@ -416,7 +416,7 @@ public static class GlobalMembersGm_result2
                     {
                         // On equal totals nobody gains a win, and only the draw marker is shown,
                         // centred.
-                        SndSePlay(72);
+                        SndSePlay((int)SE_NO.SE_NO_SYSCANCEL);
 
                         pos.x = 320;
                         pos.y = 200;

@@ -575,7 +575,7 @@ public static class GlobalMembersGm_select
 		{
 			if (GlobalMembersFadedisp.allfade_check() == 0)
 			{
-				GlobalMembersGm_sound.SndBgmPlay(8);
+				GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_BOSSIN);
 				G_select_mode = (int)GMSELECT.GMSELECT_MAIN;
 			}
 
@@ -600,7 +600,7 @@ public static class GlobalMembersGm_select
 				G_select_curx = (int)g_sel_ctrl.cursor_pos.x;
 				G_select_cury = (int)g_sel_ctrl.cursor_pos.y;
 
-				GlobalMembersGm_sound.SndSePlay(71);
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 				// cond 0 leads to time play and cond 1 returns to the title or save screen. END
 				// reads it after the fade.
 				g_sel_ctrl.cond = 0;
@@ -612,7 +612,7 @@ public static class GlobalMembersGm_select
 				|| (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.SUBMIT, 1) != 0 && stg_no == -1)
 			)
 			{
-				GlobalMembersGm_sound.SndSePlay(72);
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSCANCEL);
 				g_sel_ctrl.cond = 1;
 				G_select_mode = (int)GMSELECT.GMSELECT_FADEOUT;
 			}
@@ -746,7 +746,7 @@ public static class GlobalMembersGm_select
 					if (move_on != 0)
 					{
 						g_sel_ctrl.key_wait = 8;
-						GlobalMembersGm_sound.SndSePlay(105);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 
 						// The time display and the rank cursor use next_cur. The old panel is
 						// dimmed before cursor_pos is overwritten, because the dimming needs the

@@ -237,7 +237,7 @@ public static class GlobalMembersGm_title
 		case 5:
 			if (GlobalMembersChrctrl.ChrAnimeEndChk(ref G_TtlCtrl.ctb[0]) != 0)
 			{
-				GlobalMembersGm_sound.SndBgmPlay(16);
+				GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_TITLE);
 				G_TtlCtrl.cond = 6;
 			}
 			break;
@@ -315,7 +315,7 @@ public static class GlobalMembersGm_title
 			// 0..4.
 			if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.UP, 2) != 0 && G_TtlCtrl.keywait == 0)
 			{
-				GlobalMembersGm_sound.SndSePlay(105);
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 				G_TtlCtrl.keywait = 8;
 				G_TtlCtrl.cur_main--;
 				if (G_TtlCtrl.cur_main < 0)
@@ -330,7 +330,7 @@ public static class GlobalMembersGm_title
 			{
 				if (GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.DN, 2) != 0 && G_TtlCtrl.keywait == 0)
 				{
-					GlobalMembersGm_sound.SndSePlay(105);
+					GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 					G_TtlCtrl.keywait = 8;
 					G_TtlCtrl.cur_main++;
 					if (G_TtlCtrl.cur_main > 4)
@@ -348,7 +348,7 @@ public static class GlobalMembersGm_title
 					// open. Otherwise they go straight to the test menu's stage (0 on a normal start).
 					if (G_TtlCtrl.cur_main == 0 || G_TtlCtrl.cur_main == 1)
 					{
-						GlobalMembersGm_sound.SndSePlay(71);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 						if (GlobalMembersGamemain.game_get_stgselect() == 0 && GlobalMembersGamemain.game_get_hellmode() == 0)
 						{
 							G_TtlCtrl.cur_stage = testmen.stage;
@@ -360,13 +360,13 @@ public static class GlobalMembersGm_title
 					}
 					else if (G_TtlCtrl.cur_main == 2 || G_TtlCtrl.cur_main == 3)
 					{
-						GlobalMembersGm_sound.SndSePlay(71);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 						G_TtlCtrl.cond = 0x13;
 						break;
 					}
 					else if (G_TtlCtrl.cur_main == 4)
 					{
-						GlobalMembersGm_sound.SndSePlay(71);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 						G_TtlCtrl.cond = 0xF;
 						break;
 					}
@@ -415,12 +415,12 @@ public static class GlobalMembersGm_title
 			}
 			if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.SUBMIT, 1) != 0)
 			{
-				GlobalMembersGm_sound.SndSePlay(71);
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 				G_TtlCtrl.cond = 0x13;
 			}
 			else if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.CANCEL, 1) != 0)
 			{
-				GlobalMembersGm_sound.SndSePlay(72);
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSCANCEL);
 				G_TtlCtrl.cur_stage = 0;
 				G_TtlCtrl.cond = 6;
 			}
@@ -451,7 +451,7 @@ public static class GlobalMembersGm_title
 				}
 				if (moved != 0)
 				{
-					GlobalMembersGm_sound.SndSePlay(105);
+					GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 					G_TtlCtrl.keywait = 8;
 					G_TtlCtrl.cond = 0xD;
 				}
@@ -495,7 +495,7 @@ public static class GlobalMembersGm_title
 				}
 				if (moved != 0)
 				{
-					GlobalMembersGm_sound.SndSePlay(105);
+					GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 					G_TtlCtrl.keywait = 8;
 					G_TtlCtrl.cond = 0xD;
 				}
@@ -597,7 +597,7 @@ public static class GlobalMembersGm_title
 			}
 			if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_ok, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.SUBMIT, 1) != 0)
 			{
-				GlobalMembersGm_sound.SndSePlay(71);
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 				// Saves only when something changed, then fades out to state 10, which
 				// reinitialises through game_clear_save_init. With no change it returns to the
 				// menu.
@@ -628,7 +628,7 @@ public static class GlobalMembersGm_title
 				// settings.
 				if (GlobalMembersPadctrl.PadChkKey2(0, globals.pad_cancel, 1) != 0 || GlobalMembersPadctrl.PadChkKey2(0, (int)BTN.CANCEL, 1) != 0)
 				{
-					GlobalMembersGm_sound.SndSePlay(72);
+					GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSCANCEL);
 					if (GlobalMembersGamemain.game_get_vib() == 0)
 					{
 						G_TtlCtrl.cur_vib = 0;
@@ -661,7 +661,7 @@ public static class GlobalMembersGm_title
 					}
 					if (changed != 0)
 					{
-						GlobalMembersGm_sound.SndSePlay(105);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 						G_TtlCtrl.cond = 0x11;
 					}
 				}
@@ -690,7 +690,7 @@ public static class GlobalMembersGm_title
 					}
 					if (changed != 0)
 					{
-						GlobalMembersGm_sound.SndSePlay(105);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 						G_TtlCtrl.cond = 0x11;
 					}
 				}
@@ -719,7 +719,7 @@ public static class GlobalMembersGm_title
 					}
 					if (changed != 0)
 					{
-						GlobalMembersGm_sound.SndSePlay(105);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR);
 						G_TtlCtrl.cond = 0x11;
 					}
 				}
