@@ -449,7 +449,7 @@ public static class GlobalMembersGm_name
 					break;
 				}
 
-				G_NameCtrl.grpno = 57;
+				G_NameCtrl.grpno = (int)GRP_ID.GRP_ID_SYSNAME;
 				G_NameCtrl.cond = (int)GMNAME.GMNAME_LOADGRP2;
 
 
@@ -462,7 +462,7 @@ public static class GlobalMembersGm_name
 					break;
 				}
 
-				G_NameCtrl.grpno2 = 131;
+				G_NameCtrl.grpno2 = (int)GRP_ID.GRP_ID_SYSSHOW;
 
 				GlobalMembersGamemain.SetSysNowloadOFF();
 

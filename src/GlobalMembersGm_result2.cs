@@ -275,7 +275,7 @@ public static class GlobalMembersGm_result2
 
                 // Set before _SetResult2UsePartsAll, because every entry whose group table value
                 // is 0 takes its group number from here.
-                G_Result2.grpno = 54;        //リザルト利用は５４まで
+                G_Result2.grpno = (int)GRP_ID.GRP_ID_SYSRESULT2;        //リザルト利用は５４まで
 
                 SetSysNowloadOFF();
 

@@ -385,7 +385,7 @@ public static class GlobalMembersGm_select
 			{
 				return ;
 			}
-			g_sel_ctrl.grpno = 126;
+			g_sel_ctrl.grpno = (int)GRP_ID.GRP_ID_YSYSTA;
 			G_select_mode = (int)GMSELECT.GMSELECT_DEFAULTDISP;
 		}
 		else if (G_select_mode == (int)GMSELECT.GMSELECT_DEFAULTDISP)

@@ -210,7 +210,7 @@ public static class GlobalMembersGm_title
 				if (chrdata.IsSpriteReady(GRP_ID.GRP_ID_SYSTITLE))
 				{
 					GlobalMembersGamemain.SetSysNowloadOFF();
-					G_TtlCtrl.grpno = 51;
+					G_TtlCtrl.grpno = (int)GRP_ID.GRP_ID_SYSTITLE;
 					GlobalMembersBgctrl.bg_on(0);
 					GlobalMembersFadedisp.allfade_set(0);
 					GlobalMembersFadedisp.allfadein_black();

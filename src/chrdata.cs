@@ -154,7 +154,7 @@ public class chrdata : MonoBehaviour {
 				int	lnum	=	1;
 				// These groups have a separate second-language sprite set. Index 1 loads the
 				// bundle with the "j" suffix into the lang-1 slots.
-				if (idx == 51 || idx == 0 || idx == 53	|| idx == 126) {	// 日英分離リソース
+				if (idx == (int)GRP_ID.GRP_ID_SYSTITLE || idx == 0 || idx == (int)GRP_ID.GRP_ID_SYSRESULT1	|| idx == (int)GRP_ID.GRP_ID_YSYSTA) {	// 日英分離リソース
 					lnum = 2;
 				}
 
