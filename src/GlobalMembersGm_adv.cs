@@ -94,7 +94,7 @@ public static void game_adv_init(int mode)
 {
 	int i;
 
-	GlobalMembersGamemain.G_GameMode = 13;
+	GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_ADV;
 
 	// All 26 slots are created up front because _UpdateAdvParts and _ClrAdvPartsOne read status on
 	// every slot without a null check.
@@ -104,7 +104,7 @@ public static void game_adv_init(int mode)
 		G_AdvCtrl.ctb[i] = new CHR_CTB();
 	}
 
-	G_AdvCtrl.cond     = 0;
+	G_AdvCtrl.cond     = (int)GMADV.GMADV_INIT;
 	G_AdvCtrl.conds    = 0;
 	G_AdvCtrl.wait_ct  = 0;
 	G_AdvCtrl.move_fm  = 0;
@@ -144,7 +144,7 @@ public static void _SetAdvPartInit()
 			/* ステージ番号 */
 			tmp = 8 + i;
 			pOp = G_AdvObjTbl[tmp];
-			if ( G_AdvCtrl.mode == 0 ) {
+			if ( G_AdvCtrl.mode == (int)GMADV_MODE.GMADV_MODE_1ST ) {
 				_SetAdvSPR(tmp, 35 + i, pOp.layer, pOp.dx, pOp.dy);
 			}
 			else {
@@ -163,7 +163,7 @@ public static void _SetAdvPartInit()
 	pOp = G_AdvObjTbl[tmp];
 	// The newly cleared number uses a separate sprite set (60+ or 68+) as its highlight; it is
 	// swapped back to the normal number when the move starts.
-	if ( G_AdvCtrl.mode == 0 ) {
+	if ( G_AdvCtrl.mode == (int)GMADV_MODE.GMADV_MODE_1ST ) {
 		_ClrAdvPartsOne(tmp);
 		_SetAdvSPR(tmp, 60 + G_AdvCtrl.stage, pOp.layer, pOp.dx, pOp.dy);
 	}
@@ -246,7 +246,7 @@ public static void game_adv_main()
 	switch(G_AdvCtrl.cond)
 	{
 		/***** 準備設定 */
-		case 0:
+		case (int)GMADV.GMADV_INIT:
 			/* 背景ＯＦＦ */
 			GlobalMembersBgctrl.bg_off(0);
 			/* フェード動作強制終了 */
@@ -256,7 +256,7 @@ public static void game_adv_main()
 			/* 士官ＯＮ */
 			GlobalMembersGamemain.SetSysNowloadON();
 			/* シナリオ背景パレットロード */
-			if ( G_AdvCtrl.mode == 0 ) {
+			if ( G_AdvCtrl.mode == (int)GMADV_MODE.GMADV_MODE_1ST ) {
 				// Indexed by globals.lang; the first entry differs from the other four, and a lang
 				// outside 0..4 would throw.
 				SYSBG[] tb_sysbg4 = new SYSBG[] { SYSBG.SYSBG_MAPBG3, SYSBG.SYSBG_MAPBG3J, SYSBG.SYSBG_MAPBG3J,
@@ -269,19 +269,19 @@ public static void game_adv_main()
 				GlobalMembersBgctrl.bg_load(0, 0, (int)tb_sysbg4[(int)globals.lang] );
 			}
 			
-			G_AdvCtrl.cond = 1;
+			G_AdvCtrl.cond = (int)GMADV.GMADV_LOADBG;
 			break;
 		/***** 準備待ち */
-		case 1:
+		case (int)GMADV.GMADV_LOADBG:
 			// Status 5 means the background has finished loading; the state waits here each frame
 			// until then.
-			if ( GlobalMembersBgctrl.bg_getstatus(0) != 5 ) {
+			if ( GlobalMembersBgctrl.bg_getstatus(0) != (int)BGSTS.BGSTS_READEND ) {
 				break;
 			}
-			G_AdvCtrl.cond = 2;
+			G_AdvCtrl.cond = (int)GMADV.GMADV_LOADGRP;
 			break;
 		/***** 部品未ロードならロード待ち */
-		case 2:
+		case (int)GMADV.GMADV_LOADGRP:
 			/* 部品が読み込まれていなかったら処理しない */
 			if ( chrdata.IsSpriteReady(GRP_ID.GRP_ID_SYSRESULT1) == false ) {
 				break;
@@ -301,16 +301,16 @@ public static void game_adv_main()
 			/* シナリオBGMを再生 */
 			GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_MAPINFO);
 			
-			G_AdvCtrl.cond = 3;
+			G_AdvCtrl.cond = (int)GMADV.GMADV_FADEIN;
 			break;
 		/***** 準備待ちして終わったらフェードイン */
-		case 3:
+		case (int)GMADV.GMADV_FADEIN:
 			if ( GlobalMembersFadedisp.allfade_check() == 0 ) {
-				G_AdvCtrl.cond = 4;
+				G_AdvCtrl.cond = (int)GMADV.GMADV_MAIN;
 			}
 			break;
 		/***** パーツ表示 */
-		case 4:
+		case (int)GMADV.GMADV_MAIN:
 			switch(G_AdvCtrl.conds)
 			{
 				case 0:
@@ -325,7 +325,7 @@ public static void game_adv_main()
 						
 						tmp = 8 + G_AdvCtrl.stage;
 						pOp = G_AdvObjTbl[tmp];
-						if ( G_AdvCtrl.mode == 0 ) {
+						if ( G_AdvCtrl.mode == (int)GMADV_MODE.GMADV_MODE_1ST ) {
 							_ClrAdvPartsOne(tmp);
 							_SetAdvSPR(tmp, 35 + G_AdvCtrl.stage, pOp.layer, pOp.dx, pOp.dy);
 						}
@@ -376,10 +376,10 @@ public static void game_adv_main()
 						// After the final stage the ending fade (type 1) is used; otherwise the
 						// normal fade leads to the next stage.
 						if ( G_AdvCtrl.stage >= (8-1) ) {
-							G_AdvCtrl.cond      = 6;
+							G_AdvCtrl.cond      = (int)GMADV.GMADV_FADEOUTW;
 						}
 						else {
-							G_AdvCtrl.cond      = 5;
+							G_AdvCtrl.cond      = (int)GMADV.GMADV_FADEOUTB;
 						}
 					}
 					break;
@@ -388,19 +388,19 @@ public static void game_adv_main()
 			}
 			break;
 		/***** 次のステージへ処理へジャンプ */
-		case 5:
+		case (int)GMADV.GMADV_FADEOUTB:
 			GlobalMembersFadedisp.allfade_set(0);
 			GlobalMembersFadedisp.allfadeout_start();
-			G_AdvCtrl.cond = 7;
+			G_AdvCtrl.cond = (int)GMADV.GMADV_END;
 			break;
 		/***** 8面クリア処理へジャンプ */
-		case 6:
+		case (int)GMADV.GMADV_FADEOUTW:
 			GlobalMembersFadedisp.allfade_set(1);
 			GlobalMembersFadedisp.allfadeout_start();
-			G_AdvCtrl.cond = 7;
+			G_AdvCtrl.cond = (int)GMADV.GMADV_END;
 			break;
 		/***** フェード終了で処理終了 */
-		case 7:
+		case (int)GMADV.GMADV_END:
 			// Fade status 3 means fade-out complete; cleanup and the mode change happen only once.
 			if ( GlobalMembersFadedisp.allfade_check() != 3 ) break;
 			/* シナリオBGMをストップ */
@@ -414,7 +414,7 @@ public static void game_adv_main()
 			// Stage 8 reached: play the win or lose story by mode, then reset the stage to 0 and
 			// count a loop.
 			if ( GlobalMembersGamemain.game_get_stage() >= 8 ) {
-				if ( G_AdvCtrl.mode == 0 ) {				
+				if ( G_AdvCtrl.mode == (int)GMADV_MODE.GMADV_MODE_1ST ) {				
 					GlobalMembersGm_story.game_story_init((int)GMSTORY_MODE.GMSTORY_MODE_ED1);
 				}
 				else {

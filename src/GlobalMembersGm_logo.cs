@@ -10,7 +10,7 @@ public static class GlobalMembersGm_logo
 	/// </summary>
 	public static void game_logo_init()
 	{
-		GlobalMembersGamemain.G_GameMode = 3;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_LOGO;
 		G_logo_mode = 0;
 	}
 
@@ -35,7 +35,7 @@ public static class GlobalMembersGm_logo
 		case (int)GMLOGO.GMLOGO_BGWAIT:
 			// Status 5 from bg_getstatus is treated as loaded. Until then this step repeats each
 			// frame.
-			if (GlobalMembersBgctrl.bg_getstatus(0) == 5)
+			if (GlobalMembersBgctrl.bg_getstatus(0) == (int)BGSTS.BGSTS_READEND)
 			{
 				G_logo_mode = (int)GMLOGO.GMLOGO_GRPWAIT;
 			}

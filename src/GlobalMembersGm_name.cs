@@ -242,7 +242,7 @@ public static class GlobalMembersGm_name
 	{
 		// Reset the control block per entry into this screen, so cond, keywait, dispwait and the
 		// other counters begin at their defaults.
-		GlobalMembersGamemain.G_GameMode = 12u;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_NAME;
 		G_NameCtrl = new GMNAME_CTRL();
 
 		int i;
@@ -424,7 +424,7 @@ public static class GlobalMembersGm_name
 			case (int)GMNAME.GMNAME_LOADBG: //背景非同期読み込み待ち
 
 				// Status 5 is what this screen waits for before going on.
-				if (GlobalMembersBgctrl.bg_getstatus(0) == 5) //背景非同期読み込み待ち
+				if (GlobalMembersBgctrl.bg_getstatus(0) == (int)BGSTS.BGSTS_READEND) //背景非同期読み込み待ち
 				{
 					G_NameCtrl.cond = (int)GMNAME.GMNAME_LOADGRP;
 				}
@@ -433,7 +433,7 @@ public static class GlobalMembersGm_name
 			// Used only for the second player's entry: the graphics are already loaded, so it goes
 			// straight to object setup and restarts the music that was stopped at END.
 			case (int)GMNAME.GMNAME_LOADBG2P: //背景非同期読み込み待ち
-				if (GlobalMembersBgctrl.bg_getstatus(0) == 5)
+				if (GlobalMembersBgctrl.bg_getstatus(0) == (int)BGSTS.BGSTS_READEND)
 				{
 					GlobalMembersGm_sound.SndBgmFadePlay((int)BGM_NO.BGM_NO_ENTRY); //BGM 拍手
 

@@ -206,7 +206,7 @@ public static class GlobalMembersGm_result2
     //-----------------------------------------------
     public static void game_result2_init()
     {
-        G_GameMode = 9;
+        G_GameMode = (uint)GMODE.GMODE_RESULT2;
 
         G_Result2.cond = (int)(RES2.RES2_INIT);
 
@@ -233,7 +233,7 @@ public static class GlobalMembersGm_result2
             //************** 初期設定部
             case RES2.RES2_INIT:
                 //変数初期化
-                G_Result2.cond = 0;
+                G_Result2.cond = (int)(RES2.RES2_INIT);
                 G_Result2.conds = 0;
                 G_Result2.wait = 0;
                 G_Result2.ball[0] = 0;
@@ -263,7 +263,7 @@ public static class GlobalMembersGm_result2
                 break;
             //************** ＢＧロード（リザルト）
             case RES2.RES2_LOADBG:
-                if(bg_getstatus(0) != 5)
+                if(bg_getstatus(0) != (int)BGSTS.BGSTS_READEND)
                     break;
 
                 G_Result2.cond = (int)(RES2.RES2_LOADGRP);

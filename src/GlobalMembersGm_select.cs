@@ -312,7 +312,7 @@ public static class GlobalMembersGm_select
 		// 一時初期化
 
 		// ﾒｲﾝﾓｰﾄﾞ書き換え
-		GlobalMembersGamemain.G_GameMode = 10;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_SELECT;
 		G_select_mode = (int) (GMSELECT.GMSELECT_INIT);
 
 		// 本体初期化
@@ -372,7 +372,7 @@ public static class GlobalMembersGm_select
 		{
 			// The state stays here until the background reports status 5. The caller keeps calling
 			// every frame.
-			if (GlobalMembersBgctrl.bg_getstatus(0) != 5)
+			if (GlobalMembersBgctrl.bg_getstatus(0) != (int)BGSTS.BGSTS_READEND)
 			{
 				// 準備できたか
 				return ;

@@ -131,7 +131,7 @@ public static class GlobalMembersGm_story
 				break;
 			case (int)GMS_STS.GMS_STS_BGWAIT:
 				G_GmStory.pagewait++;
-				if (GlobalMembersBgctrl.bg_getstatus(0) == 5)
+				if (GlobalMembersBgctrl.bg_getstatus(0) == (int)BGSTS.BGSTS_READEND)
 				{
 					GlobalMembersBgctrl.bg_on(0);
 					GlobalMembersFadedisp.allfade_set(work.fade == 0 ? 0 : 1);
@@ -302,7 +302,7 @@ public static class GlobalMembersGm_story
 
 	public static void game_story_init(int mode)
 	{
-		G_GmStory.cond = 0;
+		G_GmStory.cond = (int)GMSTORY.GMSTORY_INIT;
 		G_GmStory.submode = 0;
 		G_GmStory.page = 0;
 		G_GmStory.texix = 0;

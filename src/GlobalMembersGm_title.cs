@@ -161,7 +161,7 @@ public static class GlobalMembersGm_title
 		{
 			util.SpriteRenderSwitch(G_TtlCtrl.goLangChild[j], false);
 		}
-		GlobalMembersGamemain.G_GameMode = 5U;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_TITLE;
 		// Normalises the stored vibration value to 0/1. The options page toggles only between
 		// those two values.
 		if (GlobalMembersGamemain.game_get_vib() == 0)
@@ -198,7 +198,7 @@ public static class GlobalMembersGm_title
 			break;
 		case 1:
 		{
-			if (GlobalMembersBgctrl.bg_getstatus(0) == 5)
+			if (GlobalMembersBgctrl.bg_getstatus(0) == (int)BGSTS.BGSTS_READEND)
 			{
 				G_TtlCtrl.cond = 2;
 			}
@@ -797,7 +797,7 @@ public static class GlobalMembersGm_title
 				if (G_TtlCtrl.cur_main == 0)
 				{
 					GlobalMembersGamemain.G_GameInfo.play = 0;
-					GlobalMembersGamemain.G_GameInfo.mode = 0;
+					GlobalMembersGamemain.G_GameInfo.mode = (int)GM_MODE.GM_MODE_STORY;
 					if (GlobalMembersGamemain.G_GameInfo.stage == 0)
 					{
 						if (GlobalMembersGamemain.game_get_loop() == 0)
@@ -817,7 +817,7 @@ public static class GlobalMembersGm_title
 				else if (G_TtlCtrl.cur_main == 1)
 				{
 					GlobalMembersGamemain.G_GameInfo.play = 1;
-					GlobalMembersGamemain.G_GameInfo.mode = 0;
+					GlobalMembersGamemain.G_GameInfo.mode = (int)GM_MODE.GM_MODE_STORY;
 					if (GlobalMembersGamemain.G_GameInfo.stage == 0)
 					{
 						GlobalMembersGm_story.game_story_init(2);
@@ -832,7 +832,7 @@ public static class GlobalMembersGm_title
 					GlobalMembersGm_select.G_select_curx = -1;
 					GlobalMembersGm_select.G_select_cury = -1;
 					GlobalMembersGamemain.G_GameInfo.play = 0;
-					GlobalMembersGamemain.G_GameInfo.mode = 1;
+					GlobalMembersGamemain.G_GameInfo.mode = (int)GM_MODE.GM_MODE_TIME;
 					GlobalMembersGm_select.game_select_init();
 				}
 				else
@@ -840,7 +840,7 @@ public static class GlobalMembersGm_title
 					GlobalMembersGm_select.G_select_curx = -1;
 					GlobalMembersGm_select.G_select_cury = -1;
 					GlobalMembersGamemain.G_GameInfo.play = 1;
-					GlobalMembersGamemain.G_GameInfo.mode = 1;
+					GlobalMembersGamemain.G_GameInfo.mode = (int)GM_MODE.GM_MODE_TIME;
 					GlobalMembersGm_select.game_select_init();
 				}
 			}

@@ -112,7 +112,7 @@ public static class GlobalMembersGamemain
     public static void game_init()
     {
         UnityEngine.Debug.Log("game_init:");
-        G_GameMode = 0;
+        G_GameMode = (uint)GMODE.GMODE_INIT;
         G_SyncCnt = 0;
         G_GameInfo.cont_info = new GAME_CONT();
         G_GameInfo.cont_info.rest_info = new GAME_REST();
@@ -180,7 +180,7 @@ public static class GlobalMembersGamemain
     
     public static void game_reg_init()
     {
-        G_GameMode = 1;
+        G_GameMode = (uint)GMODE.GMODE_REGINIT;
         G_RegInitMode = 0;
     }
     

@@ -490,7 +490,7 @@ public static class GlobalMembersGm_timeplay
 	public static void game_timeplay_init()
 	{
 		// Mode number 7 marks the game as being in time-attack play.
-		GlobalMembersGamemain.G_GameMode = 7u;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_TIMEPLAY;
 		G_TimeAtk.cond = (int)TA_COND.TA_COND_INIT;
 	}
 
