@@ -12,7 +12,7 @@ public class GMADV_CTRL{
 	/// <summary>
 	/// ctb is null until assigned; 26 is only the marshalled length.
 	/// </summary>
-	[ MarshalAs( UnmanagedType.ByValArray, SizeConst = 26 )]
+	[ MarshalAs( UnmanagedType.ByValArray, SizeConst = (int)GMADV_IX.GMADV_IX_CNT )]
 	public CHR_CTB[] 	ctb;		
 	public int			stage;
 }

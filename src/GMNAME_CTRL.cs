@@ -17,6 +17,6 @@ public class GMNAME_CTRL{
 	/// <summary>
 	/// The 107 length applies only to marshalling. ctb stays null until an array is assigned.
 	/// </summary>
-	[ MarshalAs( UnmanagedType.ByValArray, SizeConst = 107 )]
+	[ MarshalAs( UnmanagedType.ByValArray, SizeConst = (int)GMNM_IX.GMNM_IX_SC_CNT )]
 	public CHR_CTB[]	ctb;			
 }

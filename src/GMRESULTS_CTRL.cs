@@ -11,7 +11,7 @@ public struct GMRESULTS_CTRL
 	/// 75 entries, matching GMRES_IX_CNT, so there is one slot per GMRES_IX sprite. SizeConst only
 	/// shapes marshalling; the managed array still has to be allocated.
 	/// </summary>
-	[MarshalAs(UnmanagedType.ByValArray, SizeConst = 75)]
+	[MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)GMRES_IX.GMRES_IX_CNT)]
 	public CHR_CTB[] ctb;
 
 	public int cond;

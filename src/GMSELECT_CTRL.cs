@@ -6,7 +6,7 @@ public class GMSELECT_CTRL{
 	/// <summary>
 	/// The 78 slots start null, since CHR_CTB is a class.
 	/// </summary>
-	public CHR_CTB[] ctb = new CHR_CTB[ 78 ];
+	public CHR_CTB[] ctb = new CHR_CTB[ (int)GMTA.GM_TA_IX_MAX ];
 	public int	fid;	     
 	public int	grpno;	     
 	public int	cond;	     

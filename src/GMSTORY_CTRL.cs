@@ -2,7 +2,7 @@ public class GMSTORY_CTRL{
 	/// <summary>
 	/// Nine control-block slots, all null until each CHR_CTB is created.
 	/// </summary>
-	public CHR_CTB [] ctb = new CHR_CTB[ 9 ];	       
+	public CHR_CTB [] ctb = new CHR_CTB[ (int)GMSTORY_IX.GMSTORY_IX_CNT ];	       
 	public string	msgtmp;		          
 	public int		grpno;		          
 	public int		fid;		          

@@ -98,8 +98,8 @@ public static void game_adv_init(int mode)
 
 	// All 26 slots are created up front because _UpdateAdvParts and _ClrAdvPartsOne read status on
 	// every slot without a null check.
-	G_AdvCtrl.ctb = new CHR_CTB[26];
-	for (i = 0; i < 26; i++)
+	G_AdvCtrl.ctb = new CHR_CTB[(int)GMADV_IX.GMADV_IX_CNT];
+	for (i = 0; i < (int)GMADV_IX.GMADV_IX_CNT; i++)
 	{
 		G_AdvCtrl.ctb[i] = new CHR_CTB();
 	}
@@ -226,7 +226,7 @@ public static void _UpdateAdvParts()
 	CHR_CTB ctb;
 	int i;
 
-	for ( i = 0 ; i < 26 ; i++ ) {
+	for ( i = 0 ; i < (int)GMADV_IX.GMADV_IX_CNT ; i++ ) {
 		ctb = G_AdvCtrl.ctb[i];
 		if ( (ctb.status & 0x01) != 0 ) {
 			GlobalMembersChrctrl.ChrAnimeExec12(ref ctb, null);
@@ -369,7 +369,7 @@ public static void game_adv_main()
 						pos.x = G_AdvCtrl.pos.x + G_AdvMoveOfs[G_AdvCtrl.stage].x * G_AdvCtrl.move_fm / 120f;
 						pos.y = G_AdvCtrl.pos.y + G_AdvMoveOfs[G_AdvCtrl.stage].y * G_AdvCtrl.move_fm / 120f;
 					}
-					GlobalMembersChrctrl.SetChrPos(ref G_AdvCtrl.ctb[24], pos);
+					GlobalMembersChrctrl.SetChrPos(ref G_AdvCtrl.ctb[(int)GMADV_IX.GMADV_IX_SAYUKI], pos);
 					break;
 				case 3:
 					if ( G_AdvCtrl.wait_ct-- <= 0 ) {
@@ -409,7 +409,7 @@ public static void game_adv_main()
 			GlobalMembersBgctrl.bg_off(0);
 			// Every slot must be live here; a slot already freed is set to null by
 			// _ClrAdvPartsCnt, so a second call would dereference null.
-			_ClrAdvPartsCnt(0, 26-1);
+			_ClrAdvPartsCnt(0, (int)GMADV_IX.GMADV_IX_CNT-1);
 
 			// Stage 8 reached: play the win or lose story by mode, then reset the stage to 0 and
 			// count a loop.

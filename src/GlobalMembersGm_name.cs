@@ -58,7 +58,7 @@ public static class GlobalMembersGm_name
 		CHR_CTB ctb = new CHR_CTB();
 		int sprix;
 
-		for (sprix = 0; sprix < 98 + 9; sprix++)
+		for (sprix = 0; sprix < (int)GMNM_IX.GMNM_IX_SC_CNT; sprix++)
 		{
 			ctb = G_NameCtrl.ctb[sprix];
 
@@ -248,8 +248,8 @@ public static class GlobalMembersGm_name
 		int i;
 
 		//エントリー選択画面のグループ
-		G_NameCtrl.ctb = new CHR_CTB[98 - 97 + 98 - 2 + 1 + 9];
-		for (i = 0; i < 98 - 97 + 98 - 2 + 1 + 9; i++)
+		G_NameCtrl.ctb = new CHR_CTB[(int)GMNM_IX.GMNM_IX_SC_CNT];
+		for (i = 0; i < (int)GMNM_IX.GMNM_IX_SC_CNT; i++)
 		{
 			G_NameCtrl.ctb[i] = new CHR_CTB();
 		}

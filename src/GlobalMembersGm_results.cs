@@ -19,8 +19,8 @@ public static class GlobalMembersGm_results
 	{
 		CHR_CTB_SETPARA work = new CHR_CTB_SETPARA();
 
-		G_Result.ctb = new CHR_CTB[75];
-		for (int i = 0; i < 75; i++)
+		G_Result.ctb = new CHR_CTB[(int)GMRES_IX.GMRES_IX_CNT];
+		for (int i = 0; i < (int)GMRES_IX.GMRES_IX_CNT; i++)
 		{
 			G_Result.ctb[i] = new CHR_CTB();
 			// Part 57 stays uninitialised here so it does not appear until the collectible count
@@ -66,7 +66,7 @@ public static class GlobalMembersGm_results
 	/// </summary>
 	public static void _UpdateResultParts()
 	{
-		for (int i = 0; i < 75; i++)
+		for (int i = 0; i < (int)GMRES_IX.GMRES_IX_CNT; i++)
 		{
 			if ((G_Result.ctb[i].status & 1) != 0)
 			{
@@ -85,7 +85,7 @@ public static class GlobalMembersGm_results
 	public static void _ClrResultUsePartsAll()
 	{
 		UnityEngine.Debug.Log("_ClrResultUsePartsAll()");
-		for (int i = 0; i < 75; i++)
+		for (int i = 0; i < (int)GMRES_IX.GMRES_IX_CNT; i++)
 		{
 			if ((G_Result.ctb[i].status & 1) != 0)
 			{

@@ -50,7 +50,7 @@ public static class GlobalMembersGm_select
 
 		// 78 is the size of g_sel_ctrl.ctb. Slots whose bit 0x01 is clear are not active and are
 		// skipped.
-		for (var i = 0; i < 78; i++)
+		for (var i = 0; i < (int)GMTA.GM_TA_IX_MAX; i++)
 		{
 			cctb = g_sel_ctrl.ctb[i];
 			if ((cctb.status & 0x01) != 0)
@@ -67,7 +67,7 @@ public static class GlobalMembersGm_select
 	{
 		CHR_CTB cctb = new CHR_CTB();
 
-		for (var i = 0; i < 78; i++)
+		for (var i = 0; i < (int)GMTA.GM_TA_IX_MAX; i++)
 		{
 			cctb = g_sel_ctrl.ctb[i];
 			if ((cctb.status & 0x01) != 0)
@@ -232,13 +232,13 @@ public static class GlobalMembersGm_select
 			switch (ip)
 			{
 				case 0: // ｲｯﾎﾟｰ
-					base_obj = 16;
+					base_obj = (int)GMTA.GMTA_G_NO0;
 					break;
 				case 1: // ｻﾝﾁｮｸ
-					base_obj = 26;
+					base_obj = (int)GMTA.GMTA_Y_NO0;
 					break;
 				default: // ｻｲｺｳ
-					base_obj = 36;
+					base_obj = (int)GMTA.GMTA_B_NO0;
 					break;
 			}
 
@@ -316,7 +316,7 @@ public static class GlobalMembersGm_select
 		G_select_mode = (int) (GMSELECT.GMSELECT_INIT);
 
 		// 本体初期化
-		for (var ip = 0; ip < 78; ip++)
+		for (var ip = 0; ip < (int)GMTA.GM_TA_IX_MAX; ip++)
 		{
 			g_sel_ctrl.cond = 0;
 			// All 78 control blocks are replaced. Without this, objects from a previous visit

@@ -47,7 +47,7 @@ public static class GlobalMembersGm_story
 
 	public static void _GmStoryClrObj()
 	{
-		for (int i = 1; i <= 8; i++)
+		for (int i = 1; i <= (int)GMSTORY_IX.GMSTORY_IX_PART8; i++)
 		{
 			GlobalMembersChrctrl.DelChrCtrl(ref G_GmStory.ctb[i]);
 		}
@@ -76,7 +76,7 @@ public static class GlobalMembersGm_story
 	public static void _GmStoryObjDisp()
 	{
 		CHR_CTB pctb = new CHR_CTB();
-		for (int i = 0; i < 9; i++)
+		for (int i = 0; i < (int)GMSTORY_IX.GMSTORY_IX_CNT; i++)
 		{
 			pctb = G_GmStory.ctb[i];
 			if ((pctb.status & 1) != 0)
@@ -256,7 +256,7 @@ public static class GlobalMembersGm_story
 		if (GlobalMembersFadedisp.allfade_check() == 3)
 		{
 			GlobalMembersBgctrl.bg_off(0);
-			for (int i = 0; i < 9; i++)
+			for (int i = 0; i < (int)GMSTORY_IX.GMSTORY_IX_CNT; i++)
 			{
 				GlobalMembersChrctrl.DelChrCtrl(ref G_GmStory.ctb[i]);
 			}
@@ -309,7 +309,7 @@ public static class GlobalMembersGm_story
 		G_GmStory.mojiwait = 0;
 		G_GmStory.pagewait = 0;
 		G_GmStory.mode = mode;
-		for (int i = 0; i < 9; i++)
+		for (int i = 0; i < (int)GMSTORY_IX.GMSTORY_IX_CNT; i++)
 		{
 			G_GmStory.ctb[i] = new CHR_CTB();
 		}

@@ -13,14 +13,14 @@ public class chrdata : MonoBehaviour {
 	/// <summary>
 	/// Dimensions are [group 0-131, language 0-1, pattern 0-299].
 	/// </summary>
-	private	static	Sprite[,,] sprptn_buf	=	new Sprite[132,2,MAX_SPRPTN];
+	private	static	Sprite[,,] sprptn_buf	=	new Sprite[chr_no.GRP_CHR_MAX,2,MAX_SPRPTN];
 	private	static	Sprite	spr_bg	=	null;
-	static	public	GameObject[]	spr_buffer	=	new GameObject[132];		// シナリオ上で立ちキャラや背景として識別される
+	static	public	GameObject[]	spr_buffer	=	new GameObject[chr_no.GRP_CHR_MAX];		// シナリオ上で立ちキャラや背景として識別される
 	private	static	bool	isSpriteAllLoad	=	false;
 	private	static	bool	isBgSpriteAllLoad = false;
 
 	static public GameObject	spr_template;
-	public	static	GRP_DATA[]	grp_buffer	=	new GRP_DATA[132];		// グラフィックファイルとしての単位
+	public	static	GRP_DATA[]	grp_buffer	=	new GRP_DATA[chr_no.GRP_CHR_MAX];		// グラフィックファイルとしての単位
 
 	// ゲーム中の再生ファイルはこれを切り替えながらやるべしだけど、同時に読むファイルは４つ程度にとどめましょう
 	static	int[] loading_order =	{0, 78, 79, 80, 129, 51, 126, 10, 12, 13, 14, 15, 16, 17, 18, 19, 20, 24, 27, 28, 29, 30, 31, 35, 48, 77, 97, 98, 99, 100, 101, 102, 103, 104, 105, 106, 107, 108, 109, 110, 111, 112, 113, 114, 116, 117, 118, 119, 120, 121, 122, 123, 81, 82, 83, 84, 85, 86, 87, 88, 125, 127, 128, 130, 131, 53, 54, 55, 56, 57,};
@@ -59,7 +59,7 @@ public class chrdata : MonoBehaviour {
 		}
 		// -1 is handled above as the background. Any other out-of-range group yields null rather
 		// than throwing.
-		if (grp_no < 0 || grp_no >= 132)		return	null;
+		if (grp_no < 0 || grp_no >= chr_no.GRP_CHR_MAX)		return	null;
 		if (kd >= MAX_SPRPTN)		return	null;
 		// Look for the current language's sprite first. If that slot is empty, fall back to the
 		// language-0 set, so groups with only one language work in every language.
