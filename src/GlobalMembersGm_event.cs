@@ -394,7 +394,7 @@ public static class GlobalMembersGm_event
 			GlobalMembersGamemain.game_status_bosson();
 			GlobalMembersGm_tmene.ClearTmEne();
 			GlobalMembersGamemain.game_status_eventon();	
-			if (GlobalMembersGamemain.game_get_mode() != 1)
+			if (GlobalMembersGamemain.game_get_mode() != (int)GM_MODE.GM_MODE_TIME)
 			{
 				GlobalMembersGm_eneobj.SetEneObjClear(false);
 				GlobalMembersGm_itemobj.UpdateItemObjDelChk(true);
@@ -402,7 +402,7 @@ public static class GlobalMembersGm_event
 			
 			// Mode 1 always uses the G_BossGrpNoL table. It also refreshes the players and map
 			// objects once so they are drawn while the event freezes play.
-			if (GlobalMembersGamemain.game_get_mode() == 1)
+			if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 			{
 				boss_grp = GlobalMembersGm_param.G_BossGrpNoL[evept.boss];
 				
@@ -413,7 +413,7 @@ public static class GlobalMembersGm_event
 					GlobalMembersGm_sayo.UpdateSayoAnm3(0);
 					GlobalMembersGm_sayo.UpdateSayoDisp(0);
 					
-					if (GlobalMembersGamemain.game_get_play() == 0)
+					if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 					{
 						GlobalMembersGm_kon.UpdateKonAnm12();
 						GlobalMembersGm_kon.UpdateKonAnm3();
@@ -443,11 +443,11 @@ public static class GlobalMembersGm_event
 				// Outside mode 1, the choice depends on loop, stage and level. Boss 7 on the first
 				// loop, at a level other than 1, uses the normal table. Stage 7, later loops and
 				// level 1 use the L table.
-				if ((GlobalMembersGamemain.game_get_loop() == 0) && (evept.boss == 7) && (GlobalMembersGamemain.game_get_level() != 1))
+				if ((GlobalMembersGamemain.game_get_loop() == 0) && (evept.boss == 7) && (GlobalMembersGamemain.game_get_level() != (int)GM_LEVEL.GM_LEVEL_HELL))
 				{
 					boss_grp = GlobalMembersGm_param.G_BossGrpNo[evept.boss];
 				}
-				else if ((GlobalMembersGamemain.game_get_stage() == 7) || (GlobalMembersGamemain.game_get_loop() > 0) || (GlobalMembersGamemain.game_get_level() == 1))
+				else if ((GlobalMembersGamemain.game_get_stage() == 7) || (GlobalMembersGamemain.game_get_loop() > 0) || (GlobalMembersGamemain.game_get_level() == (int)GM_LEVEL.GM_LEVEL_HELL))
 				{
 					boss_grp = GlobalMembersGm_param.G_BossGrpNoL[evept.boss];
 				}
@@ -579,7 +579,7 @@ public static class GlobalMembersGm_event
 
 			GlobalMembersGm_bossobj.SetBossPanelON(boss);
 
-			if (GlobalMembersGamemain.game_get_mode() == 1)
+			if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 				GlobalMembersGm_sysobj.CntPlayTime();
 
 			G_GmEvent.eve_sts[G_GmEvent.eve_ix].status |= 4;
@@ -602,7 +602,7 @@ public static class GlobalMembersGm_event
 					}
 					else
 					{
-						if (GlobalMembersGamemain.game_get_mode() == 1)
+						if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 							GlobalMembersGm_sysobj.CntPlayTime();
 					}
 					break;
@@ -612,7 +612,7 @@ public static class GlobalMembersGm_event
 					{
 						GlobalMembersGamemain.game_status_eventon();
 
-						if (GlobalMembersGamemain.game_get_mode() == 1)
+						if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 						{
 							boss = GlobalMembersGm_bossobj.GetBossGrpID();
 							if(104 >= boss && boss >= 97)
@@ -634,7 +634,7 @@ public static class GlobalMembersGm_event
 					else
 						boss -= 105;
 
-					if (GlobalMembersGamemain.game_get_mode() != 1)
+					if (GlobalMembersGamemain.game_get_mode() != (int)GM_MODE.GM_MODE_TIME)
 					{
 						// On stage 7, event flags 1 to 9 are cleared and only flag 1+boss is set,
 						// so exactly one of them records which boss was beaten.
@@ -703,7 +703,7 @@ public static class GlobalMembersGm_event
 						for (i = 0; i <= GlobalMembersGamemain.game_get_play (); i++)
 							GlobalMembersGm_sayo.SetSayoGodOFF(i);
 						
-						if (GlobalMembersGamemain.game_get_mode() == 1)
+						if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 						{
 							if (GlobalMembersGm_timeplay.ChkTaAll() == 0 || (GlobalMembersGm_timeplay.ChkTaAll() == 1 && G_GmEvent.boss_no == 7))
 								GlobalMembersGm_sysobj.InitLastTA();
@@ -715,13 +715,13 @@ public static class GlobalMembersGm_event
 					
 
 				case 4:
-					if (GlobalMembersGamemain.game_get_mode() == 1)
+					if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 					{
 						if (GlobalMembersGm_timeplay.ChkTaAll()==0 || (GlobalMembersGm_timeplay.ChkTaAll() == 1 && G_GmEvent.boss_no == 7))
 							GlobalMembersGm_sysobj.UpdateLastTA();
 					}
 
-					if (GlobalMembersGamemain.game_get_mode() != 1)
+					if (GlobalMembersGamemain.game_get_mode() != (int)GM_MODE.GM_MODE_TIME)
 					{
 						if (G_GmEvent.ball_ix < 30)
 						{
@@ -807,7 +807,7 @@ public static class GlobalMembersGm_event
 
 		if ((G_GmEvent.eve_sts[G_GmEvent.eve_ix].status & 4) == 0)
 		{
-			if (GlobalMembersGamemain.game_get_mode() == 1)
+			if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 			{
 				GlobalMembersGm_timeplay.SetTaEnd();
 			}
@@ -861,7 +861,7 @@ public static class GlobalMembersGm_event
 			GlobalMembersGm_stgplay.G_GmStg.delrect.h = 1248;
 
 			
-			if (GlobalMembersGamemain.game_get_play() == 0)
+			if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 			{
 				GlobalMembersGm_stgplay.G_GmStg.pos [0].x = warp.p1dx;
 				GlobalMembersGm_stgplay.G_GmStg.pos [0].y = warp.p1dy;
@@ -889,7 +889,7 @@ public static class GlobalMembersGm_event
 			GlobalMembersGm_stgplay.G_GmStg.delrect.h = 1248;
 
 			
-			if (GlobalMembersGamemain.game_get_play() == 0)
+			if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 			{
 				GlobalMembersGm_sayoact.SayoAct_ClrChargeForce(0);
 				GlobalMembersGm_sayoact.SayoAct_ClrTimer(0);
@@ -1612,7 +1612,7 @@ public static class GlobalMembersGm_event
 				
 				GlobalMembersGm_shadow.FlashShadowObj();
 				
-				if (GlobalMembersGamemain.game_get_play() == 0)
+				if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 				{
 					GlobalMembersGm_sayo.UpdateSayoAnm12(0);
 					GlobalMembersGm_kon.UpdateKonAnm12();
@@ -1687,7 +1687,7 @@ public static class GlobalMembersGm_event
 				GlobalMembersGm_itemobj.UpdateItemObjDelChk(false);
 				GlobalMembersGm_efcobj.UpdateEfcObjDelChk();
 				
-				if (GlobalMembersGamemain.game_get_play() == 0)
+				if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 				{
 					GlobalMembersGm_sayo.UpdateSayoAnm3(0);
 					GlobalMembersGm_kon.UpdateKonAnm3();
@@ -1705,7 +1705,7 @@ public static class GlobalMembersGm_event
 				GlobalMembersGm_efcobj.UpdateEfcObjAnm3();
 				
 				
-				if (GlobalMembersGamemain.game_get_play() == 0)
+				if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 				{
 					GlobalMembersGm_sayo.UpdateSayoDisp(0);
 					GlobalMembersGm_kon.UpdateKonDisp();

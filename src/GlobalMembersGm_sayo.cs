@@ -149,7 +149,7 @@ public static class GlobalMembersGm_sayo
 	// 近い方のプレイヤー
 	public static int GetEffectivePlayer(float x, float y)
 	{
-		if (game_get_play() == 0 || GetSayoUseChk(1) == 0)
+		if (game_get_play() == (int)GM_PLAY.GM_PLAY_1P || GetSayoUseChk(1) == 0)
 		{
 			return 0;
 		}

@@ -338,7 +338,7 @@ public static class GlobalMembersGm_sayoact
 
                 // Fever return is only handled in single play, matching the fever start in
                 // SayoAct_ToTo.
-                if (game_get_play() == 0 &&
+                if (game_get_play() == (int)GM_PLAY.GM_PLAY_1P &&
                 G_Kon.cond == G_KON_COND_FIREDASH)
                 {
                     //コンアクト復帰
@@ -701,7 +701,7 @@ public static class GlobalMembersGm_sayoact
             otherplay = (play == 0) ? 1 : 0;
 
             //２人プレイで死んだプレーヤーの生存フラグがない時はコンテニュー処理しない
-            if (game_get_play() == 0 || (game_get_play() == 1 && (G_Sayo[otherplay].status & SAYO_STS_LOCK_SAYOBEAM) != 0))
+            if (game_get_play() == (int)GM_PLAY.GM_PLAY_1P || (game_get_play() == (int)GM_PLAY.GM_PLAY_2P && (G_Sayo[otherplay].status & SAYO_STS_LOCK_SAYOBEAM) != 0))
             {
                 if (game_get_mode() == TIMETRIALMODE)
                 {
@@ -724,7 +724,7 @@ public static class GlobalMembersGm_sayoact
                     }
 
                     //ゲームオーバー処理
-                    G_stg_mode = 6;
+                    G_stg_mode = (int)GMSTG.GMSTG_MISS;
                 }
             }
             else
@@ -915,7 +915,7 @@ public static class GlobalMembersGm_sayoact
             //ファイアモーション終了
 
             //回数解除
-            if (game_get_play() == 0 &&
+            if (game_get_play() == (int)GM_PLAY.GM_PLAY_1P &&
             G_Kon.cond == G_KON_COND_AUTOMOVE)
             {
                 //フィーバー開始
@@ -1105,7 +1105,7 @@ public static class GlobalMembersGm_sayoact
         SndAllClear();
         SndBgmPlay(BGM_GMOVER);
 
-        if (game_get_play() == 0)
+        if (game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
         {
             // コン失敗
             KonActChg_Down();
@@ -1173,7 +1173,7 @@ public static class GlobalMembersGm_sayoact
 
         // Shots are cleared at once in single play, and in two-player only when the partner is not
         // active.
-        if (game_get_play() == 0)
+        if (game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
         {
             FudaobjForceClip();
         }
@@ -1366,7 +1366,7 @@ public static class GlobalMembersGm_sayoact
         //ともだちゲージも25以上で溜め中以外
 
         if (G_GameInfo.yuki_cnt[play] >= 25 && (G_Sayo[play].status & SAYO_STS_TOTO_EXE) == 0 &&
-        PadChkKey(play, globals.pad_toto, PAD_CHK_ON) != 0 && game_get_play() == 0)
+        PadChkKey(play, globals.pad_toto, PAD_CHK_ON) != 0 && game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
         {
             if (G_Kon.cond == G_KON_COND_AUTOMOVE)
             {

@@ -25,7 +25,7 @@ public static class GlobalMembersGm_stgplay
 			  }
 		 }
 
-		 if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+		 if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
 		 {
 			  if ((GlobalMembersGm_sayo.G_Sayo[0].sayoctb.status & 1) == 0) //非表示
 			  {
@@ -336,7 +336,7 @@ public static class GlobalMembersGm_stgplay
 			   GlobalMembersGamemain.G_GameInfo.yuki_cnt[play] = 0;//妖気カウンタクリア
 			   GlobalMembersGamemain.G_GameInfo.killct[play] = 0;//撃破数クリア
 
-			  if (GlobalMembersGamemain.game_get_mode() == 1)  //ＥＡＳＹ
+			  if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)  //ＥＡＳＹ
 			  {
 				   GlobalMembersGamemain.G_GameInfo.retry[play] = 1; //リトライ人数
 				   GlobalMembersGamemain.G_GameInfo.retry_REQ[play] = 1; //リトライ人数
@@ -475,20 +475,20 @@ public static class GlobalMembersGm_stgplay
 	{
 		GlobalMembersFadedisp.allfade_end();
 		System.GC.Collect();
-		G_stg_mode = 1; //次の状態に遷移
+		G_stg_mode = (int)GMSTG.GMSTG_INITSTA; //次の状態に遷移
 	}
 
 	public static void _GmStgInitSta() 
 	{
 		_StartStgMapLoad(); //ロード開始
-		G_stg_mode = 2; //次の状態に遷移
+		G_stg_mode = (int)GMSTG.GMSTG_MAPLOAD; //次の状態に遷移
 	}
 
 	public static void _GmStgMapLoad() 
 	{
 		if (_WaitStgMapLoad() == 0) //ロード完了
 		{
-			G_stg_mode = 3; //次の状態に遷移
+			G_stg_mode = (int)GMSTG.GMSTG_START; //次の状態に遷移
 		}
 	}
 	
@@ -504,7 +504,7 @@ public static class GlobalMembersGm_stgplay
 		GlobalMembersGamemain.game_clr_playtime(); //プレイ時間カウンタクリア
 		GlobalMembersGamemain.game_clr_combo(0); //コンボカウンタクリア
 		GlobalMembersGamemain.game_clr_combo(1); //コンボカウンタクリア
-		G_stg_mode = 4;//次の状態に遷移
+		G_stg_mode = (int)GMSTG.GMSTG_RESTART;//次の状態に遷移
 	}
 
 	public static void _GmStgMapRestart()
@@ -513,7 +513,7 @@ public static class GlobalMembersGm_stgplay
 		L3_StageRestart(); //リトライ時に戻るところまで初期化
 		SetStageStartPoint(GlobalMembersGamemain.G_GameInfo.restart_point);
 		GlobalMembersMapctrl.map_ctrl_stage_on();
-		if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
 		{
 			GlobalMembersGm_sayo.SetSayoInit(0);
 			GlobalMembersGm_kon.SetKonInit();
@@ -555,7 +555,7 @@ public static class GlobalMembersGm_stgplay
 		GmStgPlayBGM(); //BGMを入れる
 		GmStgHanaFly(); //花を表示するかどうか
 		GlobalMembersGm_sysobj.SetSysTitle(GlobalMembersGamemain.game_get_stage()); //ステージ名
-		G_stg_mode = 5;//次の状態に遷移
+		G_stg_mode = (int)GMSTG.GMSTG_MAPPLAY;//次の状態に遷移
 	}
 
 	public static void GmStgPlayBGM() //BGMを入れる
@@ -654,7 +654,7 @@ public static class GlobalMembersGm_stgplay
 // Pause input is read only outside movie events. In two-player play either pad's START pauses.
 if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃない時は、ＳＴＡＲＴ押した判定
 {
- if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+ if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
  {
 	  if (GlobalMembersPadctrl.PadChkKey(0,11,1)!=0) //ＳＴＡＲＴ
 	  {
@@ -684,7 +684,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 
  // An event may ask for a reload by setting mode 4. In that case the rest of this frame is
  // skipped, so objects are not touched mid-reload.
- if (G_stg_mode == 4) //リトライが入った後は終了
+ if (G_stg_mode == (int)GMSTG.GMSTG_RESTART) //リトライが入った後は終了
  {
 	 return;
  }
@@ -698,7 +698,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 
 
  /* インスタンス … HITしても動く */
- if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+ if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
  {
 	  GlobalMembersGm_sayo.ChkSayoKey(0); //左右キー
 	  GlobalMembersGm_kon.ChkKonKey();
@@ -710,7 +710,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
  }
 
  /* ボス以外は座標判定処理　プレイヤー */
- if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+ if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
  {
 	  GlobalMembersGm_sayo.UpdateSayoAnm12(0); //と・移動実行
 	  GlobalMembersGm_kon.UpdateKonAnm12(); //画面移動
@@ -741,7 +741,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
  _ChkBgMapScroll(); //スクロール
 
  /* ボス以外は座標判定処理　ＯＢＪのＨＩＴＣＨＫ */
- if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+ if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
  {
 	  GlobalMembersGm_sayo.UpdateSayoHitChk(0); //他ＯＢＪへのヒットチェック
 	  GlobalMembersGm_kon.UpdateKonHitChk(); //他ＯＢＪへのヒットチェック
@@ -771,7 +771,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
  GlobalMembersGm_itemobj.UpdateItemObjDelChk(false); //アイテム・サイズ判定
  GlobalMembersGm_efcobj.UpdateEfcObjDelChk(); //効果・サイズ判定
  /* ボス以外はアニメ更新処理 */
- if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+ if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
  {
 	  GlobalMembersGm_sayo.UpdateSayoAnm3(0); //プレイヤーの表示変更
 	  GlobalMembersGm_kon.UpdateKonAnm3(); //くもの表示変更
@@ -795,7 +795,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
  GlobalMembersGm_itemobj.UpdateItemObjAnm3();
  GlobalMembersGm_efcobj.UpdateEfcObjAnm3();
  /* ボス以外はディスプレイ更新処理 */
- if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+ if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
  {
 	  GlobalMembersGm_sayo.UpdateSayoDisp(0); //さよの表示位置更新
 	  GlobalMembersGm_kon.UpdateKonDisp(); //くもの表示位置更新
@@ -838,7 +838,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 	public static void _GmStgMapMiss() 
 	{
 		int play;
-		if (GlobalMembersGamemain.game_get_play()==0) //一人プレイ
+		if (GlobalMembersGamemain.game_get_play()==(int)GM_PLAY.GM_PLAY_1P) //一人プレイ
 		{
 			play = 0;		
 		}
@@ -866,13 +866,13 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			  if (GlobalMembersGamemain.game_status_bosschk() == 0) //ボス状態でない時
 			  {
 				   GmResetResource();
-				   G_stg_mode = 4; //次の状態に遷移
+				   G_stg_mode = (int)GMSTG.GMSTG_RESTART; //次の状態に遷移
 			  }
 			  else
 			  {
 				   GmClearResource();
 				   _StartStgMapLoad(); //ロード開始
-				   G_stg_mode = 7; //次の状態に遷移
+				   G_stg_mode = (int)GMSTG.GMSTG_MISSLOAD; //次の状態に遷移
 			  }
 		 }
 		 else
@@ -883,7 +883,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			  {
 				   GlobalMembersGm_sysobj.UpdateSysRetry(1,play);
 			  }
-			  G_stg_mode = 8; //コンテニューメニューへ状態遷移
+			  G_stg_mode = (int)GMSTG.GMSTG_CONTINUE; //コンテニューメニューへ状態遷移
 		 }
 
 	}
@@ -894,7 +894,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		 {
 			  GlobalMembersGm_eneobj.SetEneObjInit(0);
 			  GlobalMembersGm_mapobj.SetMapObjInit();
-			  G_stg_mode = 4; //次の状態に遷移
+			  G_stg_mode = (int)GMSTG.GMSTG_RESTART; //次の状態に遷移
 		 }
 	}
 
@@ -912,7 +912,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		sety.hpnow = 1;
 		sety.hpmax = 1;
 		GlobalMembersChrctrl.InitChrCtrl(ref sety,ref G_GmStg.cont_ctb[0]);
-		G_stg_mode = 9; //次の状態に遷移または指定状態へ遷移
+		G_stg_mode = (int)GMSTG.GMSTG_CONTINUESEL; //次の状態に遷移または指定状態へ遷移
 		no_cnt = 0;
 	}
 
@@ -922,7 +922,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		int fadeflg;
 		fadeflg = 0;
 		//十字キー左
-		if ((GlobalMembersPadctrl.PadChkKey2(0,17,1)!=0) || (GlobalMembersPadctrl.PadChkKey2(1,17,1)!=0 && GlobalMembersGamemain.game_get_play() == 1))
+		if ((GlobalMembersPadctrl.PadChkKey2(0,17,1)!=0) || (GlobalMembersPadctrl.PadChkKey2(1,17,1)!=0 && GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_2P))
 		{
 			if (G_GmStg.cont_cur != 0)
 			{
@@ -932,7 +932,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			}
 		}
 		//十字キー右
-		if ((GlobalMembersPadctrl.PadChkKey2(0,15,1)!=0) || (GlobalMembersPadctrl.PadChkKey2(1,15,1)!=0 && GlobalMembersGamemain.game_get_play() == 1))
+		if ((GlobalMembersPadctrl.PadChkKey2(0,15,1)!=0) || (GlobalMembersPadctrl.PadChkKey2(1,15,1)!=0 && GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_2P))
 		{
 			if (G_GmStg.cont_cur != 1)
 			{
@@ -954,7 +954,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			}
 		}
 		//決定キー、キャンセルキー
-		if ((GlobalMembersPadctrl.PadChkKey(0,globals.pad_ok,1)!= 0) || (GlobalMembersGamemain.game_get_play()==1 && GlobalMembersPadctrl.PadChkKey(1,globals.pad_ok,1)!= 0) || (GlobalMembersPadctrl.PadChkKey(0,12,1)!= 0 || GlobalMembersGamemain.game_get_play()==1 && GlobalMembersPadctrl.PadChkKey(1,12,1)!=0))
+		if ((GlobalMembersPadctrl.PadChkKey(0,globals.pad_ok,1)!= 0) || (GlobalMembersGamemain.game_get_play()==(int)GM_PLAY.GM_PLAY_2P && GlobalMembersPadctrl.PadChkKey(1,globals.pad_ok,1)!= 0) || (GlobalMembersPadctrl.PadChkKey(0,12,1)!= 0 || GlobalMembersGamemain.game_get_play()==(int)GM_PLAY.GM_PLAY_2P && GlobalMembersPadctrl.PadChkKey(1,12,1)!=0))
 		{
 			if (G_GmStg.cont_cur == 0)
 			{
@@ -980,7 +980,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		{
 			GlobalMembersFadedisp.allfade_set(0);
 			GlobalMembersFadedisp.allfadeout_start();
-			G_stg_mode = 10; //次の状態に遷移
+			G_stg_mode = (int)GMSTG.GMSTG_CONTINUEFADE; //次の状態に遷移
 		}
 
 	}
@@ -1024,17 +1024,17 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 						// checks 0x4000 as the play flag.
 						GlobalMembersGm_sayo.G_Sayo[play].status &= ~0x4001; //さよプレイフラグクリア
 				   }
-				   G_stg_mode = 4; //次の状態に遷移
+				   G_stg_mode = (int)GMSTG.GMSTG_RESTART; //次の状態に遷移
 			  }
 			  else //ボス状態の時
 			  {
 				   _StartStgMapLoad(); //ロード開始
-				   G_stg_mode = 11; //次の状態に遷移
+				   G_stg_mode = (int)GMSTG.GMSTG_CONTINUELOAD; //次の状態に遷移
 			  }
 		 }
 		 else //コンテニュー「なし」
 		 {
-			  G_stg_mode = 12; //次の状態に遷移
+			  G_stg_mode = (int)GMSTG.GMSTG_ENDCHK; //次の状態に遷移
 		 }
 
 	}
@@ -1048,7 +1048,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			  {
 				   GlobalMembersGm_sayo.G_Sayo[play].status &= ~0x4001; //さよプレイフラグクリア
 			  }
-			  G_stg_mode = 4; //次の状態に遷移
+			  G_stg_mode = (int)GMSTG.GMSTG_RESTART; //次の状態に遷移
 		 }
 	}
 
@@ -1070,15 +1070,15 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			GlobalMembersChrctrl.InitChrCtrl(ref sety,ref G_GmStg.cont_ctb[0]);
 			GlobalMembersGm_sound.SndSePlay(92); //サーチライト回転音
 			G_GmStg.wait_cnt = 180;
-			G_stg_mode = 13; //次の状態に遷移
+			G_stg_mode = (int)GMSTG.GMSTG_ENDCHK1; //次の状態に遷移
 
-			GlobalMembersGm_story.G_GmStory.cond = 7;
+			GlobalMembersGm_story.G_GmStory.cond = (int)GMSTORY.GMSTORY_ENDCHK1;
 			Debug.Log("GMSTORY.GMSTORY_ENDCHK1");
 		}
 		else //ヘルモード ステージセレクト追加
 		{
-			G_stg_mode = 14; //次の状態に遷移
-			GlobalMembersGm_story.G_GmStory.cond = 8;
+			G_stg_mode = (int)GMSTG.GMSTG_ENDCHKSTG; //次の状態に遷移
+			GlobalMembersGm_story.G_GmStory.cond = (int)GMSTORY.GMSTORY_ENDCHKSTG;
 			Debug.Log("GMSTORY.GMSTORY_ENDCHKSTG");
 		}
 	}
@@ -1089,8 +1089,8 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		 if (--G_GmStg.wait_cnt <= 0)
 		 {
 			  GlobalMembersChrctrl.DelChrCtrl(ref G_GmStg.cont_ctb[0]);
-			  G_stg_mode = 14; //次の状態に遷移
-			  GlobalMembersGm_story.G_GmStory.cond = 8;
+			  G_stg_mode = (int)GMSTG.GMSTG_ENDCHKSTG; //次の状態に遷移
+			  GlobalMembersGm_story.G_GmStory.cond = (int)GMSTORY.GMSTORY_ENDCHKSTG;
 				Debug.Log("GMSTORY.GMSTORY_ENDCHKSTG");
 		}
 		 else
@@ -1124,14 +1124,14 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			 GlobalMembersChrctrl.InitChrCtrl(ref sety, ref G_GmStg.cont_ctb[0]);
 			 GlobalMembersGm_sound.SndSePlay(92); //サーチライト回転音
 			 G_GmStg.wait_cnt = 180;
-			 G_stg_mode = 15; //次の状態に遷移
-			GlobalMembersGm_story.G_GmStory.cond = 9;
+			 G_stg_mode = (int)GMSTG.GMSTG_ENDCHKSTG1; //次の状態に遷移
+			GlobalMembersGm_story.G_GmStory.cond = (int)GMSTORY.GMSTORY_ENDCHKSTG1;
 				Debug.Log("GMSTORY.GMSTORY_ENDCHKSTG1");
 		}
 		else
 		{
-			G_stg_mode = 16; //次の状態に遷移
-			GlobalMembersGm_story.G_GmStory.cond = 5;
+			G_stg_mode = (int)GMSTG.GMSTG_ENDCHKEND; //次の状態に遷移
+			GlobalMembersGm_story.G_GmStory.cond = (int)GMSTORY.GMSTORY_END;
 		}
 	}
 
@@ -1140,8 +1140,8 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		 if (--G_GmStg.wait_cnt <= 0)
 		 {
 			  GlobalMembersChrctrl.DelChrCtrl(ref G_GmStg.cont_ctb[0]);
-			  G_stg_mode = 16; //次の状態に遷移
-			GlobalMembersGm_story.G_GmStory.cond = 5;
+			  G_stg_mode = (int)GMSTG.GMSTG_ENDCHKEND; //次の状態に遷移
+			GlobalMembersGm_story.G_GmStory.cond = (int)GMSTORY.GMSTORY_END;
 		}
 		 else
 		 {
@@ -1336,7 +1336,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		 G_GmStg.delrect.y = G_GmStg.screen.y - 400;
 		 G_GmStg.delrect.w = 640 + 400 + 400;
 		 G_GmStg.delrect.h = 448 + 400 + 400;
-		 if (GlobalMembersGamemain.game_get_play() == 0) //一人プレイ
+		 if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
 		 {
 			  G_GmStg.pos[0].x = map_evst.map_evst.start.p1dx;
 			  G_GmStg.pos[0].y = map_evst.map_evst.start.p1dy;
@@ -1417,8 +1417,8 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 	{
 		Debug.Log("game_stgplay_init:");
 		game_stginfo_clear();
-		GlobalMembersGamemain.G_GameMode = 6;
-		G_stg_mode = 0;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_STGPLAY;
+		G_stg_mode = (int)GMSTG.GMSTG_INIT;
 		GlobalMembersGamemain.game_saveflg_off();
 		GlobalMembersGamemain.game_clr_win(0); //１Ｐ勝利フラグクリア
 		GlobalMembersGamemain.game_clr_win(1); //２Ｐ勝利フラグクリア
@@ -1454,8 +1454,8 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 	}
 	public static void game_stgplay_result() //ゲームリザルト
 	{
-		GlobalMembersGamemain.G_GameMode = 6;
-		G_stg_mode = 1;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_STGPLAY;
+		G_stg_mode = (int)GMSTG.GMSTG_INITSTA;
 		GlobalMembersGamemain.G_GameInfo.yuki_cnt[0] = 0; //妖気カウンタクリア
 		GlobalMembersGamemain.G_GameInfo.yuki_cnt[1] = 0; //妖気カウンタクリア
 
@@ -1474,8 +1474,8 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 	}
 	public static void game_stgplay_return() //ステージ途中の簡易セーブ
 	{
-		GlobalMembersGamemain.G_GameMode = 6;
-		G_stg_mode = 1;
+		GlobalMembersGamemain.G_GameMode = (uint)GMODE.GMODE_STGPLAY;
+		G_stg_mode = (int)GMSTG.GMSTG_INITSTA;
 		GlobalMembersGamemain.G_GameInfo.stage = 0; //ステージナンバー
 		for (int play = 0; play <= GlobalMembersGamemain.game_get_play();play++)
 		{
@@ -1493,7 +1493,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 	{
 		// The unlock needs one-player play and at least 10 collected for this stage. It is checked
 		// before the stage number goes up, so it applies to the stage just cleared.
-		if ((GlobalMembersGamemain.game_get_play() == 0) && (GlobalMembersGamemain.game_get_youki(GlobalMembersGamemain.game_get_stage()) >= 10)) //条件を満した時
+		if ((GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) && (GlobalMembersGamemain.game_get_youki(GlobalMembersGamemain.game_get_stage()) >= 10)) //条件を満した時
 		{
 			GlobalMembersGamemain.game_taopen_on(GlobalMembersGamemain.game_get_stage()); //絶壁開放
 		}
@@ -1504,7 +1504,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		GlobalMembersMapctrl.map_ctrl_stage_off();
 		GlobalMembersBgctrl.bg_off(0); //悪霊カード背景の表示オフ
 		S2_StageSave(); //セーブを本格的に
-		if (GlobalMembersGamemain.game_get_play() == 1) //ふたりプレイ
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_2P) //ふたりプレイ
 		{
 			GlobalMembersGm_result2.game_result2_init();
 		}
@@ -1519,7 +1519,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 	}
 	public static void SetStageReload() //リトライ時に戻るところまで初期化へ遷移
 	{
-		G_stg_mode = 4;
+		G_stg_mode = (int)GMSTG.GMSTG_RESTART;
 	}
 
 

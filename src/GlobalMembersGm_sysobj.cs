@@ -84,9 +84,9 @@ public static class GlobalMembersGm_sysobj
 		G_SysLastBoadType[1] = -1;
 		_InitSysWall();
 
-		if (GlobalMembersGamemain.game_get_play() == 0)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
-			if (GlobalMembersGamemain.game_get_mode() == 1)
+			if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 			{
 				ii = 0;
 				while (ii < G_SysOBjTblTA.Length)
@@ -115,7 +115,7 @@ public static class GlobalMembersGm_sysobj
 		}
 		else
 		{
-			if (GlobalMembersGamemain.game_get_mode() == 1)
+			if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 			{
 				ii = 0;
 				while (ii < G_SysOBjTblTA2.Length)
@@ -145,7 +145,7 @@ public static class GlobalMembersGm_sysobj
 		}
 		// Time-attack mode shows the play clock in the score digits, so the score is never drawn
 		// there.
-		if (GlobalMembersGamemain.game_get_mode() != 1)
+		if (GlobalMembersGamemain.game_get_mode() != (int)GM_MODE.GM_MODE_TIME)
 		{
 			UpdateSysScore(1);
 		}
@@ -171,7 +171,7 @@ public static class GlobalMembersGm_sysobj
 		{
 			int padchk;
 			padchk = 0;
-			if (GlobalMembersGamemain.game_get_play() == 0)
+			if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 			{
 				if (GlobalMembersPadctrl.PadChkKey(0, 11, 1) != 0)
 				{
@@ -262,7 +262,7 @@ public static class GlobalMembersGm_sysobj
 				GlobalMembersChrctrl.ChrAnimeResetPos(ref G_SysObjCtb[59]);
 			}
 		}
-		if (GlobalMembersGamemain.game_get_mode() != 1)
+		if (GlobalMembersGamemain.game_get_mode() != (int)GM_MODE.GM_MODE_TIME)
 		{
 			UpdateSysScore(0);
 		}
@@ -358,7 +358,7 @@ public static class GlobalMembersGm_sysobj
 		{
 			GlobalMembersGamemain.G_GameInfo.score_REQ[play] = 99999999;
 		}
-		if (GlobalMembersGamemain.game_get_mode() != 1)
+		if (GlobalMembersGamemain.game_get_mode() != (int)GM_MODE.GM_MODE_TIME)
 		{
 			int rch;
 			// _Chk1UP compares pending against shown score, so both loops repeat until no
@@ -391,7 +391,7 @@ public static class GlobalMembersGm_sysobj
 		{
 			GlobalMembersGamemain.G_GameInfo.score_REQ[play] = 99999999;
 		}
-		if (GlobalMembersGamemain.game_get_mode() != 1)
+		if (GlobalMembersGamemain.game_get_mode() != (int)GM_MODE.GM_MODE_TIME)
 		{
 			int rch;
 			while ((rch = _Chk1UP(GlobalMembersGamemain.G_GameInfo.score_REQ[play], GlobalMembersGamemain.G_GameInfo.score[play], play)) != 0)
@@ -439,7 +439,7 @@ public static class GlobalMembersGm_sysobj
 	}
 	public static void ResetSysObj()
 	{
-		if (GlobalMembersGamemain.game_get_mode() != 1)
+		if (GlobalMembersGamemain.game_get_mode() != (int)GM_MODE.GM_MODE_TIME)
 		{
 			UpdateSysScore(1);
 		}
@@ -457,7 +457,7 @@ public static class GlobalMembersGm_sysobj
 	/// </summary>
 	public static void UpdateSysScore(int mode)
 	{
-		if (GlobalMembersGamemain.game_get_play() == 0)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			if (GlobalMembersGamemain.G_GameInfo.score[0] == GlobalMembersGamemain.G_GameInfo.score_REQ[0] && mode == 0)
 			{
@@ -505,7 +505,7 @@ public static class GlobalMembersGm_sysobj
 			GlobalMembersChrctrl.ChgChrAtrOFF(ref G_SysObjCtb[1 + ii]);
 		}
 		GlobalMembersChrctrl.ChgChrAtr(ref G_SysObjCtb[1 + ii + 1], tmp % 10);
-		if (GlobalMembersGamemain.game_get_play() == 0)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			// Shows the larger of saved hi score and the live score, so a new record shows at
 			// once.
@@ -624,7 +624,7 @@ public static class GlobalMembersGm_sysobj
 	}
 	public static void UpdateSysRetry(int mode, int play)
 	{
-		if (GlobalMembersGamemain.game_get_mode() == 1)
+		if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 		{
 			return;
 		}
@@ -932,7 +932,7 @@ public static class GlobalMembersGm_sysobj
 	}
 	public static void InitYukiBoad()
 	{
-		if (GlobalMembersGamemain.game_get_play() == 0)
+		if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 		{
 			SetYukiBoad(0, GlobalMembersGamemain.G_GameInfo.yuki_cnt[0]);
 		}
