@@ -390,7 +390,7 @@ public static class GlobalMembersGm_event
 		
 		if ((G_GmEvent.eve_sts[G_GmEvent.eve_ix].status & 4) == 0)
 		{
-			GlobalMembersGamemain.game_bgmsts_set(1);
+			GlobalMembersGamemain.game_bgmsts_set((int)GM_BGMSTS.GM_BGMSTS_BOSSFF);
 			GlobalMembersGamemain.game_status_bosson();
 			GlobalMembersGm_tmene.ClearTmEne();
 			GlobalMembersGamemain.game_status_eventon();	
@@ -439,7 +439,7 @@ public static class GlobalMembersGm_event
 			}
 			else
 			{
-				GlobalMembersGm_sound.SndBgmPlay(8);
+				GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_BOSSIN);
 				// Outside mode 1, the choice depends on loop, stage and level. Boss 7 on the first
 				// loop, at a level other than 1, uses the normal table. Stage 7, later loops and
 				// level 1 use the L table.
@@ -568,13 +568,13 @@ public static class GlobalMembersGm_event
 
 			if (boss == 7)
 			{
-				GlobalMembersGamemain.game_bgmsts_set(3);
-				GlobalMembersGm_sound.SndBgmPlay(10);
+				GlobalMembersGamemain.game_bgmsts_set((int)GM_BGMSTS.GM_BGMSTS_BOSSL);
+				GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_LASTBT);
 			}
 			else
 			{
-				GlobalMembersGamemain.game_bgmsts_set(2);
-				GlobalMembersGm_sound.SndBgmPlay(9);
+				GlobalMembersGamemain.game_bgmsts_set((int)GM_BGMSTS.GM_BGMSTS_BOSS);
+				GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_BOSS);
 			}
 
 			GlobalMembersGm_bossobj.SetBossPanelON(boss);
@@ -670,9 +670,9 @@ public static class GlobalMembersGm_event
 
 					if (GlobalMembersGm_youki.UpdateYouki() == 0)
 					{
-						GlobalMembersGamemain.game_bgmsts_set(4);
+						GlobalMembersGamemain.game_bgmsts_set((int)GM_BGMSTS.GM_BGMSTS_BOSSBB);
 						GlobalMembersGm_sound.SndBgmStop();
-						GlobalMembersGm_sound.SndSePlay(59);
+						GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_DEADBOSS2);
 
 						boss = GlobalMembersGm_bossobj.GetBossGrpID();
 						if(104 >= boss && boss >= 97)
@@ -685,7 +685,7 @@ public static class GlobalMembersGm_event
 						GlobalMembersGm_youki.StartYouki(2, boss, boss_pos);
 						GlobalMembersGamemain.game_earth_set(2);
 						GlobalMembersGm_bossobj.SetBossObjClear();
-						GlobalMembersGm_sound.SndBgmPlay(13);
+						GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_STAGECLR);
 						GlobalMembersGamemain.game_status_eventoff();
 
 						// After the explosion the event stays alive at least 360 more frames.

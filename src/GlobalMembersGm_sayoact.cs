@@ -1339,7 +1339,7 @@ public static class GlobalMembersGm_sayoact
         GetSayoDispPos(ref G_Sayo[play].blzz_pos, play);
         ChgChrAtr(ref G_Sayo[play].sayoctb, 24);
 
-        SndSePlay2(13, play);
+        SndSePlay2((int)SE_NO.SE_NO_BRIZZ, play);
 
         //ブロウゼログレネード所持数
         GlobalMembersGm_sysobj.UseYukiBoad(5, play);

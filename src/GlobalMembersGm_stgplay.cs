@@ -551,7 +551,7 @@ public static class GlobalMembersGm_stgplay
 		GlobalMembersGamemain.G_GameInfo.status = 0; //ゲームは始まっている
 		G_GmStg.stopcnt = 0;   //デバグ
 
-		GlobalMembersGamemain.game_bgmsts_set(0); //BGMの状態をリセットする
+		GlobalMembersGamemain.game_bgmsts_set((int)GM_BGMSTS.GM_BGMSTS_STAGE); //BGMの状態をリセットする
 		GmStgPlayBGM(); //BGMを入れる
 		GmStgHanaFly(); //花を表示するかどうか
 		GlobalMembersGm_sysobj.SetSysTitle(GlobalMembersGamemain.game_get_stage()); //ステージ名
@@ -575,13 +575,13 @@ public static class GlobalMembersGm_stgplay
 			  GmStgPlayBGM(); //BGMを入れる
 			  break;
 		 case GM_BGMSTS.GM_BGMSTS_BOSSFF: //ボス内のフェイクフェニックスを倒した
-			  GlobalMembersGm_sound.SndBgmPlay(8); //フェイクフェニックス内の音楽
+			  GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_BOSSIN); //フェイクフェニックス内の音楽
 			  break;
 		 case GM_BGMSTS.GM_BGMSTS_BOSS: //ボス内の音楽
-			  GlobalMembersGm_sound.SndBgmPlay(9); //ボス内の音楽
+			  GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_BOSS); //ボス内の音楽
 			  break;
 		 case GM_BGMSTS.GM_BGMSTS_BOSSL: //ボス内、Ｌ地点超えの音楽
-			  GlobalMembersGm_sound.SndBgmPlay(10); //Ｌ地点超え内の音楽
+			  GlobalMembersGm_sound.SndBgmPlay((int)BGM_NO.BGM_NO_LASTBT); //Ｌ地点超え内の音楽
 			  break;
 		 case GM_BGMSTS.GM_BGMSTS_BOSSBB: //ボスボスの音楽
 			  break;
@@ -927,7 +927,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			if (G_GmStg.cont_cur != 0)
 			{
 				G_GmStg.cont_cur = 0; //カーソル位置
-				GlobalMembersGm_sound.SndSePlay(105); //効果音を鳴らす
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR); //効果音を鳴らす
 				GlobalMembersChrctrl.ChgChrAtr(ref G_GmStg.cont_ctb[0],62); //０番目のグループの属性を変える
 			}
 		}
@@ -937,7 +937,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			if (G_GmStg.cont_cur != 1)
 			{
 				G_GmStg.cont_cur = 1; //カーソル位置
-				GlobalMembersGm_sound.SndSePlay(105); //効果音を鳴らす
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_CURSOR); //効果音を鳴らす
 				GlobalMembersChrctrl.ChgChrAtr(ref G_GmStg.cont_ctb[0],63); //０番目のグループの属性を変える
 				no_cnt = 0;
 			}
@@ -958,11 +958,11 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		{
 			if (G_GmStg.cont_cur == 0)
 			{
-				GlobalMembersGm_sound.SndSePlay(71);
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSOK);
 			}
 			else
 			{
-				GlobalMembersGm_sound.SndSePlay(72);
+				GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_SYSCANCEL);
 			}
 			fadeflg = 1;
 		}

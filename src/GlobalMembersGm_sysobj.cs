@@ -56,7 +56,7 @@ public static class GlobalMembersGm_sysobj
 			GlobalMembersGamemain.G_GameInfo.retry[play] = 10;
 		}
 		GlobalMembersGamemain.G_GameInfo.retry_REQ[play] = GlobalMembersGamemain.G_GameInfo.retry[play];
-		GlobalMembersGm_sound.SndSePlay(21);
+		GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET2);
 	}
 	public static void _InitSysWall()
 	{
@@ -423,7 +423,7 @@ public static class GlobalMembersGm_sysobj
 		{
 			GlobalMembersGamemain.G_GameInfo.retry_REQ[play] = 10;
 		}
-		GlobalMembersGm_sound.SndSePlay(21);
+		GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET2);
 	}
 	public static void DecSysRetry(int play)
 	{
