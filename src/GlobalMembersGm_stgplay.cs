@@ -656,14 +656,14 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 {
  if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) //一人プレイ
  {
-	  if (GlobalMembersPadctrl.PadChkKey(0,11,1)!=0) //ＳＴＡＲＴ
+	  if (GlobalMembersPadctrl.PadChkKey(0,(int)BTN.START,GlobalMembersPadctrl.PAD_CHK_TRG)!=0) //ＳＴＡＲＴ
 	  {
 		   GlobalMembersGm_sysobj.SetSysPause(); //ポーズ
 	  }
  }
  else //ふたりプレイ
  {
-	  if ((GlobalMembersPadctrl.PadChkKey(0,11,1)!=0) || (GlobalMembersPadctrl.PadChkKey(1,11,1)!=0)) //ＳＴＡＲＴ
+	  if ((GlobalMembersPadctrl.PadChkKey(0,(int)BTN.START,GlobalMembersPadctrl.PAD_CHK_TRG)!=0) || (GlobalMembersPadctrl.PadChkKey(1,(int)BTN.START,GlobalMembersPadctrl.PAD_CHK_TRG)!=0)) //ＳＴＡＲＴ
 	  {
 		   GlobalMembersGm_sysobj.SetSysPause(); //ポーズ
 	  }
@@ -922,7 +922,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 		int fadeflg;
 		fadeflg = 0;
 		//十字キー左
-		if ((GlobalMembersPadctrl.PadChkKey2(0,17,1)!=0) || (GlobalMembersPadctrl.PadChkKey2(1,17,1)!=0 && GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_2P))
+		if ((GlobalMembersPadctrl.PadChkKey2(0,(int)BTN.LT,GlobalMembersPadctrl.PAD_CHK_TRG)!=0) || (GlobalMembersPadctrl.PadChkKey2(1,(int)BTN.LT,GlobalMembersPadctrl.PAD_CHK_TRG)!=0 && GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_2P))
 		{
 			if (G_GmStg.cont_cur != 0)
 			{
@@ -932,7 +932,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			}
 		}
 		//十字キー右
-		if ((GlobalMembersPadctrl.PadChkKey2(0,15,1)!=0) || (GlobalMembersPadctrl.PadChkKey2(1,15,1)!=0 && GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_2P))
+		if ((GlobalMembersPadctrl.PadChkKey2(0,(int)BTN.RT,GlobalMembersPadctrl.PAD_CHK_TRG)!=0) || (GlobalMembersPadctrl.PadChkKey2(1,(int)BTN.RT,GlobalMembersPadctrl.PAD_CHK_TRG)!=0 && GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_2P))
 		{
 			if (G_GmStg.cont_cur != 1)
 			{
@@ -954,7 +954,7 @@ if (GlobalMembersGamemain.game_status_eventchk() == 0) //ムービーじゃな�
 			}
 		}
 		//決定キー、キャンセルキー
-		if ((GlobalMembersPadctrl.PadChkKey(0,globals.pad_ok,1)!= 0) || (GlobalMembersGamemain.game_get_play()==(int)GM_PLAY.GM_PLAY_2P && GlobalMembersPadctrl.PadChkKey(1,globals.pad_ok,1)!= 0) || (GlobalMembersPadctrl.PadChkKey(0,12,1)!= 0 || GlobalMembersGamemain.game_get_play()==(int)GM_PLAY.GM_PLAY_2P && GlobalMembersPadctrl.PadChkKey(1,12,1)!=0))
+		if ((GlobalMembersPadctrl.PadChkKey(0,globals.pad_ok,GlobalMembersPadctrl.PAD_CHK_TRG)!= 0) || (GlobalMembersGamemain.game_get_play()==(int)GM_PLAY.GM_PLAY_2P && GlobalMembersPadctrl.PadChkKey(1,globals.pad_ok,GlobalMembersPadctrl.PAD_CHK_TRG)!= 0) || (GlobalMembersPadctrl.PadChkKey(0,(int)BTN.SUBMIT,GlobalMembersPadctrl.PAD_CHK_TRG)!= 0 || GlobalMembersGamemain.game_get_play()==(int)GM_PLAY.GM_PLAY_2P && GlobalMembersPadctrl.PadChkKey(1,(int)BTN.SUBMIT,GlobalMembersPadctrl.PAD_CHK_TRG)!=0))
 		{
 			if (G_GmStg.cont_cur == 0)
 			{

@@ -173,14 +173,14 @@ public static class GlobalMembersGm_sysobj
 			padchk = 0;
 			if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 			{
-				if (GlobalMembersPadctrl.PadChkKey(0, 11, 1) != 0)
+				if (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.START, GlobalMembersPadctrl.PAD_CHK_TRG) != 0)
 				{
 					padchk = 1;
 				}
 			}
 			else
 			{
-				if (GlobalMembersPadctrl.PadChkKey(0, 11, 1) != 0 || GlobalMembersPadctrl.PadChkKey(1, 11, 1) != 0)
+				if (GlobalMembersPadctrl.PadChkKey(0, (int)BTN.START, GlobalMembersPadctrl.PAD_CHK_TRG) != 0 || GlobalMembersPadctrl.PadChkKey(1, (int)BTN.START, GlobalMembersPadctrl.PAD_CHK_TRG) != 0)
 				{
 					padchk = 1;
 				}
