@@ -154,7 +154,7 @@ public static class GlobalMembersGm_sysobj
 	public static void SetSysObjReset()
 	{
 		int ii;
-		for (ii = 0; ii < 60; ++ii)
+		for (ii = 0; ii < (int)SYS_IX.SYS_IX_CNT; ++ii)
 		{
 			GlobalMembersChrctrl.DelChrCtrl(ref G_SysObjCtb[ii]);
 		}
@@ -1288,7 +1288,7 @@ public static class GlobalMembersGm_sysobj
 		new CHR_CTB_SETPARA(0, 0, 0, 800, 600, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 0, 800, 600, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 105, 800, 600, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 0, 800, 600, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 0, 800, 600, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 105, 800, 600, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 0, 800, 600, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 0, 800, 600, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 34, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 66, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 98, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 130, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 162, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 194, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 226, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 258, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 67, 40, 374, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 30, 72, 374, 9, 0x100000, 0, 0),
 		new CHR_CTB_SETPARA(0, 0, 59, 374, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 406, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 438, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 470, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 502, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 534, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 566, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 59, 598, 412, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 68, 568, 374, 9, 0x100000, 0, 0), new CHR_CTB_SETPARA(0, 0, 30, 602, 374, 9, 0x100000, 0, 0)
 	};
-	public static CHR_CTB[] G_SysObjCtb = new CHR_CTB[60];
+	public static CHR_CTB[] G_SysObjCtb = new CHR_CTB[(int)SYS_IX.SYS_IX_CNT];
 	public static SYSOBJ_CTRL G_SysObjSts = new SYSOBJ_CTRL();
 	public static int[] G_SysLast1UPSync = new int[2];
 	public static int[] G_SysLastBoadType = new int[2];
