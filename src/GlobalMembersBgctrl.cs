@@ -11,39 +11,39 @@ public static class GlobalMembersBgctrl
 
 	public static void bg_init()
 	{
-		BG_CTB bg_CTB;
+		BG_CTB bg;
 		// An ftype, fno or fid of -1 means no picture is set, so the first bg_set always loads.
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; i < (int)BGNO.BGCTB_MAX; i++)
 		{
 			bg_ctb[i] = new BG_CTB();
-			bg_CTB = bg_ctb[i];
-			bg_CTB.ftype = -1;
-			bg_CTB.fno = -1;
-			bg_CTB.fid = -1;
-			bg_CTB.fade = 0u;
-			bg_CTB.sts = 0u;
-			bg_CTB.pic = 0u;
-			bg_CTB.goSprite = null;
+			bg = bg_ctb[i];
+			bg.ftype = -1;
+			bg.fno = -1;
+			bg.fid = -1;
+			bg.fade = 0u;
+			bg.sts = 0u;
+			bg.pic = 0u;
+			bg.goSprite = null;
 		}
 		GlobalMembersBgctrl.bg_flip = 0;
 	}
 
 	public static void bg_disp()
 	{
-		BG_CTB bG_CTB;
-		for (int i = 0; i < 2; i++)
+		BG_CTB bg;
+		for (int i = 0; i < (int)BGNO.BGCTB_MAX; i++)
 		{
-			bG_CTB = bg_ctb[i];
+			bg = bg_ctb[i];
 			// Runs once per frame. Only the low nibble selects the loading step; the flag bits are
 			// kept.
-			switch ((BGSTS)(bG_CTB.sts & 15u))
+			switch ((BGSTS)(bg.sts & 15u))
 			{
 			case BGSTS.BGSTS_RWAIT:
-				chrdata.go.LoadBgSprite(bG_CTB.fno);
-				bG_CTB.fid = 0;
-				if (bG_CTB.fid >= 0)
+				chrdata.go.LoadBgSprite(bg.fno);
+				bg.fid = 0;
+				if (bg.fid >= 0)
 				{
-					bG_CTB.sts = (bG_CTB.sts & 65520u | 2u);
+					bg.sts = (bg.sts & 65520u | (uint)BGSTS.BGSTS_READ);
 				}
 				break;
 			case BGSTS.BGSTS_READ:
@@ -52,94 +52,94 @@ public static class GlobalMembersBgctrl
 				{
 					break;
 				}
-				bG_CTB.goSprite = chrdata.GetBgSprite();
-				bG_CTB.layer = 11;
-				sprptnchr component = bG_CTB.goSprite.GetComponent<sprptnchr>();
+				bg.goSprite = chrdata.GetBgSprite();
+				bg.layer = 11;
+				sprptnchr component = bg.goSprite.GetComponent<sprptnchr>();
 				component.grp_no = -1;
 				component.ChangeSprite(0);
-				util.SpriteRenderSwitch(bG_CTB.goSprite, false);
+				util.SpriteRenderSwitch(bg.goSprite, false);
 				// State 5 marks the picture ready. bg_on ignores layers in earlier states.
-				bG_CTB.sts = (bG_CTB.sts & 65520u | 5u);
-				bG_CTB.fid = -1;
-				GlobalMembersBgctrl.bg_disp_loaded(bG_CTB, i);
+				bg.sts = (bg.sts & 65520u | (uint)BGSTS.BGSTS_READEND);
+				bg.fid = -1;
+				GlobalMembersBgctrl.bg_disp_loaded(bg, i);
 				break;
 			case BGSTS.BGSTS_READEND:
-				GlobalMembersBgctrl.bg_disp_loaded(bG_CTB, i);
+				GlobalMembersBgctrl.bg_disp_loaded(bg, i);
 				break;
 			}
 		}
 	}
 
-	private static void bg_disp_loaded(BG_CTB bG_CTB, int i)
+	private static void bg_disp_loaded(BG_CTB bg, int no)
 	{
 		// While the shown bit is clear, the sprite stays hidden and fades do not advance.
-		if ((bG_CTB.sts & 16u) == 0u)
+		if ((bg.sts & 16u) == 0u)
 		{
-			util.SpriteRenderSwitch(bG_CTB.goSprite, false);
+			util.SpriteRenderSwitch(bg.goSprite, false);
 			return;
 		}
-		if (bG_CTB.goSprite != null)
+		if (bg.goSprite != null)
 		{
-			float prio = sprctb.Layer2Prio(bG_CTB.layer);
-			util.PutGoSprite(bG_CTB.goSprite, 0f, 0f, 320, 224, prio);
-			util.SpriteRenderSwitch(bG_CTB.goSprite, true);
+			float prio = sprctb.Layer2Prio(bg.layer);
+			util.PutGoSprite(bg.goSprite, 0f, 0f, 320, 224, prio);
+			util.SpriteRenderSwitch(bg.goSprite, true);
 		}
-		if ((bG_CTB.sts & 64u) != 0u)
+		if ((bg.sts & 64u) != 0u)
 		{
-			if (bG_CTB.pic != 0u)
+			if (bg.pic != 0u)
 			{
-				bG_CTB.pic -= 1u;
+				bg.pic -= 1u;
 			}
-			if (bG_CTB.pic == 0u)
+			if (bg.pic == 0u)
 			{
-				bG_CTB.pic = 1u;
+				bg.pic = 1u;
 				// Each frame adds 16, so a fade-in reaches 128 after 8 frames and then clears both
 				// fade bits.
-				bG_CTB.fade += 16u;
-				if (bG_CTB.fade >= 128u)
+				bg.fade += 16u;
+				if (bg.fade >= 128u)
 				{
-					bG_CTB.fade = 0u;
-					bG_CTB.pic = 0u;
-					bG_CTB.sts &= 0xFFFFFF9Fu;
+					bg.fade = 0u;
+					bg.pic = 0u;
+					bg.sts &= 0xFFFFFF9Fu;
 				}
 			}
 		}
-		else if ((bG_CTB.sts & 32u) != 0u)
+		else if ((bg.sts & 32u) != 0u)
 		{
-			if (bG_CTB.pic != 0u)
+			if (bg.pic != 0u)
 			{
-				bG_CTB.pic -= 1u;
+				bg.pic -= 1u;
 			}
-			if (bG_CTB.pic == 0u)
+			if (bg.pic == 0u)
 			{
-				bG_CTB.pic = 1u;
-				if (bG_CTB.fade < 16u)
+				bg.pic = 1u;
+				if (bg.fade < 16u)
 				{
-					bG_CTB.fade = 0u;
+					bg.fade = 0u;
 				}
 				else
 				{
-					bG_CTB.fade -= 16u;
+					bg.fade -= 16u;
 				}
-				if (bG_CTB.fade == 0u)
+				if (bg.fade == 0u)
 				{
-					bG_CTB.fade = 0u;
+					bg.fade = 0u;
 					// When the fade-out ends, all flag bits are dropped and the layer is hidden.
-					bG_CTB.sts &= 15u;
-					bG_CTB.pic = 0u;
-					GlobalMembersBgctrl.bg_off(i);
+					bg.sts &= 15u;
+					bg.pic = 0u;
+					GlobalMembersBgctrl.bg_off(no);
 				}
 			}
 		}
-		int num = 128;
-		if ((bG_CTB.sts & 96u) != 0u)
+		int alpha128 = 128;
+		if ((bg.sts & 96u) != 0u)
 		{
-			num = (int)bG_CTB.fade;
+			alpha128 = (int)bg.fade;
 		}
 		// While fading, alpha is fade/128, so 48 gives 0.375. Otherwise the sprite is fully
 		// opaque.
-		float alpha = num / 128f;
-		util.SetSpriteAlpha(bG_CTB.goSprite, alpha);
+		float alpha = alpha128 / 128f;
+		util.SetSpriteAlpha(bg.goSprite, alpha);
 	}
 
 	/// <summary>
@@ -148,27 +148,27 @@ public static class GlobalMembersBgctrl
 	/// </summary>
 	public static int bg_set(int no, int type, int fno)
 	{
-		if (no >= 2)
+		if (no >= (int)BGNO.BGCTB_MAX)
 		{
 			return 0;
 		}
 		int result;
-		BG_CTB bG_CTB = GlobalMembersBgctrl.bg_ctb[no];
-		if (bG_CTB.ftype == type && bG_CTB.fno == fno)
+		BG_CTB bg = GlobalMembersBgctrl.bg_ctb[no];
+		if (bg.ftype == type && bg.fno == fno)
 		{
-			bG_CTB.pic = 0u;
-			bG_CTB.fade = 0u;
-			bG_CTB.sts = (bG_CTB.sts | 16u) & 0xFFFFFF9Fu;
-			util.SpriteRenderSwitch(bG_CTB.goSprite, true);
+			bg.pic = 0u;
+			bg.fade = 0u;
+			bg.sts = (bg.sts | 16u) & 0xFFFFFF9Fu;
+			util.SpriteRenderSwitch(bg.goSprite, true);
 			result = 2;
 		}
 		else
 		{
 			GlobalMembersBgctrl.bg_clear(no);
-			bG_CTB.ftype = type;
-			bG_CTB.fno = fno;
+			bg.ftype = type;
+			bg.fno = fno;
 			// 17 is the shown bit plus state 1.
-			bG_CTB.sts = 17u;
+			bg.sts = 17u;
 			result = 1;
 		}
 		return result;
@@ -179,7 +179,7 @@ public static class GlobalMembersBgctrl
 		UnityEngine.Debug.Log("bg_load() BGFNO : " + fno);
 		int result = GlobalMembersBgctrl.bg_set(no, type, fno);
 		// Drops the shown and fade bits so the picture loads without appearing.
-		if (no < 2)
+		if (no < (int)BGNO.BGCTB_MAX)
 		{
 			GlobalMembersBgctrl.bg_ctb[no].sts &= 15u;
 		}
@@ -188,7 +188,7 @@ public static class GlobalMembersBgctrl
 
 	public static void bg_on(int no)
 	{
-		if ((GlobalMembersBgctrl.bg_ctb[no].sts & 15u) < 5u)
+		if ((GlobalMembersBgctrl.bg_ctb[no].sts & 15u) < (uint)BGSTS.BGSTS_READEND)
 		{
 			return;
 		}
@@ -210,38 +210,38 @@ public static class GlobalMembersBgctrl
 
 	public static void bg_clear(int no)
 	{
-		BG_CTB bG_CTB = GlobalMembersBgctrl.bg_ctb[no];
-		if (bG_CTB.goSprite != null)
+		BG_CTB bg = GlobalMembersBgctrl.bg_ctb[no];
+		if (bg.goSprite != null)
 		{
-			UnityEngine.Object.Destroy(bG_CTB.goSprite);
+			UnityEngine.Object.Destroy(bg.goSprite);
 		}
-		bG_CTB.goSprite = null;
-		bG_CTB.ftype = -1;
-		bG_CTB.fno = -1;
-		bG_CTB.fid = -1;
-		bG_CTB.fade = 0u;
-		bG_CTB.sts = 0u;
-		bG_CTB.pic = 0u;
+		bg.goSprite = null;
+		bg.ftype = -1;
+		bg.fno = -1;
+		bg.fid = -1;
+		bg.fade = 0u;
+		bg.sts = 0u;
+		bg.pic = 0u;
 	}
 
 	public static int bg_fadein(int no, int type, int fno)
 	{
-		int num = GlobalMembersBgctrl.bg_set(no, type, fno);
-		if (num != 0)
+		int result = GlobalMembersBgctrl.bg_set(no, type, fno);
+		if (result != 0)
 		{
 			GlobalMembersBgctrl.bg_ctb[no].pic = 1u;
 			GlobalMembersBgctrl.bg_ctb[no].sts |= 64u;
 		}
-		return num;
+		return result;
 	}
 
 	public static void bg_fadeout(int no)
 	{
-		BG_CTB bG_CTB = GlobalMembersBgctrl.bg_ctb[no];
-		bG_CTB.sts |= 32u;
-		bG_CTB.pic = 1u;
+		BG_CTB bg = GlobalMembersBgctrl.bg_ctb[no];
+		bg.sts |= 32u;
+		bg.pic = 1u;
 		// Drops 16 per frame from fully opaque and ends after 8 frames.
-		bG_CTB.fade = 128u;
+		bg.fade = 128u;
 	}
 
 	public static int bg_fadechk(int no)
@@ -274,5 +274,5 @@ public static class GlobalMembersBgctrl
 		return (int)GlobalMembersBgctrl.bg_ctb[no].sts & 16;
 	}
 
-	public static BG_CTB[] bg_ctb = new BG_CTB[2];
+	public static BG_CTB[] bg_ctb = new BG_CTB[(int)BGNO.BGCTB_MAX];
 }
