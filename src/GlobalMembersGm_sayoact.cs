@@ -76,8 +76,8 @@ public static class GlobalMembersGm_sayoact
             // G_ChrCircleNock8 scaled by -2.
             G_EfcCtbSetpara.dx = G_Sayo[play].sayoctb.sctb[0].disp_pos.x + G_ChrCircleNock8[G_Sayo[play].dir_move, 0] * -2;
             G_EfcCtbSetpara.dy = G_Sayo[play].sayoctb.sctb[0].disp_pos.y + G_ChrCircleNock8[G_Sayo[play].dir_move, 1] * -2;
-            int result_0 = 0;
-            SetEfcObj(ref result_0);
+            int dummy = 0;
+            SetEfcObj(ref dummy);
         }
     }
 
@@ -1218,8 +1218,8 @@ public static class GlobalMembersGm_sayoact
         G_EfcCtbSetpara.local = 0;
         G_EfcCtbSetpara.dx = G_Sayo[play].sayoctb.sctb[0].disp_pos.x;
         G_EfcCtbSetpara.dy = G_Sayo[play].sayoctb.sctb[0].disp_pos.y;
-        int result_0 = 0;
-        SetEfcObj(ref result_0);
+        int dummy = 0;
+        SetEfcObj(ref dummy);
 
         G_Sayo[play].movinfo = SAYO_ST_DASH;
     }
