@@ -6,7 +6,7 @@ using XInputDotNetPure;
 /// read it without an instance.
 /// </summary>
 public class padman : SingletonMonoBehaviour<padman> {
-	private const int DEFALUT_CONTINUE_WAIT		= 5;
+	private const int DEFAULT_CONTINUE_WAIT		= 5;
 	private const int PORT_NUM					= 2;
 
 	public const uint PADMASK_BTN1				= (1u << 0);
@@ -39,7 +39,7 @@ public class padman : SingletonMonoBehaviour<padman> {
 	static uint[] _pbLast						= new uint[PORT_NUM];
 	static uint[] _pbNow						= new uint[PORT_NUM];
 	static uint[] _pbContinue					= new uint[PORT_NUM];
-	static int nContinueWait					= DEFALUT_CONTINUE_WAIT;
+	static int nContinueWait					= DEFAULT_CONTINUE_WAIT;
 	static int[] nContinueCount					= new int[PORT_NUM];
 	
 	static float[] _horzn						= new float[PORT_NUM];
@@ -185,7 +185,7 @@ public class padman : SingletonMonoBehaviour<padman> {
 			_pbContinue[port] = 0;
 			nContinueCount[port] = 0;
 		}
-		nContinueWait = DEFALUT_CONTINUE_WAIT;
+		nContinueWait = DEFAULT_CONTINUE_WAIT;
 	}
 
 	//==============================
