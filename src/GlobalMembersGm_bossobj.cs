@@ -167,7 +167,7 @@ public static void SetBossObjStart(float dx, float dy, int boss_grp_id) {
 	int hp = atr.def_hp;
 	// After the first loop, or on level 1, the boss gets 100 extra hit points. The same value
 	// seeds both hpmax and the maxhp used for the gauge quarters.
-	if (GlobalMembersGamemain.game_get_loop() > 0 || GlobalMembersGamemain.game_get_level() == 1) {
+	if (GlobalMembersGamemain.game_get_loop() > 0 || GlobalMembersGamemain.game_get_level() == (int)GM_LEVEL.GM_LEVEL_HELL) {
 		hp += 100;
 	}
 	// The gauge and the three digit sprites must exist before _SetBossLifeCT repositions and
@@ -453,7 +453,7 @@ public static void ChkFudaHitBoss(CHR_HIT_RECT[] fudahit) {
 				if ((GlobalMembersKikimath.IsHitRect(bossarea, fudahit[g_h])) != 0) {
 					// In single play all credit goes to player 0; otherwise it goes to the shot's
 					// owner.
-					if (GlobalMembersGamemain.game_get_play() == 0) {
+					if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) {
 						test = 0;
 					}
 					else {

@@ -379,7 +379,7 @@ public static class GlobalMembersGm_eneobj
 			{
 				// On a later loop or at level 1, enemies with more than 2 HP get double HP, e.g. 3
 				// becomes 6; enemies with 1 or 2 HP stay as they are.
-				if (GlobalMembersGamemain.game_get_loop() > 0 || GlobalMembersGamemain.game_get_level() == 1)
+				if (GlobalMembersGamemain.game_get_loop() > 0 || GlobalMembersGamemain.game_get_level() == (int)GM_LEVEL.GM_LEVEL_HELL)
 				{
 					if (G_EneObjCtrl[i].maxhp > 2)
 					{
@@ -1161,7 +1161,7 @@ public static class GlobalMembersGm_eneobj
 					if (GlobalMembersKikimath.IsHitRect(eneobjhit, fudahit[k]) != 0)
 					{
 						// In single play the score always goes to player 0, whoever owns the shot.
-						if (GlobalMembersGamemain.game_get_play() == 0)
+						if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 							play = 0;
 						else
 							play = GlobalMembersGm_stgplay.G_GmStg.shotinfo[k].play;

@@ -15,7 +15,7 @@ public static class GlobalMembersGm_itemobj
     /// Every slot needs a non-null ctb before _SetItemChrCTB or the update loops use it.
     /// SetItemObjInit ensures this.
     /// </summary>
-    public static ITEMOBJ_CTRL[] G_ItemObjCtrl = new ITEMOBJ_CTRL[45];
+    public static ITEMOBJ_CTRL[] G_ItemObjCtrl = new ITEMOBJ_CTRL[MAX_ITEMOBJ];
 
     //===========================================================================
     //	アイテム登録キャラクタ制御データのクリア
@@ -652,7 +652,7 @@ public static class GlobalMembersGm_itemobj
         }
         else	//動くアイテム
         {
-            for (rand = 5; rand < 45; rand++)
+            for (rand = 5; rand < MAX_ITEMOBJ; rand++)
             {
                 if (G_ItemObjCtrl[rand].status == (ushort)ITEMOBJ_CTRLSTS.ITEMOBJ_CTRLSTS_NONE)
                 {
@@ -691,7 +691,7 @@ public static class GlobalMembersGm_itemobj
         y = boss_pos.y - 48 + util.GetRandInt(0, 95);
 
         //アイテムを作る
-        if (GlobalMembersGamemain.game_get_play() == 0)
+        if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
         {
             GlobalMembersGm_itemobj.SetItemObj(GlobalMembersGm_param.G_SplashItemType[ix], x, y);
         }

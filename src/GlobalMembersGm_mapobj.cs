@@ -33,7 +33,7 @@ public static class GlobalMembersGm_mapobj
 				continue;
 			}
 
-			setpara.grpno = (short)GlobalMembersGm_mapobj.G_MapObjGrpNo[GlobalMembersGamemain.G_GameInfo.stage,(GlobalMembersGamemain.game_get_mode() == 1 ? 1 : 0)]; // 共通に変更
+			setpara.grpno = (short)GlobalMembersGm_mapobj.G_MapObjGrpNo[GlobalMembersGamemain.G_GameInfo.stage,(GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME ? 1 : 0)]; // 共通に変更
 			if ((objctrl.status & 16) != 0) //破壊されていたら破壊後の画像に
 			{
 				setpara.atrno = objctrl.deadatr;
@@ -622,10 +622,10 @@ public static class GlobalMembersGm_mapobj
 				continue;
 			}
 
-			setpara.grpno = (short)GlobalMembersGm_mapobj.G_MapObjGrpNo[GlobalMembersGamemain.G_GameInfo.stage,(GlobalMembersGamemain.game_get_mode() == 1 ? 1 : 0)];
+			setpara.grpno = (short)GlobalMembersGm_mapobj.G_MapObjGrpNo[GlobalMembersGamemain.G_GameInfo.stage,(GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME ? 1 : 0)];
 			if (mode == 0)
 			{
-				if (GlobalMembersGamemain.game_get_mode() == 1) // 共通ボスモードでは atr が 0 になる
+				if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME) // 共通ボスモードでは atr が 0 になる
 				{
 					setpara.atrno = 0;
 				}
@@ -636,7 +636,7 @@ public static class GlobalMembersGm_mapobj
 			}
 			else
 			{
-				if (GlobalMembersGamemain.game_get_mode() == 1)
+				if (GlobalMembersGamemain.game_get_mode() == (int)GM_MODE.GM_MODE_TIME)
 				{
 					setpara.atrno = 1;
 				}

@@ -433,7 +433,7 @@ public static class GlobalMembersGm_shotobj
 			par.hpnow = (short)GlobalMembersChrctrl.GetDefHp(grpid, atrno);
 			// In level 1, type 0 shots with more than 2 HP get double HP. For example, 3 HP
 			// becomes 6. An hpnow of -1 marks an indestructible shot and is never changed.
-			if (par.hpnow != -1 && type == 0 && GlobalMembersGamemain.game_get_level() == 1 && par.hpnow > 2)
+			if (par.hpnow != -1 && type == 0 && GlobalMembersGamemain.game_get_level() == (int)GM_LEVEL.GM_LEVEL_HELL && par.hpnow > 2)
 			{
 				par.hpnow <<= 1;
 			}
@@ -667,7 +667,7 @@ public static class GlobalMembersGm_shotobj
 					{
 						int play;
 						// In single play, every charm belongs to player 0.
-						if (GlobalMembersGamemain.game_get_play() == 0)
+						if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P)
 						{
 							play = 0;
 						}
@@ -1127,7 +1127,7 @@ public static class GlobalMembersGm_shotobj
 	/// </summary>
 	public static void SetReverseShot(int play, float dx, float dy)
 	{
-		if (GlobalMembersGamemain.game_get_loop() > 0 || GlobalMembersGamemain.game_get_level() == 1)
+		if (GlobalMembersGamemain.game_get_loop() > 0 || GlobalMembersGamemain.game_get_level() == (int)GM_LEVEL.GM_LEVEL_HELL)
 		{
 			if (play == 0)
 			{
