@@ -1520,7 +1520,7 @@ public static class GlobalMembersGm_eneobj
 							G_EneObjCtb[G_EneObjCtrl[i].ctbix].hitchk |= (1 << 1); /* 弾き飛ばし */
 							G_EneObjCtb[G_EneObjCtrl[i].ctbix].hpnow = 0;
 							G_EneObjCtrl[i].status |= 0x40;
-							GlobalMembersGm_sound.SndSePlay(15);
+							GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_TURARAHIT1);
 
 							GlobalMembersGm_efcobj.G_EfcCtbSetpara.grpno = 0;
 							GlobalMembersGm_efcobj.G_EfcCtbSetpara.layer = 7;
@@ -1559,7 +1559,7 @@ public static class GlobalMembersGm_eneobj
 								G_EneObjCtb[G_EneObjCtrl[i].ctbix].hitchk |= (1 << 1); /* 弾き飛ばし */
 								G_EneObjCtb[G_EneObjCtrl[i].ctbix].hpnow = 0;
 								G_EneObjCtrl[i].status |= 0x40;
-								GlobalMembersGm_sound.SndSePlay(15);
+								GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_TURARAHIT1);
 
 								GlobalMembersGm_efcobj.G_EfcCtbSetpara.grpno = 0;
 								GlobalMembersGm_efcobj.G_EfcCtbSetpara.layer = 7;

@@ -379,25 +379,25 @@ public static class GlobalMembersGm_itemobj
         {
             case ITEM_STS.ITEM_STS_01:	//ITEM_STS_KATAGURUMAD
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(20);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET1);
                 GlobalMembersGm_sayo.GetShotKantu(play);
                 GlobalMembersGm_sayo.SetSayoEfc(147, 7, pos.x, pos.y);
                 break;
             case ITEM_STS.ITEM_STS_02:	//ITEM_STS_BOMB
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(20);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET1);
                 GlobalMembersGm_sayo.GetShotBomb(play);
                 GlobalMembersGm_sayo.SetSayoEfc(146, 7, pos.x, pos.y);
                 break;
             case ITEM_STS.ITEM_STS_03:	//ITEM_STS_SANWAY
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(20);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET1);
                 GlobalMembersGm_sayo.GetShot3Way(play);
                 GlobalMembersGm_sayo.SetSayoEfc(144, 7, pos.x, pos.y);
                 break;
             case ITEM_STS.ITEM_STS_04://ITEM_STS_LIFE3
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(22);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET3);
                 // Three separate calls grant three lives.
                 GlobalMembersGm_sysobj.AddSysPlayLife(play);// 配列に変更
                 GlobalMembersGm_sysobj.AddSysPlayLife(play);// 配列に変更
@@ -407,31 +407,31 @@ public static class GlobalMembersGm_itemobj
             case ITEM_STS.ITEM_STS_06:	//ITEM_STS_LIFE_CUP
             case ITEM_STS.ITEM_STS_12:	//ITEM_STS_MAXHP
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(22);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET3);
                 GlobalMembersGm_sysobj.AddSysPlayLifeBoxPart(play);// 配列に変更
                 GlobalMembersGm_sayo.SetSayoEfc(151, 7, pos.x, pos.y);
                 break;
             case ITEM_STS.ITEM_STS_10:
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(21);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET2);
                 GlobalMembersGm_sysobj.AddSysPlayLife(play);// 配列に変更
                 GlobalMembersGm_sayo.SetSayoEfc(148, 7, pos.x, pos.y);
                 break;
             case ITEM_STS.ITEM_STS_11:
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(21);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET2);
                 GlobalMembersGm_sysobj.AddSysPlayLifeAll(play);// 配列に変更
                 GlobalMembersGm_sayo.SetSayoEfc(150, 7, pos.x, pos.y);
                 break;
             case ITEM_STS.ITEM_STS_13:
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(21);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET2);
                 GlobalMembersGm_sysobj.IncSysRetry(play);// 配列に変更
                 GlobalMembersGm_sayo.SetSayoEfc(152, 7, pos.x, pos.y);
                 break;
             case ITEM_STS.ITEM_STS_14://ITEM_STS_RENSYA
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(20);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET1);
                 GlobalMembersGm_sayo.GetShotRapid(play);
                 GlobalMembersGm_sayo.SetSayoEfc(145, 7, pos.x, pos.y);
                 break;
@@ -444,13 +444,13 @@ public static class GlobalMembersGm_itemobj
             case ITEM_STS.ITEM_STS_23:	//ITEM_STS_YUKIBALL_KAI_LFT
             case ITEM_STS.ITEM_STS_24:	//ITEM_STS_YUKIBALL_KAI_RGT
                 //効果音は 出るまで待っていただけそ
-                GlobalMembersGm_sound.SndSePlay(20);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET1);
                 //ボールを作る
                 GlobalMembersGm_sayo.GetYukiBall(play, itemno);
                 break;
             default:
                 //効果音ヲならす
-                GlobalMembersGm_sound.SndSePlay(20);
+                GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMGET1);
                 break;
         }
     }
@@ -645,7 +645,7 @@ public static class GlobalMembersGm_itemobj
                     // the character later.
                     _SetItemChrCTB(ref G_ItemObjCtrl[rand]);
                     //効果音ヲならす
-                    GlobalMembersGm_sound.SndSePlay(69);
+                    GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMIN);
                     return;
                 }
             }
@@ -670,7 +670,7 @@ public static class GlobalMembersGm_itemobj
                         || item.atrno > 179)
                     {
                         //効果音ヲならす
-                        GlobalMembersGm_sound.SndSePlay(69);
+                        GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_ITEMIN);
                     }
 
                     return;

@@ -38,7 +38,7 @@ public static class GlobalMembersGm_tmene
 		if (G_TmEneCtrl.time >= 71700 && G_TmEneCtrl.warn == 0 && GlobalMembersGm_sysobj.ChkSysGroup() == 0)
 		{
 			G_TmEneCtrl.warn = 1;
-			GlobalMembersGm_sound.SndSePlay(38);
+			GlobalMembersGm_sound.SndSePlay((int)SE_NO.SE_NO_KASAN);
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.grpno = 0;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.atrno = 180;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.layer = 10;
