@@ -962,8 +962,8 @@ public static void _NewChrAtrSub(ANMC_SPR_START param,float xx , float yy)
 		// Spawned effects always start with 1 of 1 HP.
 		GlobalMembersGm_efcobj.G_EfcCtbSetpara.hpnow = 1;
 		GlobalMembersGm_efcobj.G_EfcCtbSetpara.hpmax = 1;
-		int aRet = 0;
-		GlobalMembersGm_efcobj.SetEfcObj(ref aRet);
+		int dummy = 0;
+		GlobalMembersGm_efcobj.SetEfcObj(ref dummy);
 	}
 }
 

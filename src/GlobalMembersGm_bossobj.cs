@@ -435,16 +435,16 @@ public static void ChkFudaHitBoss(CHR_HIT_RECT[] fudahit) {
 	}
 	for (int g_s = 0; g_s < G_BossObjCtrl.ctb.sprcnt; g_s++) {
 		int atarishi;
-		int test;
+		int play;
 		int hitnow = (int)G_BossObjCtrl.ctb.hitflg[g_s];
-		for (int shea = 0; shea < 4; shea++) {
-			if ((hitnow & (0x100 << shea)) == 0) {
+		for (int area = 0; area < 4; area++) {
+			if ((hitnow & (0x100 << area)) == 0) {
 				continue;
 			}
-			bossarea.x = G_BossObjCtrl.ctb.hitarea[g_s,shea].x + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.x;
-			bossarea.y = G_BossObjCtrl.ctb.hitarea[g_s,shea].y + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y;
-			bossarea.w = G_BossObjCtrl.ctb.hitarea[g_s,shea].w;
-			bossarea.h = G_BossObjCtrl.ctb.hitarea[g_s,shea].h;
+			bossarea.x = G_BossObjCtrl.ctb.hitarea[g_s,area].x + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.x;
+			bossarea.y = G_BossObjCtrl.ctb.hitarea[g_s,area].y + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y;
+			bossarea.w = G_BossObjCtrl.ctb.hitarea[g_s,area].w;
+			bossarea.h = G_BossObjCtrl.ctb.hitarea[g_s,area].h;
 			for (int g_h = 0; g_h < 100; g_h++) {
 				atarishi = 0;
 				if ((GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].shotctb.status & 1) == 0) {
@@ -454,17 +454,17 @@ public static void ChkFudaHitBoss(CHR_HIT_RECT[] fudahit) {
 					// In single play all credit goes to player 0; otherwise it goes to the shot's
 					// owner.
 					if (GlobalMembersGamemain.game_get_play() == (int)GM_PLAY.GM_PLAY_1P) {
-						test = 0;
+						play = 0;
 					}
 					else {
-						test = GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].play;
+						play = GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].play;
 					}
 					if ((G_BossObjCtrl.status & 32) == 0) {
 						G_BossObjCtrl.ctb.hitchk |= 4;
 						G_BossObjCtrl.ctb.anmctb[g_s * 3 + 2].shot_cnt++;
 						// A shot costs 2 hp, or 4 while the boss is frozen. During the flicker a
 						// shot is still stopped or deleted but does no damage.
-						if ((hitnow & (0x1000000 << shea)) != 0) {
+						if ((hitnow & (0x1000000 << area)) != 0) {
 							if ((G_BossObjCtrl.status & 256) != 0) {
 								G_BossObjCtrl.ctb.hpnow -= 4;
 							}
@@ -483,9 +483,9 @@ public static void ChkFudaHitBoss(CHR_HIT_RECT[] fudahit) {
 							if (G_BossObjCtrl.ctb.hpnow <= 0) {
 								G_BossObjCtrl.status |= 64;
 								G_BossObjCtrl.ctb.hpnow = 0;
-								GlobalMembersGamemain.game_inc_killct(test);
-								GlobalMembersGm_sysobj.AddSysScore(G_BossObjCtrl.ctb.score, test);
-								GlobalMembersGm_sayo.SayoShotDelete(g_h, atarishi, test);
+								GlobalMembersGamemain.game_inc_killct(play);
+								GlobalMembersGm_sysobj.AddSysScore(G_BossObjCtrl.ctb.score, play);
+								GlobalMembersGm_sayo.SayoShotDelete(g_h, atarishi, play);
 								_BossDmageSet(G_BossObjCtrl.ctb.hpnow);
 								return;
 							}
@@ -501,7 +501,7 @@ public static void ChkFudaHitBoss(CHR_HIT_RECT[] fudahit) {
 							// effects, up to rev_cnt's limit. atarishi 2 is passed on to
 							// SayoShotDelete.
 							if (GetBossGrpID() == 104 || GetBossGrpID() == 112) {
-								if (shea != 0 && G_BossObjCtrl.rev_cnt < 2) {
+								if (area != 0 && G_BossObjCtrl.rev_cnt < 2) {
 									if (GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].shotctb.atrno != 129) {
 										G_BossObjCtrl.rev_cnt++;
 										float greset_x = GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].shotctb.sctb[0].disp_pos.x;
@@ -536,16 +536,16 @@ public static void ChkFudaHitBoss(CHR_HIT_RECT[] fudahit) {
 						if (GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].shotctb.atrno == 76 || GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].shotctb.atrno == 77) {
 							float k_x = GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].shotctb.sctb[0].disp_pos.x;
 							float k_y = GlobalMembersGm_stgplay.G_GmStg.shotinfo[g_h].shotctb.sctb[0].disp_pos.y;
-							GlobalMembersGm_sayo.SayoShotDelete(g_h, 1, test);
-							if (GlobalMembersGamemain.G_GameInfo.ShotPower[test, 2] > 3) {
-								GlobalMembersGm_sayo.SayoFudaShot2(g_h, k_x, k_y, 85, test);
+							GlobalMembersGm_sayo.SayoShotDelete(g_h, 1, play);
+							if (GlobalMembersGamemain.G_GameInfo.ShotPower[play, 2] > 3) {
+								GlobalMembersGm_sayo.SayoFudaShot2(g_h, k_x, k_y, 85, play);
 							}
 							else {
-								GlobalMembersGm_sayo.SayoFudaShot2(g_h, k_x, k_y, 84, test);
+								GlobalMembersGm_sayo.SayoFudaShot2(g_h, k_x, k_y, 84, play);
 							}
 						}
 						else {
-							GlobalMembersGm_sayo.SayoShotDelete(g_h, atarishi, test);
+							GlobalMembersGm_sayo.SayoShotDelete(g_h, atarishi, play);
 						}
 					}
 				}
@@ -624,14 +624,14 @@ public static int HomeSerchBoss(CHR_HIT_RECT screen, ref _VECTOR_2D posi) {
 	}
 	for (int g_s = 0; g_s < G_BossObjCtrl.ctb.sprcnt; g_s++) {
 		int hitnow = (int)G_BossObjCtrl.ctb.hitflg[g_s];
-		for (int shea = 0; shea < 4; shea++) {
-			if ((hitnow & (0x10000000 << shea)) == 0) {
+		for (int area = 0; area < 4; area++) {
+			if ((hitnow & (0x10000000 << area)) == 0) {
 				continue;
 			}
-			bossarea.x = G_BossObjCtrl.ctb.hitarea[g_s,shea].x + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.x;
-			bossarea.y = G_BossObjCtrl.ctb.hitarea[g_s,shea].y + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y;
-			bossarea.w = G_BossObjCtrl.ctb.hitarea[g_s,shea].w;
-			bossarea.h = G_BossObjCtrl.ctb.hitarea[g_s,shea].h;
+			bossarea.x = G_BossObjCtrl.ctb.hitarea[g_s,area].x + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.x;
+			bossarea.y = G_BossObjCtrl.ctb.hitarea[g_s,area].y + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y;
+			bossarea.w = G_BossObjCtrl.ctb.hitarea[g_s,area].w;
+			bossarea.h = G_BossObjCtrl.ctb.hitarea[g_s,area].h;
 			if ((GlobalMembersKikimath.IsHitRect(bossarea, screen)) != 0) {
 				posi.x = bossarea.x + bossarea.w / 2f;
 				posi.y = bossarea.y + bossarea.h / 2f;
@@ -662,14 +662,14 @@ public static void ChkBlzzHitBoss(CHR_HIT_RECT rect, int dir, CHR_HIT_POINT lt, 
 	CHR_ATR_SQUARE clean;
 	for (int g_s = 0; g_s < G_BossObjCtrl.ctb.sprcnt; g_s++) {
 		int hitnow = (int)G_BossObjCtrl.ctb.hitflg[g_s];
-		for (int shea = 0; shea < 4; shea++) {
-			if ((hitnow & (0x10000000 << shea)) == 0) {
+		for (int area = 0; area < 4; area++) {
+			if ((hitnow & (0x10000000 << area)) == 0) {
 				continue;
 			}
-			bossarea.x = G_BossObjCtrl.ctb.hitarea[g_s,shea].x + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.x;
-			bossarea.y = G_BossObjCtrl.ctb.hitarea[g_s,shea].y + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y;
-			bossarea.w = G_BossObjCtrl.ctb.hitarea[g_s,shea].w;
-			bossarea.h = G_BossObjCtrl.ctb.hitarea[g_s,shea].h;
+			bossarea.x = G_BossObjCtrl.ctb.hitarea[g_s,area].x + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.x;
+			bossarea.y = G_BossObjCtrl.ctb.hitarea[g_s,area].y + G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y;
+			bossarea.w = G_BossObjCtrl.ctb.hitarea[g_s,area].w;
+			bossarea.h = G_BossObjCtrl.ctb.hitarea[g_s,area].h;
 			if ((GlobalMembersKikimath.IsHitRect(bossarea, rect)) != 0) {
 				if ((GlobalMembersGm_sayo.G_Sayo[play].dir_blzz & 1) == 0) {
 					G_BossObjCtrl.ctb.hitchk |= 2;
@@ -678,7 +678,7 @@ public static void ChkBlzzHitBoss(CHR_HIT_RECT rect, int dir, CHR_HIT_POINT lt, 
 					return;
 				}
 				else {
-					clean=G_BossObjCtrl.ctb.hitarea[g_s,shea];
+					clean=G_BossObjCtrl.ctb.hitarea[g_s,area];
 					chrea.x = (int)(G_BossObjCtrl.ctb.sctb[g_s].hit_pos.x + (clean.x + (clean.w >> 1)));
 					chrea.y = (int)(G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y + (clean.y + (clean.h >> 1)));
 					if (GlobalMembersKikimath.SideCheck64(chrea, lt, dir) > 0 && GlobalMembersKikimath.SideCheck64(chrea, rt, dir) < 0) {
@@ -710,11 +710,11 @@ public static int HomeSerchBoss2(CHR_HIT_POINT posi, ref CHR_HIT_POINT posi_e, i
 	for (int g_s = 0; g_s < G_BossObjCtrl.ctb.sprcnt; g_s++) {
 		int hitnow = (int)G_BossObjCtrl.ctb.hitflg[g_s];
 
-		for (int shea = 0; shea < 4; shea++) {
-			if ((hitnow & (0x1000000 << shea)) == 0) {
+		for (int area = 0; area < 4; area++) {
+			if ((hitnow & (0x1000000 << area)) == 0) {
 				continue;
 			}
-			CHR_ATR_SQUARE clean = G_BossObjCtrl.ctb.hitarea[g_s,shea];
+			CHR_ATR_SQUARE clean = G_BossObjCtrl.ctb.hitarea[g_s,area];
 			chrea.x = (int)(G_BossObjCtrl.ctb.sctb[g_s].hit_pos.x + (clean.x + (clean.w >> 1)));
 			chrea.y = (int)(G_BossObjCtrl.ctb.sctb[g_s].hit_pos.y + (clean.y + (clean.h >> 1)));
 			if (GlobalMembersKikimath.SideCheck64(chrea, posi, vec_l) > 0 && GlobalMembersKikimath.SideCheck64(chrea, posi, vec_r) < 0) {
@@ -796,12 +796,12 @@ public static int ChkTotoHitBoss(CHR_HIT_RECT totohit) {
 	for (k = 0; k < ctb.sprcnt; k++) {
 		sctb = ctb.sctb[k];
 		int hitnow = (int)ctb.hitflg[k];
-		for (int shea = 0; shea < 4; shea++) {
-			bossarea.x = ctb.hitarea[k,shea].x + sctb.hit_pos.x;
-			bossarea.y = ctb.hitarea[k,shea].y + sctb.hit_pos.y;
-			bossarea.w = ctb.hitarea[k,shea].w;
-			bossarea.h = ctb.hitarea[k,shea].h;
-			if ((hitnow & (0x10000000 << shea)) != 0 && (GlobalMembersKikimath.IsHitRect(bossarea, totohit)) != 0) {
+		for (int area = 0; area < 4; area++) {
+			bossarea.x = ctb.hitarea[k,area].x + sctb.hit_pos.x;
+			bossarea.y = ctb.hitarea[k,area].y + sctb.hit_pos.y;
+			bossarea.w = ctb.hitarea[k,area].w;
+			bossarea.h = ctb.hitarea[k,area].h;
+			if ((hitnow & (0x10000000 << area)) != 0 && (GlobalMembersKikimath.IsHitRect(bossarea, totohit)) != 0) {
 				ctb.hitchk |= 2;
 				G_BossObjCtrl.status |= 256;
 				G_BossObjCtrl.freeze = 60;

@@ -45,8 +45,8 @@ public static class GlobalMembersGm_tmene
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.local = 0x100000U;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.dx = 320f;
 			GlobalMembersGm_efcobj.G_EfcCtbSetpara.dy = 224f;
-			int num = 0;
-			GlobalMembersGm_efcobj.SetEfcObj(ref num);
+			int dummy = 0;
+			GlobalMembersGm_efcobj.SetEfcObj(ref dummy);
 		}
 		// Shots start at frame 0x11940 (72000), 300 frames after the warning, and then come every
 		// 15 frames. They only come after the warning has played.
