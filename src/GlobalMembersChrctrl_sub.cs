@@ -706,14 +706,14 @@ public static class GlobalMembersChrctrl_sub
 		UnityEngine.Debug.Log("chr_anmcmd_hit_on:" + set_data.set_no.ToString() + ", " + set_data.sts.ToString());
 		// 0x11111111 shifted by set_no clears bit set_no in every 4-bit group, one group per hit
 		// type. The shifted sts then sets the wanted ones. set_no is expected to be 0..3.
-		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~(unchecked((uint)0x11111111) << set_data.set_no);
+		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~((uint)0x11111111 << set_data.set_no);
 		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] |= set_data.sts << set_data.set_no;
 	}
 	// 判定ＯＦＦ
 	public static void chr_anmcmd_hit_off(ANMC_HIT_OFF set_data)
 	{
 		RDebug.Log("chr_anmcmd_hit_off:" + set_data.set_no.ToString() + ", " + set_data.sts.ToString());
-		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~(unchecked((uint)0x11111111) << set_data.set_no);
+		GlobalMembersChrctrl.G_cctb.hitflg[GlobalMembersChrctrl.G_sprix] &= ~((uint)0x11111111 << set_data.set_no);
 	}
 	// 判定ＯＮＯＦＦ
 	public static void chr_anmcmd_hit_onoff(ANMC_HIT_ONOFF set_data)

@@ -630,7 +630,7 @@ public static class GlobalMembersGm_eneobj
 				}
 				else
 				{
-					GlobalMembersChrctrl.SetChrFlshON2(ref G_EneObjCtb[G_EneObjCtrl[i].ctbix], unchecked(0x004F5FFF));
+					GlobalMembersChrctrl.SetChrFlshON2(ref G_EneObjCtb[G_EneObjCtrl[i].ctbix], 0x004F5FFF);
 				}
 			}
 			else
@@ -1013,7 +1013,7 @@ public static class GlobalMembersGm_eneobj
 
 					// Bit 0x010 << j of hitflg marks hit box j as harmful to the player. The first
 					// box that touches ends the scan and returns 1.
-					if ((defflg != 0) && ((hitflg & unchecked(0x010 << j)) != 0)
+					if ((defflg != 0) && ((hitflg & (0x010 << j)) != 0)
 						&& (GlobalMembersKikimath.IsHitRect(eneobjhit, sayohit) != 0))
 					{
 						grpno = cctb.grpno;
@@ -1062,7 +1062,7 @@ public static class GlobalMembersGm_eneobj
 							if (((G_EneObjCtrl[i].status & 0x20) == 0) && (G_EneObjCtb[G_EneObjCtrl[i].ctbix].hpmax != -1))
 							{
 								G_EneObjCtb[G_EneObjCtrl[i].ctbix].hitchk = 0x08; /* 相殺コウカ */
-								if ((hitflg & unchecked(0x10 << (j + 16))) != 0)
+								if ((hitflg & (0x10 << (j + 16))) != 0)
 								{
 									G_EneObjCtb[G_EneObjCtrl[i].ctbix].hpnow--;
 									if (G_EneObjCtb[G_EneObjCtrl[i].ctbix].hpnow <= 0)
@@ -1132,7 +1132,7 @@ public static class GlobalMembersGm_eneobj
 
 				// Box j is tested only if it has the shot bit (0x0100 << j) or the enemy is
 				// frozen; a frozen enemy can be hit on any box.
-				if (((hitflg & unchecked(0x0100 << j)) == 0) && ((G_EneObjCtrl[i].status & 256) == 0))
+				if (((hitflg & (0x0100 << j)) == 0) && ((G_EneObjCtrl[i].status & 256) == 0))
 					continue;
 
 				eneobjhit.x = ctb.hitarea[0,j].x + sprctb.hit_pos.x;
@@ -1172,7 +1172,7 @@ public static class GlobalMembersGm_eneobj
 						// it is skipped above for enemies that are already frozen.
 						if(cctb.atrno == 129)
 						{
-							if((ctb.hitflg[0] & unchecked(0x10000000 << j)) != 0)
+							if((ctb.hitflg[0] & (0x10000000 << j)) != 0)
 							{
 								SetEneObjFrezz(ref G_EneObjCtrl[i]);
 								flag = true;
@@ -1188,7 +1188,7 @@ public static class GlobalMembersGm_eneobj
 							// or on any box while the enemy is frozen. A frozen enemy takes 4 HP
 							// per hit, otherwise 2, so a 6-HP enemy dies in two normal hits or in
 							// two hits once frozen.
-							if (((hitflg & unchecked(0x01000000 << j)) != 0) || ((G_EneObjCtrl[i].status & 0x100) != 0))
+							if (((hitflg & (0x01000000 << j)) != 0) || ((G_EneObjCtrl[i].status & 0x100) != 0))
 							{ /* チップの判定 なら （か　氷付け状態だったら）*/
 								if ((G_EneObjCtrl[i].status & 0x100) != 0)
 									ctb.hpnow -= 4;
@@ -1495,7 +1495,7 @@ public static class GlobalMembersGm_eneobj
 			{
 				/* ヒットタイプ分割判定？ */
 
-				if ((hitflg & unchecked(0x010 << (j + 24))) == 0) continue;
+				if ((hitflg & (0x010 << (j + 24))) == 0) continue;
 
 
 				/* ヒット判定 */
@@ -1731,7 +1731,7 @@ public static class GlobalMembersGm_eneobj
 
 				/* 迫り氷で破壊できるかチェック */
 
-				if ((hitflg & unchecked(0x010 << (j + 24))) != 0)
+				if ((hitflg & (0x010 << (j + 24))) != 0)
 				{
 
 					eneobjhit.x = G_EneObjCtb[G_EneObjCtrl[i].ctbix].hitarea[0,j].x + G_EneObjCtb[G_EneObjCtrl[i].ctbix].sctb[0].hit_pos.x;
