@@ -87,9 +87,10 @@ public class fademan : SingletonMonoBehaviour <fademan>{
 		}
 		
 		sequence = function_name;
+		// Set first: a time of zero or less ends the fade within StartCoroutine, which clears it.
+		isFadeAction = true;
 		// Started by name so that StopCoroutine can stop it by the same name.
 		StartCoroutine( sequence );
-		isFadeAction = true;
 	}
 	
 	IEnumerator FadeUpdate(){

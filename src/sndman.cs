@@ -654,12 +654,10 @@ public class sndman : SingletonMonoBehaviour<sndman> {
 		}
 		
 		sequence = function_name;
-		StartCoroutine(sequence);
-
-
-		// Set after StartCoroutine. FadeUpdate leaves its loop at once when time <= 0, but its
-		// first step runs before this line, so the flag stays true.
+		// Set before StartCoroutine. FadeUpdate leaves its loop at once when time <= 0, and its
+		// first step, run within StartCoroutine, clears the flag again.
 		isFadeAction = true;
+		StartCoroutine(sequence);
 	}
 	
 	/// <summary>

@@ -20,6 +20,8 @@ public class StoryTests : IDisposable
 	{
 		globals.lang = LANG.JAPANESE;
 		GlobalMembersGm_story.game_story_init(1);
+		Run(4, 10, () => GlobalMembersGm_story.G_GmStory.cond != 0);	// 0: init
+		Assert.False(fademan.Instance.isFadeAction);	// the story's zero-time fade has ended
 		Run(4, 2000, () => GlobalMembersGm_story.G_GmStory.submode == 5);
 		Assert.Equal(GlobalMembersGm_story2j.G_1POpStory[0].text, GlobalMembersGm_story.G_GmStory.msgtmp);
 	}
