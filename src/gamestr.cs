@@ -189,9 +189,9 @@ public class gamestr : SingletonMonoBehaviour<gamestr>
             }
             else
             {
-                // Shift_JIS single-byte characters have the high bit clear and are skipped, while
-                // a set bit marks a lead byte. Example: 0x82 followed by 0x4F gives 0x824F.
-                if (font.font_kind >= font.FONT_UTF16 || (str_buf[i] & 0x80 ) == 0x80)
+                // Shift_JIS single-byte characters (ASCII and half-width katakana) are skipped,
+                // while a lead byte starts a pair. Example: 0x82 followed by 0x4F gives 0x824F.
+                if (font.font_kind >= font.FONT_UTF16 || IsLeadByte(str_buf[i]))
                 {
                     UInt16 cc = (UInt16)(str_buf[i + 1] | (str_buf[i] << 8));
                     m_font_scr[m_curpos].put_sjis(cc, gx, gy, col);
@@ -226,19 +226,30 @@ public class gamestr : SingletonMonoBehaviour<gamestr>
     {
 
         setup_draw_sjis(str, idx);
-        // This always steps two bytes, so every character is taken as a two-byte code.
-        for (int i = 0; i < str_buf.Length; i += 2)
+        // Two-byte codes are drawn, and Shift_JIS single-byte characters skipped, as in DrawGSjis.
+        for (int i = 0; i < str_buf.Length; i++)
         {
             if (m_curpos >= m_max)
             {
                 Debug.Log("DrawFullScr Over!!");
                 break;
             }
+            if (font.font_kind < font.FONT_UTF16 && !IsLeadByte(str_buf[i]))
+            {
+                continue;
+            }
             UInt16 cc = (UInt16)(str_buf[i + 1] | (str_buf[i] << 8));
             m_font_scr[m_curpos].putfullscr_sjis(cc, gx, gy, col);
             m_curpos++;
+            i++;
             gx += font_wd;
         }
+    }
+
+    // Shift_JIS lead bytes are 0x81-0x9F and 0xE0-0xFC; 0xA1-0xDF are half-width katakana.
+    private static bool IsLeadByte(byte b)
+    {
+        return (b >= 0x81 && b <= 0x9F) || (b >= 0xE0 && b <= 0xFC);
     }
 
 

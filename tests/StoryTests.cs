@@ -24,5 +24,10 @@ public class StoryTests : IDisposable
 		Assert.False(fademan.Instance.isFadeAction);	// the story's zero-time fade has ended
 		Run(4, 2000, () => GlobalMembersGm_story.G_GmStory.submode == 5);
 		Assert.Equal(GlobalMembersGm_story2j.G_1POpStory[0].text, GlobalMembersGm_story.G_GmStory.msgtmp);
+		// Shift_JIS single-byte characters: a half-width katakana at the end, an odd byte count
+		font.fontkd_set((int)globals.lang + 1);
+		gamestr.DrawG("アイｱ", 0, 36f, 40f, Color.white, 6);
+		gamestr.DrawFullScrSjis("ア1イ", 0, 36f, 40f, Color.white);
+		font.fontkd_set(0);
 	}
 }
