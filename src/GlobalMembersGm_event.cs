@@ -14,7 +14,7 @@ public static class GlobalMembersGm_event
 	//	戻り値	:0=条件満たさない
 	//				:1=条件満す
 	//------------------
-	public static int _EventStartChk(MAP_EVEST_INPUT evept)
+	public static unsafe int _EventStartChk(MAP_EVEST_INPUT evept)
 	{
 		int ret;
 		int i;
@@ -1358,7 +1358,7 @@ public static class GlobalMembersGm_event
 	//------------------
 	//	戻り値	：無し
 	//------------------
-	public static int _EventSubObjact(MAP_EVEST_OBJACT objact)
+	public static unsafe int _EventSubObjact(MAP_EVEST_OBJACT objact)
 	{
 		int	i;
 		int	kobj;
@@ -1499,7 +1499,7 @@ public static class GlobalMembersGm_event
 	//------------------
 	//	戻り値	：無し
 	//------------------
-	public static int _EventSubObjact2(MAP_EVEST_OBJACT2 objact2)
+	public static unsafe int _EventSubObjact2(MAP_EVEST_OBJACT2 objact2)
 	{
 		int	i;
 		int	kobj;

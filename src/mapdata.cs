@@ -343,11 +343,11 @@ public class mapdata : MonoBehaviour
     /// Decodes record idx (36 bytes) and fills only the map_evst member that matches its type. The
     /// other members keep their defaults. idx must be below Length/36.
     /// </summary>
-    private static MAP_EVEST_INPUT GetEventInfo(int idx, ref byte[] rawdata)
+    private static unsafe MAP_EVEST_INPUT GetEventInfo(int idx, ref byte[] rawdata)
     {
         MAP_EVEST_INPUT evst_info;
         // Starting from a new value means any member that is not written keeps its default.
-        // Reference fields such as kobj or objno are null unless their case allocates them.
+        // The kobj and objno slots are zero unless their case reads them.
         evst_info = new MAP_EVEST_INPUT();
         byte[] buf = new byte[36];
         idx *= 36;
@@ -567,7 +567,6 @@ public class mapdata : MonoBehaviour
                     evst_info.map_evst.objsw2.obj.objcnt = BitConverter.ToInt16(buf, 14);
                     // The slot count of 8 is fixed by the record size. objcnt is only stored here
                     // and does not limit how many slots are read.
-                    evst_info.map_evst.objsw2.obj.kobj = new short[8];
                     evst_info.map_evst.objsw2.obj.kobj[0] = BitConverter.ToInt16(buf, 16);
                     evst_info.map_evst.objsw2.obj.kobj[1] = BitConverter.ToInt16(buf, 18);
                     evst_info.map_evst.objsw2.obj.kobj[2] = BitConverter.ToInt16(buf, 20);
@@ -603,7 +602,6 @@ public class mapdata : MonoBehaviour
                     evst_info.map_evst.evesw2.obj.ey = BitConverter.ToInt16(buf, 10);
                     evst_info.map_evst.evesw2.obj.usecnt = BitConverter.ToInt16(buf, 12);
                     evst_info.map_evst.evesw2.obj.objcnt = BitConverter.ToInt16(buf, 14);
-                    evst_info.map_evst.evesw2.obj.kobj = new short[8];
                     evst_info.map_evst.evesw2.obj.kobj[0] = BitConverter.ToInt16(buf, 16);
                     evst_info.map_evst.evesw2.obj.kobj[1] = BitConverter.ToInt16(buf, 18);
                     evst_info.map_evst.evesw2.obj.kobj[2] = BitConverter.ToInt16(buf, 20);
@@ -654,7 +652,6 @@ public class mapdata : MonoBehaviour
                     evst_info.map_evst.itemsw2.obj.ey = BitConverter.ToInt16(buf, 10);
                     evst_info.map_evst.itemsw2.obj.usecnt = BitConverter.ToInt16(buf, 12);
                     evst_info.map_evst.itemsw2.obj.objcnt = BitConverter.ToInt16(buf, 14);
-                    evst_info.map_evst.itemsw2.obj.kobj = new short[8];
                     evst_info.map_evst.itemsw2.obj.kobj[0] = BitConverter.ToInt16(buf, 16);
                     evst_info.map_evst.itemsw2.obj.kobj[1] = BitConverter.ToInt16(buf, 18);
                     evst_info.map_evst.itemsw2.obj.kobj[2] = BitConverter.ToInt16(buf, 20);
@@ -688,7 +685,6 @@ public class mapdata : MonoBehaviour
                     evst_info.map_evst.gamesw2.obj.ey = BitConverter.ToInt16(buf, 10);
                     evst_info.map_evst.gamesw2.obj.usecnt = BitConverter.ToInt16(buf, 12);
                     evst_info.map_evst.gamesw2.obj.objcnt = BitConverter.ToInt16(buf, 14);
-                    evst_info.map_evst.gamesw2.obj.kobj = new short[8];
                     evst_info.map_evst.gamesw2.obj.kobj[0] = BitConverter.ToInt16(buf, 16);
                     evst_info.map_evst.gamesw2.obj.kobj[1] = BitConverter.ToInt16(buf, 18);
                     evst_info.map_evst.gamesw2.obj.kobj[2] = BitConverter.ToInt16(buf, 20);
@@ -713,7 +709,6 @@ public class mapdata : MonoBehaviour
                     // objct is read separately from the fixed 8 objno slots at offsets 20-35, so
                     // all 8 slots are always read.
                     evst_info.map_evst.objact.objct = BitConverter.ToInt16(buf, 18);
-                    evst_info.map_evst.objact.objno = new short[8];
                     evst_info.map_evst.objact.objno[0] = BitConverter.ToInt16(buf, 20);
                     evst_info.map_evst.objact.objno[1] = BitConverter.ToInt16(buf, 22);
                     evst_info.map_evst.objact.objno[2] = BitConverter.ToInt16(buf, 24);
@@ -757,7 +752,6 @@ public class mapdata : MonoBehaviour
                     evst_info.map_evst.objact2.area.keyeve = BitConverter.ToInt16(buf, 16);
                     // Same layout as OBJACT: a count at 18 followed by 8 object numbers.
                     evst_info.map_evst.objact2.objct = BitConverter.ToInt16(buf, 18);
-                    evst_info.map_evst.objact2.objno = new short[8];
                     evst_info.map_evst.objact2.objno[0] = BitConverter.ToInt16(buf, 20);
                     evst_info.map_evst.objact2.objno[1] = BitConverter.ToInt16(buf, 22);
                     evst_info.map_evst.objact2.objno[2] = BitConverter.ToInt16(buf, 24);

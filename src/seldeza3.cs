@@ -258,7 +258,7 @@ public struct MAP_EVECK_AREA
 }
 
 [StructLayout(LayoutKind.Sequential)]
-public struct MAP_EVECK_OBJ
+public unsafe struct MAP_EVECK_OBJ
 {
 	public short sx;
 	public short sy;
@@ -270,8 +270,7 @@ public struct MAP_EVECK_OBJ
 	/// kobj always has 8 slots in the record layout. objcnt is the count kept beside it, so it
 	/// should not exceed 8.
 	/// </summary>
-	[MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-	public short[] kobj;
+	public fixed short kobj[8];
 }
 
 [StructLayout(LayoutKind.Sequential)]
@@ -484,7 +483,7 @@ public struct MAP_EVEST_MOVE
 }
 
 [StructLayout(LayoutKind.Sequential)]
-public struct MAP_EVEST_OBJACT
+public unsafe struct MAP_EVEST_OBJACT
 {
 	public MAP_EVECK_AREA area;
 	public short objct;
@@ -492,12 +491,11 @@ public struct MAP_EVEST_OBJACT
 	/// objno always has 8 slots in the record layout. objct is the count kept beside it, so it
 	/// should not exceed 8.
 	/// </summary>
-	[MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-	public short[] objno;
+	public fixed short objno[8];
 }
 
 [StructLayout(LayoutKind.Sequential)]
-public struct MAP_EVEST_OBJACT2
+public unsafe struct MAP_EVEST_OBJACT2
 {
 	public MAP_EVECK_AREA area;
 	public short objct;
@@ -505,8 +503,7 @@ public struct MAP_EVEST_OBJACT2
 	/// objno always has 8 slots in the record layout. objct is the count kept beside it, so it
 	/// should not exceed 8.
 	/// </summary>
-	[MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-	public short[] objno;
+	public fixed short objno[8];
 }
 
 [StructLayout(LayoutKind.Sequential)]
